@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[System.Serializable]
+public class SessionData {
+	public string sessionStartTime;
+	public string sessionLength;
+}
