@@ -1,12 +1,7 @@
 using UnityEngine;
 
 using System;
-using Amazon.MobileAnalytics;
 using Amazon.MobileAnalytics.MobileAnalyticsManager;
-using SyvoNia.Platform.Analytics;
-using UnityEngine.SceneManagement;
-using Facebook.Unity;
-using FullSerializer;
 
 public partial class AnalyticsManager : MonoBehaviour {
 

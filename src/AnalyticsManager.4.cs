@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using Prime31;
 using System.Linq;
-using System.Timers;
 
 public partial class AnalyticsManager : MonoBehaviour
 {

@@ -1,11 +1,10 @@
 using UnityEngine;
-using Facebook.Unity;
 
 /// <summary>
 /// Holds the list of analytics event names; every member here is a constant with no behaviour
 /// attached.
 /// </summary>
-public class AnalyticsManager : MonoBehaviour {
+public partial class AnalyticsManager : MonoBehaviour {
 
 	/// <summary>
 	/// These switches are public, static and default to on, so any code can turn one provider off
@@ -15,8 +14,6 @@ public class AnalyticsManager : MonoBehaviour {
 	public static bool enableAmazonAnalytics = true;
 	public static bool enableFacebookAnalytics = true;
 	public static bool enableAppsflyerAnalytics = true;
-
-	public static string pathformail = "click";
 
 	/// <summary>
 	/// No member has an explicit value, so each one's integer is its position. Inserting or

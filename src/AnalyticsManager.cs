@@ -3,8 +3,6 @@ using System;
 using System.IO;
 using System.Text;
 using System.Collections.Generic;
-using DG.Tweening;
-using UnityEngine.EventSystems;
 using System.Linq;
 
 public partial class AnalyticsManager : MonoBehaviour

@@ -1,7 +1,5 @@
 using ArabicSupport;
-using Firebase;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 public partial class CitySelectionState : MenuState

@@ -2,6 +2,7 @@ using Facebook.Unity;
 using UnityEngine;
 using System.Collections.Generic;
 using Amazon.MobileAnalytics;
+using MobileAnalyticsManager = Amazon.MobileAnalytics.MobileAnalyticsManager;
 
 public class logAmazonData {
 	public string eventName;

@@ -5,7 +5,6 @@ using GooglePlayGames;
 using GooglePlayGames.BasicApi;
 using GooglePlayGames.BasicApi.SavedGame;
 using UnityEngine.UI;
-using TapjoyUnity;
 using System.Runtime.Serialization.Formatters.Binary;
 using Miveria;
 

@@ -1,9 +1,5 @@
 using UnityEngine;
 using System;
-using GooglePlayGames;
-using GooglePlayGames.BasicApi.SavedGame;
-using UnityEngine.SocialPlatforms;
-using UnityEngine.UI;
 
 public partial class GoogleCloudSave : MonoBehaviour
 {

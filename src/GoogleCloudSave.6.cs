@@ -1,14 +1,5 @@
-using Google.Impl;
 using UnityEngine;
-using UnityEngine.UI;
-using UnityEngine.SceneManagement;
 using System;
-using ICSharpCode.SharpZipLib.Zip;
-using GooglePlayGames.BasicApi.SavedGame;
-using GooglePlayGames.BasicApi;
-using GooglePlayGames;
-using GooglePlayGames.BasicApi.Popups;
-using UnityEngine.Analytics;
 
 public partial class GoogleCloudSave : MonoBehaviour
 {

@@ -1,15 +1,10 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Linq;
 using UnityEngine;
-using UnityEngine.SceneManagement;
-using LitJson;
 using Miveria;
 using GooglePlayGames;
 using GooglePlayGames.BasicApi.SavedGame;
-using UnityEngine.SocialPlatforms;
-using UnityEngine.UI;
 using GooglePlayGames.BasicApi;
 
 public partial class GoogleCloudSave : MonoBehaviour {

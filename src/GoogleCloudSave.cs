@@ -5,16 +5,11 @@ using System.Collections.Generic;
 using GooglePlayGames;
 using GooglePlayGames.BasicApi;
 using GooglePlayGames.BasicApi.SavedGame;
-using AWSPinpoint;
-using AmazonAnalytics.MobileAnalytics;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
-using SimpleMVC;
 using ArabicSupport;
 using UnityEngine.UI;
-using UnityEngine.Networking;
 using Miveria;
-using System.Xml.Serialization;
 using UnityEngine.SceneManagement;
 
 public partial class GoogleCloudSave : MonoBehaviour {

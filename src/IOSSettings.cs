@@ -1,9 +1,7 @@
 using UnityEngine;
-using UnityEditor;
-using UnityEditor.iOS.Xcode;
 
 /// <summary>
-/// Empty settings holder for the iOS build; it references the Xcode editor API.
+/// Empty settings holder for the iOS build.
 /// </summary>
 public class IOSSettings {
 

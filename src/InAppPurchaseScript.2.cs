@@ -3,42 +3,8 @@ using CompleteProject;
 using TiltingPoint;
 using UnityEngine;
 
-public class InAppPurchaseScript : MonoBehaviour
+public partial class InAppPurchaseScript : MonoBehaviour
 {
-    public static InAppPurchaseScript instance { get; }
-
-    public static TypeOfPayer typeOfPayer;
-
-    public static string productSKU;
-    public const string SKU_gempack1 = "gem_pack1";
-    public const string SKU_gempack2 = "gem_pack2";
-    public const string SKU_gempack3 = "gem_pack3";
-    public const string SKU_gempack4 = "gem_pack5";
-    public const string SKU_gempack5 = "gem_pack4";
-    public const string SKU_gempack6 = "gem_pack6";
-    public const string SKU_combo_pack = "combo_pack";
-    public const string SKU_starter_gem_pack1 = "starter_gem_pack1";
-    public const string SKU_offer_gem_pack1 = "offer_gem_pack1";
-    public const string SKU_offer_gem_pack2 = "offer_gem_pack2";
-    public const string ChristmasOffer_SKU_gempack2 = "gem_pack2_christmas_offer";
-    public const string ChristmasOffer_SKU_gempack3 = "gem_pack3_christmas_offer";
-    public const string ChristmasOffer_SKU_gempack4 = "gem_pack5_christmas_offer";
-    public const string ChristmasOffer_SKU_gempack5 = "gem_pack4_christmas_offer";
-
-    public const string ChineseOffer_SKU_gempack2 = "gem_pack2_cny_offer";
-    public const string ChineseOffer_SKU_gempack3 = "gem_pack3_easter_offer";
-    public const string ChineseOffer_SKU_gempack5 = "gem_pack4_easter_offer";
-    public const string ChineseOffer_SKU_gempack6 = "gem_pack6_easter_offer";
-    public const string Easter_SKU_combo_pack = "combo_pack_easter_offer";
-
-    public static PurchaseValue[] purchaseValueForCoinPack;
-
-    public static PurchaseValue[] purchaseValueForGemPack;
-
-    private bool iAPClickedWhenOfferAvailable;
-    private int offerPercent;
-
-    public static string tapItemSKU;
 
     /// <summary>
     /// Coroutine for a tapped store item; index picks the pack: 0 to 4 and 6 are gem packs, 5 is

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Tacticsoft;
 
 public partial class InAppPurchaseScript : MonoBehaviour
 {

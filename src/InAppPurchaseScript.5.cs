@@ -1,13 +1,5 @@
-using System;
-using Assets.Scripts.UI.Screens;
-using Stores;
-using UnityEngine.Purchasing;
-using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.Networking;
-using Facebook.Unity;
-using LitJson;
 
 public partial class InAppPurchaseScript : MonoBehaviour
 {

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using UnityEngine.SceneManagement;
 using MiniJSON;
-using System;
 using com.adjust.sdk.purchase;
 using Amazon.MobileAnalytics.MobileAnalyticsManager;
 

@@ -1,30 +1,10 @@
 using CompleteProject;
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using TiltingPoint;
 using UnityEngine;
-using UnityEngine.Purchasing;
 using UnityEngine.SceneManagement;
-using UnityEngine.UI;
 using static Global;
-using static HelpShiftHandler;
-using static InAppPurchaseScript;
-using static IronSourceEvents;
-using static ItemScript;
-using static MainCanvasHandler;
-using static MilestoneEventsHandler;
-using static SaveLoadManager;
-using static SaveLoadManager.FIRESTORE_SUB_COLLECTIONS;
-using static SaveLoadManager.FIREUSERDETAILS;
-using static SaveLoadManager.PLAYERDETAILS;
-using static SaveLoadManager.PLAYERINVENTORY;
-using static SaveLoadManager.SAVE_DIRECTORY;
-using static SaveLoadManager.SAVE_FILE;
-using static SaveLoadManager.SAVE_KEY;
-using static SaveLoadManager.SAVE_VALUE;
-using static SoundManager;
-using Random = UnityEngine.Random;
 
 public partial class InAppPurchaseScript : MonoBehaviour
 {

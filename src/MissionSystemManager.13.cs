@@ -1,35 +1,10 @@
-using System;
 using UnityEngine;
 /// <summary>
 /// Holds each restaurant's mission array plus the fixed mission id lists. Everything is static, so
 /// the state is shared by every instance and survives scene loads.
 /// </summary>
-public class MissionSystemManager:MonoBehaviour
+public partial class MissionSystemManager:MonoBehaviour
 {
- /// <summary>
- /// Each missionSetN must be assigned before SetDataForMissionsOnSelectingDeviceData runs. A null
- /// array throws a NullReferenceException at its Length check.
- /// </summary>
- public static Missions1[] missionSet1; 
- public static Missions2[] missionSet2; 
- public static Missions3[] missionSet3; 
- public static Missions4[] missionSet4; 
- public static Missions5[] missionSet5; 
- public static Missions6[] missionSet6;
- public static Missions7[] missionSet7;
- public static Missions8[] missionSet8;
- public static Missions9[] missionSet9;
- public static Missions10[] missionSet10;
- public static Missions11[] missionSet11;
- public static Missions12[] missionSet12;
- public static Missions13[] missionSet13;
- public static Missions14[] missionSet14;
- public static Missions15[] missionSet15;
- /// <summary>
- /// When true, the restaurant-10 pass leaves missionSet10's flags as they are instead of reloading
- /// them.
- /// </summary>
- public static bool isMissionLoaded;
 
  /// <summary>
  /// Overwrites isUnlocked and isClaimed on every mission of the visited sets with the values from

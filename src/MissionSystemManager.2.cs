@@ -1,16 +1,7 @@
 using UnityEngine;
-using UnityEngine.UI;
-using Firebase.Messaging;
 
 public partial class MissionSystemManager : MonoBehaviour
 {
-    /// <summary>
-    /// Both arrays are indexed by casting enum values. Each array must be assigned before a Check
-    /// method runs and must hold one entry per enum value, in enum order. Otherwise the lookups
-    /// throw NullReferenceException or IndexOutOfRangeException.
-    /// </summary>
-    public static Missions5[] missionSet5 ;
-    public static Missions6[] missionSet6 ;
     
     /// <summary>
     /// Re-evaluates one mission of set 5 against live game state. The completion step runs before

@@ -1,7 +1,4 @@
 using UnityEngine;
-using FullSerializer;
-using Common.Query;
-using CodeControl;
 
 public partial class MissionSystemManager : MonoBehaviour
 {

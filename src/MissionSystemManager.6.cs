@@ -1,6 +1,4 @@
-using DG.Tweening;
 using UnityEngine;
-using UnityEngine.UI;
 
 public partial class MissionSystemManager : MonoBehaviour 
 {

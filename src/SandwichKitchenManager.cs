@@ -1,7 +1,5 @@
 using UnityEngine;
 using Prime31;
-using Spine;
-using EventManagerSpace;
 
 /// <summary>
 /// Static sprite-name tables shared by the sandwich kitchen; the arrays are public and mutable, so

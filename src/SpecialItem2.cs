@@ -1,5 +1,4 @@
 using UnityEngine;
-using EventManagerSpace;
 
 /// <summary>
 /// Serializable so the sprite sets per upgrade can be edited in the Inspector.

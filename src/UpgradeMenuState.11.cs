@@ -1,5 +1,3 @@
-using DG.Tweening;
-using Facebook.Unity;
 using UnityEngine;
 using UnityEngine.UI;
 

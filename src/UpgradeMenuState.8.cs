@@ -1,16 +1,7 @@
 using UnityEngine;
 
-public class UpgradeMenuState : MenuState
+public partial class UpgradeMenuState : MenuState
 {    
-	public Transform xpHUDTargetPos;
-	public GameObject storeOkButton;//OK button on store object
-
-	//product upgrades canvas elements
-	public KitchenUpgradeDetails[] kitchenUpgradeDetails;
-	public ProductUpgradeDetails[] productUpgradeDetails;
-
-	private bool isUpgradeProductOrIngredient;
-	private bool isUpgradeAppliance;
 
 	#region Product Upgrade
 	//callback when Product's Buy button is pressed
