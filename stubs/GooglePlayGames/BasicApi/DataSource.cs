@@ -1,0 +1,9 @@
+// Stand-in for GooglePlayGames.BasicApi.DataSource (Google Play Games plugin for Unity).
+namespace GooglePlayGames.BasicApi
+{
+    public enum DataSource
+    {
+        ReadCacheOrNetwork = 1,
+        ReadNetworkOnly = 2
+    }
+}
