@@ -20,6 +20,7 @@ public static class Program {
 
     /// <summary>Points the engine at the scene lists and builds the first scene.</summary>
     public static void Start() {
+        Settings.Start();
         Engine.SceneNames = Scenes.Names;
         Engine.SceneBuilder = Scenes.Build;
         Engine.ArrayLengths = Scenes.ArrayLengths;

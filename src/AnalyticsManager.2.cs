@@ -1972,10 +1972,10 @@ public partial class AnalyticsManager : MonoBehaviour {
 				// drops the whole event. It parses with the device's current culture; under a
 				// culture whose decimal mark is a comma, "2.5" reads the dot as a group separator
 				// and becomes 25. A plain integer string such as "1500" gives 1500.0 everywhere.
-				customEvent[44].AddMetric("custom_metric_1",Double.Parse(Param3.SKUGCValue));
+				customEvent[44].AddMetric("custom_metric_1",Double.Parse(Param3.sKUGCValue));
 				// Same parse rules as the line above, applied to the premium-currency value of the
 				// tapped SKU.
-				customEvent[44].AddMetric("custom_metric_2",Double.Parse(Param3.SKUPCValue));
+				customEvent[44].AddMetric("custom_metric_2",Double.Parse(Param3.sKUPCValue));
 				customEvent[44].AddMetric("custom_metric_3",0.0);
 				customEvent[44].AddMetric("custom_metric_4",0.0);
 

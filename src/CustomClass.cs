@@ -9,6 +9,7 @@ using System.Collections.Generic;
 [System.Serializable]
 public class Cities
 {
+	public const int Store = 1;	// the store's diamonds tab, as CitySelectionState.storeID
 	public string name; 
 	public GameObject itemLocked;
 	public GameObject itemUnlocked;

@@ -1,4 +1,3 @@
-using AdPostIab;
 using Facebook.MiniJSON;
 using Facebook.Unity;
 using System.Collections.Generic;

@@ -8,7 +8,7 @@ using Amazon.MobileAnalytics.MobileAnalyticsManager;
 public partial class InAppPurchaseScript : MonoBehaviour
 {
     public static string tapItemSKU = string.Empty;
-    public static string[] localizedPriceValue = new string[]{"null", "null", "null", "null", "null", "null", "null", "null", "null", "null", "null", "null", "null", "null", "null", "null", "null", "null", "null", "null", "null", "null", "null", "null", "null"};
+    public static string[] localizedPriceValue = new string[]{"null", "null", "null", "null", "null", "null", "null", "null", "null", "null", "null", "null", "null", "null", "null", "null", "null", "null", "null", "null", "null", "null", "null", "null", "null", "null"};
     static string currencyCodeValue = "null";
     public static int operationTimeOutValue = 60;
     public static string originalJson = string.Empty;

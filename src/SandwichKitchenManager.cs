@@ -7,6 +7,14 @@ using Prime31;
 /// </summary>
 public class SandwichKitchenManager : MonoBehaviour
 {
+    public static SandwichKitchenManager instance;
+    public BoxCollider cookiesTray;
+    public BoxCollider dustBinCollider;
+
+    void Awake() { instance = this; }
+    public void EnableDustBinCollider() { dustBinCollider.enabled = true; }
+    public void DisableDustBinCollider() { dustBinCollider.enabled = false; }
+
     public static string basePlateSpriteName = "EmptyPlate";
     public static string colaCupShadowname = "Shadow_CallOut";
     /// <summary>

@@ -1,9 +1,9 @@
 using UnityEngine;
-using AESCrypt;
 using SimpleJSON;
 
 [CreateAssetMenu(menuName = "Scriptable Objects/ServerConfigHandler")]
 public class ServerDataConfigHandler : ScriptableObject {
+	public enum OfferType { CoinOffer, GemOffer, ComboOffer, BundleOffer }
 	public string partyBusConfigSheetUrl;
 	public string offerConfigSheetUrl;
 	public PartyBusConfig[] partyBusConfig;

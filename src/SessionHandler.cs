@@ -19,6 +19,8 @@ public class SessionHandler : MonoBehaviour {
     public ServerDataConfigHandler serverDataConfigHandler;
 
     public static bool isMiniStoreEnabled;
+    // The session server's address: a setting, pointed at a server by the start.
+    public static string serverTimeURL = "http://203.0.113.10/services/index.php";
 
     public DateTime serverDate;
     public DateTime serverDateUTC;
@@ -179,7 +181,7 @@ public class SessionHandler : MonoBehaviour {
 
                 using (var client = new WebClient()) {
 
-                    serverResponse = client.DownloadString("http://203.0.113.10/services/index.php");
+                    serverResponse = client.DownloadString(serverTimeURL);
 
                     Dictionary<string, object> serverDict = MiniJSON.Json.Deserialize(serverResponse) as Dictionary<string, object>;
 

@@ -13,6 +13,7 @@ using Facebook.Unity;
 /// </summary>
 public class SettingScript : MonoBehaviour
 {
+	public enum SettingButtonName { Reset, Music, Sfx, Close, DeleteProfile }
 
 	/// <summary>
 	/// Set when the player confirms a reset, before the delayed OnClickReset runs. It is never

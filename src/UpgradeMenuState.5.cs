@@ -543,7 +543,7 @@ public partial class UpgradeMenuState : MenuState
 							if(i == 0)
 							{
 								if(curProductUpgrade.upgradeCostGolds[0] <= GameManager.TG ||
-									(Global.BBQKeyLimeCount == 0 && GameManager.TG >= UpgradeManager.refillCostBBQ_KeyLime[UpgradeManager.productUpgradePerCity[Global.cityID].productUpgrade[0].upgradeLevel]))
+									(Global.BBQKeyLimePieCount == 0 && GameManager.TG >= UpgradeManager.refillCostBBQ_KeyLime[UpgradeManager.productUpgradePerCity[Global.cityID].productUpgrade[0].upgradeLevel]))
 								{
 									if(!availabilityIndicators.indicators[1].activeInHierarchy)
 									{

@@ -2,8 +2,6 @@ using UnityEngine;
 using UnityEngine.Purchasing;
 using UnityEngine.UI;
 using System;
-using TestApp;
-using Stores;
 using AssemblyCSharp;
 namespace CompleteProject
 {

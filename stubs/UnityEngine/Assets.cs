@@ -155,3 +155,14 @@ namespace UnityEngine {
         }
     }
 }
+
+namespace UnityEngine {
+    // A downloaded art bundle: art is blank here, so a bundle file that exists loads with no assets in it.
+    public class AssetBundle : Object {
+        public static AssetBundle LoadFromFile(string path) {
+            return System.IO.File.Exists(path) ? new AssetBundle { name = System.IO.Path.GetFileName(path) } : null;
+        }
+        public T[] LoadAllAssets<T>() where T : Object { return new T[0]; }
+        public void Unload(bool unloadAllLoadedObjects) { destroyed = true; }
+    }
+}

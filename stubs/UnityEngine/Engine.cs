@@ -358,19 +358,38 @@ namespace UnityEngine {
             return copy;
         }
 
-        static void Remap(Component c, Dictionary<object, object> map) {
-            for (Type t = c.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(Component); t = t.BaseType) {
+        // Serialized data is copied deeply, as Unity does; references into the cloned hierarchy point at the copies.
+        static void Remap(object c, Dictionary<object, object> map, int depth = 0) {
+            if (depth > 6) return;
+            Type stop = c is MonoBehaviour ? typeof(MonoBehaviour) : c is Component ? typeof(Component) : typeof(object);
+            for (Type t = c.GetType(); t != null && t != stop; t = t.BaseType) {
                 foreach (FieldInfo f in t.GetFields(AnyInstance | BindingFlags.DeclaredOnly)) {
-                    object v = f.GetValue(c);
-                    if (v == null) continue;
-                    if (v is Object o && map.TryGetValue(o, out object mapped)) f.SetValue(c, mapped);
-                    else if (v is Array a && f.FieldType.IsArray && !f.IsNotSerialized) {
-                        var copy = (Array)a.Clone();
-                        for (int i = 0; i < copy.Length; i++) if (copy.GetValue(i) is Object e && map.TryGetValue(e, out object m)) copy.SetValue(m, i);
-                        f.SetValue(c, copy);
-                    }
+                    if (f.IsStatic || f.IsLiteral) continue;
+                    f.SetValue(c, CopyValue(f.GetValue(c), map, depth, IsSerialized(f)));
                 }
             }
+        }
+
+        static object CopyValue(object v, Dictionary<object, object> map, int depth, bool serialized) {
+            if (v == null) return null;
+            if (v is Object o) return map.TryGetValue(o, out object mapped) ? mapped : v;
+            if (!serialized) return v;
+            if (v is Array a && a.Rank == 1) {
+                var copy = (Array)a.Clone();
+                for (int i = 0; i < copy.Length; i++) copy.SetValue(CopyValue(copy.GetValue(i), map, depth + 1, true), i);
+                return copy;
+            }
+            if (v is IList list && v.GetType().IsGenericType && v.GetType().GetGenericTypeDefinition() == typeof(List<>)) {
+                var copy = (IList)Activator.CreateInstance(v.GetType());
+                foreach (object e in list) copy.Add(CopyValue(e, map, depth + 1, true));
+                return copy;
+            }
+            if (IsSerializableClass(v.GetType())) {
+                object copy = memberwiseClone.Invoke(v, null);
+                Remap(copy, map, depth + 1);
+                return copy;
+            }
+            return v;
         }
 
         // ---------------------------------------------------------------- scenes and placeholders
@@ -384,6 +403,7 @@ namespace UnityEngine {
                 if (!Kept(go)) DestroyNow(go);
             }
             ActiveScene = name;
+            Console.WriteLine("[scene " + name + "]");
             BuildScene(() => SceneBuilder?.Invoke(name));
         }
 
@@ -479,6 +499,8 @@ namespace UnityEngine {
                 if (!IsEngineType(ft)) {
                     Object existing = FindObjects(ft, true).FirstOrDefault() ?? pendingAwake?.FirstOrDefault(c => ft.IsInstanceOfType(c) && !c.destroyed);
                     if (existing != null) return existing;
+                    // A singleton of the game's stands in a scene list of its own; another scene's never gets a copy.
+                    if (IsSingleton(ft)) return null;
                 }
                 if (ft.IsAbstract || depth > 3) return null;
                 GameObject go = NewPlaceholder(name, owner);
@@ -500,6 +522,11 @@ namespace UnityEngine {
             return asset;
         }
 
+        static bool IsSingleton(Type t) {
+            const BindingFlags statics = BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+            return t.GetFields(statics).Any(f => f.FieldType == t) || t.GetProperties(statics).Any(p => p.PropertyType == t);
+        }
+
         static GameObject NewPlaceholder(string name, GameObject owner) {
             var go = new GameObject(name) { placeholder = true, placeholderOwner = owner };
             return go;
@@ -514,6 +541,12 @@ namespace UnityEngine {
             FillSerialized(c, go, depth);
             if (go.activeInHierarchy) Awaken(c);
             return c;
+        }
+
+        internal static void PlaceholderParent(Transform child) {
+            GameObject owner = child.gameObjectValue.placeholderOwner;
+            var go = new GameObject(child.gameObjectValue.name + "_parent") { placeholder = true, placeholderOwner = owner };
+            child.SetParent(go.transform, false);
         }
 
         internal static Transform PlaceholderChild(Transform parent, string name) {

@@ -259,7 +259,13 @@ namespace UnityEngine {
         Quaternion localRotationValue = Quaternion.identity;
         Vector3 localScaleValue = Vector3.one;
 
-        public Transform parent { get { return parentValue; } set { SetParent(value); } }
+        public Transform parent {
+            get {
+                if (parentValue == null && gameObjectValue.placeholder && !gameObjectValue.asset && !gameObjectValue.destroyed) Engine.PlaceholderParent(this);
+                return parentValue;
+            }
+            set { SetParent(value); }
+        }
         public Transform root { get { Transform t = this; while (t.parentValue != null) t = t.parentValue; return t; } }
         public int childCount { get { return children.Count; } }
         public void SetParent(Transform p) { SetParent(p, true); }

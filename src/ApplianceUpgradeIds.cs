@@ -1,0 +1,8 @@
+public enum ApplianceUpgradeIds
+{
+	skilletPan,
+	tableTop,
+	beerBatter,
+	ciderDispenser,
+	crumpet
+}

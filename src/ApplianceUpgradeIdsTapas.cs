@@ -1,0 +1,7 @@
+public enum ApplianceUpgradeIdsTapas
+{
+	calamariPan,
+	cucumberFrescaDispenser,
+	pineappleFrescaDispenser,
+	tamarindFrescaDispenser
+}

@@ -1,0 +1,6 @@
+public enum Appliances
+{
+	IceCreamMachine,
+	CandyFlossMachine,
+	HeliumCylinder
+}

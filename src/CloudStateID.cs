@@ -1,0 +1,4 @@
+public enum CloudStateID
+{
+    CLOUD_IN
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class IcecreamKitchenManager : MonoBehaviour
+{
+    public static IcecreamKitchenManager instance;
+
+    // The trash bin's collider: off while the refill popup is up, so a tap on the popup can't reach the bin.
+    public BoxCollider dustBinCollider;
+
+    void Awake()
+    {
+        instance = this;
+    }
+
+    public void EnableDustBinCollider()
+    {
+        dustBinCollider.enabled = true;
+    }
+
+    public void DisableDustBinCollider()
+    {
+        dustBinCollider.enabled = false;
+    }
+}

@@ -1,0 +1,5 @@
+public enum IngredientIds
+{
+	// city 1
+	roundPizzaBase
+}

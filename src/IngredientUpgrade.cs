@@ -1,0 +1,15 @@
+using System;
+
+[Serializable]
+public class IngredientUpgrade {
+
+	public string ingredientName;
+	public int upgradeLevel;
+	public int maxUpgradeLevel;
+	public int unlockLevel;
+	// One entry per level, 0 to maxUpgradeLevel.
+	public int[] upgradeCostCoins;
+	public int[] upgradeCostGolds;
+	public int[] xpRewarded;
+	public int[] price;
+}

@@ -1,0 +1,5 @@
+public enum IngredientUpgradeIds
+{
+	refireHotSauce,
+	onionSauce
+}

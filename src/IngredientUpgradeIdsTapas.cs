@@ -1,0 +1,7 @@
+public enum IngredientUpgradeIdsTapas
+{
+	marinatedOlives,
+	patataBravas,
+	lemonSlice,
+	chilliAioli
+}

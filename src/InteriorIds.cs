@@ -1,0 +1,6 @@
+public enum InteriorIds
+{
+	// city 1
+	BonusClock,
+	BigScreenTv
+}

@@ -1,0 +1,9 @@
+public enum InteriorUpgradeTypes
+{
+	BoatMannequin,
+	Wall,
+	Chairs,
+	Fencing,
+	FenceLanterns,
+	HoloBooth
+}

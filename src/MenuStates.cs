@@ -1,0 +1,5 @@
+// Tabs of the upgrade menu, in the order of its category buttons.
+public enum MenuStates
+{
+    APPLIANCES
+}

@@ -1,0 +1,27 @@
+public enum Mission10Ids
+{
+	ServeYourFirstCandyFlossIceCream,
+	UpgradeYourIceCreamMachineAtleastOnce,
+	Serve10Balloons,
+	UpgradeYourCandyFlossMakerAtleastOnce,
+	DumpOneBallonInTheRecycleBin,
+	UpgradeAllIceCreamFlavoursAtleastOnce,
+	Serve50CandyFlossIceCreams,
+	ServeAllYourFlavoursOfIceCreamIn10Seconds,
+	FullyUpgradeYourIceCreamMachine,
+	FullyUpgradeYourCandyFlossMaker,
+	UpgradeEveryExteriorItemAtleastOnce,
+	Serve250IceCreams,
+	FullyUpgradeAllIceCreamFlavours,
+	UpgradeAllBalloonsOnce,
+	FullyUpgradeAllExteriorItemsForTips,
+	Serve99Balloons,
+	Serve500IceCreams,
+	FullyUpgradeAllBalloons,
+	FullyUpgradeHeliumTank,
+	UpgradeYourExteriorForAdditionalCustomers,
+	Serve3BalloonsIn15Sec,
+	Serve50Cupcakes,
+	CompleteAllKitchenUpgrades,
+	CompleteAllExteriorUpgrades
+}

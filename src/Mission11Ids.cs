@@ -1,0 +1,23 @@
+public enum Mission11Ids
+{
+	UpgradeAnyFruitsAtleastOnce,
+	UseBobaSteamerToMake3PortionsOfBobaPearlsWithoutReleasingYourFinger,
+	UpgradeYourTabletop,
+	UpgradeYourBobaSteamer,
+	Serve3BubbleTeasOfAnyFlavourIn5Seconds,
+	UpgradeTheBlender,
+	Serve250BubbleTeasOfAnyFlavour,
+	UpgradePretzelOven,
+	UpgradeAllFruits,
+	UpgradeEveryExteriorAtleastOnce,
+	FullyUpgradeWhippedCream,
+	FullyUpgradeFruitGarnish,
+	FullyUpgradeBlender,
+	FullyUpgradeAllFruits,
+	FullyUpgradePretzelOven,
+	Serve500BubbleTeas,
+	FullyUpgradePretzels,
+	Serve50FortuneCookies,
+	CompleteAllKitchenUpgrades,
+	CompleteAllExteriorUpgrades
+}

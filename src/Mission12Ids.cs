@@ -1,0 +1,23 @@
+public enum Mission12Ids
+{
+	UpgradeSkilletPanOnce,
+	UpgradeyourTableTopOnce,
+	Serve50cod,
+	UpgradeYourBeerBatterOnce,
+	GetYourCustomersToBeMoreGenerousWithTips,
+	UpgradeAllSaucesOnce,
+	UpgradeAllItemsThatIncreaseCustomerWaitingtimeOnce,
+	Serve250Cods,
+	FullyUpgradeYourCiderDispenser,
+	UnlockAllTableTopPlaces,
+	Serve150Crumpets,
+	Serve3CodIn5Seconds,
+	Get3AdditionalCustomers,
+	FullyUpgradeAllSauces,
+	FullyUpgradeYourCrumpetPan,
+	Serve500Cod,
+	FullyUpgradeSkilletPan,
+	Serve50CherryBakewellTart,
+	CompleteAllKitchenUpgrades,
+	CompleteAllExteriorUpgrades
+}

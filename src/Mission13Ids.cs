@@ -1,0 +1,22 @@
+public enum Mission13Ids
+{
+	Serve50PortionsOfPotatoSkins,
+	UpgradeYourSausagePanOnce,
+	UpgradeYourOvenOnce,
+	UpgradeYourTableTop,
+	UpgradeYourRostiPanOnce,
+	UpgradeEveryExteriorItemAtleastOnce,
+	DontLoseAnyCustomers5LevelsInARow,
+	FullyUpgradeTheFollowingItemsDartsGateBannerPinataDeckChairs,
+	GetTipsFromeVeryCustomerInOneLevel,
+	FullyUpgradeTheOven,
+	Serve3PotatoSkinsIn5Seconds,
+	FullyUpgradeTheSausagePan,
+	FullyUpgradeTheRostiPan,
+	CompleteTheFirst20levelsWith3Stars,
+	Serve50BlackForestCake,
+	Complete4CustomerOrdersIn7Seconds,
+	FullyUpgradeAllExteriorItems,
+	FullyUpgradeAllKitchenAndIngredientItems,
+	CompleteAllLevelsWith3Stars
+}

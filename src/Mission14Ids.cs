@@ -1,0 +1,23 @@
+public enum Mission14Ids
+{
+	UpgradeCalamariPanOnce,
+	UpgradeCucumberFrescaDispenserOnce,
+	UpgradeMarinatedOliveOnce,
+	Serve50CucumberFresca,
+	DontLooseAnyCustomerFor3LevelsInARow,
+	UpgradeEveryItemInKitchenAtleastOnce,
+	UpgradePatataBravasTwice,
+	DontLooseAnyCustomerFor6LevelsInARow,
+	UpgradePineappleFrecsaDispenserTwice,
+	GetTipsFromEveryCustomerInALevel,
+	FullyUpgradeTamarindFrescaDispenser,
+	Serve3CroquetteWithBachamelSauceIn5Secs,
+	Complete4CustomerOrderIn8Secs,
+	FullyUpgradeMarinatedOlives,
+	FullyUpgradeLemonSlice,
+	FullyUpgradeChilliAioli,
+	CompleteFirst20LevelsWith3Stars,
+	CompleteAllExteriorUpgrades,
+	CompleteAllKitchenUpgrades,
+	CompleteAllLevelsWith3Stars
+}

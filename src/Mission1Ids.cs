@@ -1,0 +1,21 @@
+public enum Mission1Ids
+{
+	serve50RedSaucePastas,
+	serve50WhiteSaucePastas,
+	goToStoreFreeSectionAndEarnFreeCoins,
+	fullyUpgradeRedSaucePan,
+	fullyUpgradeWhiteSaucePan,
+	upgradeRedPastaSaucePanAtleastOnce,
+	upgradeWhitePastaSaucePanAtleastOnce,
+	serve40CupsOfCoffee,
+	upgradeCoffeeAtleastOnce,
+	fullyUpgradeTheOven,
+	fullyUpgradeGarlicBread,
+	serve2CupsOfCoffeeIn3Seconds,
+	serve3CupsOfCoffeeIn5Seconds,
+	upgradePlatesAtleastOnce,
+	burnRedPastaSauceAtleastOnce,
+	upgradeAllKitchenAppliancesAtleastOnce,
+	fullyUpgradeAllPastaPlates,
+	placePastasOnAllthePlateAtOnce
+}

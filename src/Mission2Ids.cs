@@ -1,0 +1,23 @@
+public enum Mission2Ids
+{
+	upgradeIcedTeaDispensertolevel1,
+	purchaseAnExtraspaceOnTheTabletop,
+	serve2Pizzasin10seconds,
+	upgradeEveryApplianceToLevel1,
+	upgradeRoundPizzaBaseToLevel1,
+	serve2LemonIcedTeasIn7Seconds,
+	serve140LemonIcedTeas,
+	purchase3IngredientUpgrades,
+	purchaseAnUpgradeWorthAtLeast4000Coins,
+	purchase10IngredientUpgrades,
+	upgradeyourDeepFryerToLevel3,
+	purchaseAnUpgradeThatOnlyIncreasesTippingTime,
+	purchaseAllTheSpacesOnTheTableTop,
+	fillTheTabletopWithDifferentDishes,
+	serve5ChickenWingsIn8Seconds,
+	upgradeLemonIcedTeaToLevel3,
+	serve400ChickenWings,
+	treatEveryInterestingCustomerWithATruffleInALevel,
+	serve4PizzasIn5Seconds,
+	upgradeEveryTipIncreasingItemToLevel2
+}

@@ -1,0 +1,27 @@
+public enum Mission3Ids
+{
+	collectTipFromEveryCustomer,
+	upgradeSmoothieDispenserToLevel1,
+	upgradeQuesadillaPanToLevel1,
+	purchaseAnExtraTableTopSpace,
+	serve2QuesadillasIn4Seconds,
+	upgradeChickenSteakPanToLevel1,
+	dontLeaveAnyDishOrIngredientBehindAtEndOfLevel,
+	serve2SmoothiesIn7Seconds,
+	upgradeChickenSteakAndQuesadillaToLevel1,
+	collectMoneyOf4PeopleFromLeftToRight,
+	upgradeStrawberrySmoothieToLevel1,
+	serve4QuesadillasIn10Seconds,
+	fillTheTabletopWithDifferentDishes,
+	upgradePlatesToLevel1,
+	serve4ChimichangaIn6Seconds,
+	serve500Customers,
+	upgradeEveryIngredientToLevel1,
+	serve10Churros,
+	makeEverySingleDish,
+	purchase7UpgradesThatIncreasesTips,
+	upgradeCornGrillToLevel2,
+	serve100CornDishes,
+	upgradeEveryExteriorItemToLevel1,
+	serve1000MainDishes
+}

@@ -1,0 +1,22 @@
+public enum Mission4Ids
+{
+	UpgradeEveryApplianceToLevel1,
+	Serve2CakesIn5Seconds,
+	UpgradeYourHotChocolateDispenserToLevel2,
+	Serve2GlassesOfHotChocolateIn5seconds,
+	DontMakeASingleCustomerSadThroughOutTheLevel,
+	UpgradeGreenButterCreamToLevel1,
+	Serve4KidsInaRow,
+	DontLeaveaSingleDishOrIngredientBehindAtTheEndOfaLevel,
+	Serve100Waffles,
+	Make200Cakes,
+	KeepASpotOnTheWaffleServingTableOccupiedForAsLongAsPossible,
+	CollectTheMoneyOf4CustomersAtOnceFromRightToLeft,
+	Serve4CakesIn8Seconds,
+	UpgradeBothCakeMouldsToLevel1,
+	RepeatALevelRightAfterPlayingIt,
+	FillTheTabletopWithDifferentCakes,
+	UpgradeYourIngredients7Times,
+	UpgradeEveryExteriorItemToLevel1,
+	Serve150CakesWithCherryOnIt
+}

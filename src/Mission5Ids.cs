@@ -1,0 +1,23 @@
+public enum Mission5Ids
+{
+	IncreaseYourUsableTabletopSpace,
+	DontLeaveTheGrillForMoreThan5SecondsThroughoutALevel,
+	Serve100Sandwich,
+	UpgradeYourGrillOnce,
+	Serve5Kids,
+	UpgradeEveryApplianceToLevel1,
+	UpgradeBeanBags,
+	MakeAnSandwichWithAllOfThePossibleIngredients,
+	ImproveTheQualityOfYourOnion,
+	Server350SandwichesWithCheese,
+	DontLeaveASingleCustomerSadDuringALevel,
+	CollectTheMoneyOf4CustomersIn1Second,
+	Serve20Cookies,
+	UpgradeEveryApplianceToLevel2,
+	Serve500Cola,
+	FillTheWholeTabletopWithDifferentDishes,
+	UpgradeTheChessBoard,
+	Serve4SandwichIn3Seconds,
+	Serve4Clientsin3Seconds,
+	Buy10ExteriorUpgrades
+}

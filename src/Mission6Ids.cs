@@ -1,0 +1,22 @@
+public enum Mission6Ids
+{
+	PurchaseAnExtraSpaceOnTheTabletop,
+	Serve3TeaCupsIn8Seconds,
+	ServeAllTheCustomerInSameMannerAsTheyOrderedThroughOutTheAllOfTheLevel,
+	Upgrade3Ingridients,
+	BuyYourFoodTruckAMahjong,
+	Serve5TofuIn7Seconds,
+	UpgradeAsianPuddingToLevel3,
+	ClaimATotalOf1000CoinsAsDailyIncomeFromTheStatisticsWindow,
+	Serve2PuddingsIn2Seconds,
+	MakeEverySingleDish,
+	MakeYourFoodTruckmoreEntertaining,
+	Serve50Fishes,
+	FillTheWholeTabletopWithDifferentDishes,
+	FillAnyOfTheUpgradesBarsInStatisticsWindowFull,
+	Fill9PansWithFoodAtOnce,
+	Serve1000Dishes,
+	Serve30PiecesOfPudding,
+	Serve1000BowlsOfSoyGravy,
+	Purchase15ExteriorUpgrades
+}

@@ -1,0 +1,25 @@
+public enum Mission7Ids
+{
+	DontLoseASingleCustomerInAlevel,
+	CollectTipFromEachCustomerInALevel,
+	Serve25DishesWithPorkChop,
+	UpgradeYourGrillToLevel1,
+	UpgradeEveryItemInYourKitchenAtLeastOnce,
+	UpgradeAny3DifferentIngredientsAtleastOnce,
+	Serve2PortionsOfPorkChopsAndGrilledZucchiniIn10Seconds,
+	UpgradeEveryItemInYourExteriorAtleastOnce,
+	Serve100DishesWithPorkChop,
+	UpgradeYourDartboardToLevel2,
+	UpgradeYourRootBeerDispenserToLevel3,
+	Serve3RootBeersIn6Seconds,
+	DontLoseAnyCustomersFor5LevelsInARow,
+	Serve500DishesWithPorkChop,
+	UpgradeEveryItemInYourKitchenUpgradesTwice,
+	UpgradeEveryItemInYourExteriorUpgradesTwice,
+	Serve3CornDogsIn6Seconds,
+	Serve3MacnCheeseIn6Seconds,
+	FullyUpgradeAllKitchenItems,
+	FullyUpgradeAllExteriorItems,
+	// the sad-customer check of city 7 works on slot 0
+	DontLeaveASingleCustomerSadDuringALevel = DontLoseASingleCustomerInAlevel
+}

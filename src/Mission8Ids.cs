@@ -1,0 +1,26 @@
+public enum Mission8Ids
+{
+	Serve4WomenInARow,
+	Serve2CustomerIn1Sec,
+	DontLoseASingleCustomerDuringALevel,
+	UpgradeYourEggPanAtleastOnce,
+	PurchaseAnExtraTabletopSpace,
+	UpgradeYourJuicMixerAtleastOnce,
+	Serve2EggIn3Seconds,
+	UpgradeYourBaconFryPanAtleastOnce,
+	Serve2PancakesIn7Seconds,
+	Serve2GlassesOfJuiceIn2Seconds,
+	DontLeaveTheEggPanEmptyForMoreThan6SecondsThroughoutLevel,
+	KeepSausageOnTheFoodWarmerForExactly5Seconds,
+	UpgradeYourSausagePanAtleastOnce,
+	DontLeaveASingleCustomerSadDuringALevel,
+	UpgradePlatesToAtleastOnce,
+	FillTheWholeTabletopWithDifferentDishes,
+	Upgrade5Ingredients,
+	PurchaseAnUpgradeThatIncreasesTips,
+	Serve4SausagesIn6Seconds,
+	Serve100Pancakes,
+	UseUpto1000Ingredients,
+	Purchase15ExteriorUpgrades,
+	CollectCoinsFrom5CustomersUnder5Seconds
+}

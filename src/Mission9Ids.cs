@@ -1,0 +1,22 @@
+public enum Mission9Ids
+{
+	UpgradeChocolateOrStrawberryOrBlueBerryOnce,
+	Make150IceCreamDishes,
+	CompleteLevel10Using1TabelTop,
+	UpgradeAllExteriorOnce,
+	UnlockAllTableTops,
+	Serve3WafflesIn3Seconds,
+	BuyUpgradeThatIncreasesTips,
+	FullyUpgradeWaffles,
+	Serve50VanillaMilkshakes,
+	Serve3RedVelvetHotChocolateIn3Seconds,
+	Make3WafflesIn7Seconds,
+	FullyUpgradeDomePlates,
+	FillAllDomePlatesWithWaffles,
+	FullyUpgradeStrawberryBlueberryAndChocolateSyrups,
+	Serve50Cupcakes,
+	Make500Waffles,
+	Make1000Waffles,
+	FullyUpgradeIngredientsAndAppliances,
+	FullyUpgradeAllExteriorItems
+}

@@ -1,0 +1,14 @@
+[System.Serializable]
+public class Missions1
+{
+	public Mission1Ids missionIDs;
+	public string title;
+	public string description;
+	public int targetProgress;
+	public int currentProgress;
+	public int coins;
+	public int xp;
+	public float cheatValue;
+	public bool isUnlocked;
+	public bool isClaimed;
+}

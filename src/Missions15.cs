@@ -1,0 +1,6 @@
+[System.Serializable]
+public class Missions15
+{
+	public bool isUnlocked;
+	public bool isClaimed;
+}

@@ -1,0 +1,5 @@
+[System.Serializable]
+public class MissionsUI
+{
+	public MissionsUIItems[] missionUIItems;
+}

@@ -1,0 +1,6 @@
+public enum ProductTypes
+{
+	Chocolate,
+	Strawberry,
+	Mint
+}

@@ -1,0 +1,9 @@
+using System;
+
+[Serializable]
+public class SaveCityMissions
+{
+	public bool isUnlocked;
+	public bool isClaimed;
+	public string name;
+}

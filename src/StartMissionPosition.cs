@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[System.Serializable]
+public class StartMissionPosition
+{
+	public Transform coin;
+	public Transform xp;
+}

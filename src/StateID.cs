@@ -1,0 +1,15 @@
+public enum StateID
+{
+    MainMenuState,
+    CitySelectionState,
+    LevelSelectionState,
+    UpgradeMenuState,
+    ExteriorUpgradeState,
+    StoreMenuState,
+    AchievementState,
+    SlotMachineState,
+    InGameState,
+    PauseMenuState,
+    LevelResultState,
+    CareerState
+}

@@ -1,0 +1,7 @@
+public enum TypeOfPayer
+{
+    NonPayer,
+    Payer,
+    OfferConvertedPayer,
+    Free
+}
