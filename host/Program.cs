@@ -1,5 +1,5 @@
 // The start: plays the engine's part for the game's scripts. It builds the Splash scene from the lists in Scenes.cs,
-// runs frames and reads typed commands from standard input (tap, back, wait, show, quit).
+// runs frames and reads typed commands from standard input (tap, back, wait, show, focus, quit).
 using System;
 using System.Globalization;
 using System.Linq;
@@ -45,11 +45,15 @@ public static class Program {
                 return null;
             case "show":
                 return Show();
+            case "focus":
+                Engine.Broadcast("OnApplicationFocus", true);
+                Engine.Frame();
+                return null;
             case "quit":
                 Engine.QuitRequested = true;
                 return null;
             default:
-                return "unknown command '" + words[0] + "': use tap <object> <method> [argument], back, wait <seconds>, show or quit";
+                return "unknown command '" + words[0] + "': use tap <object> <method> [argument], back, wait <seconds>, show, focus or quit";
         }
     }
 

@@ -27,6 +27,9 @@ public static class Settings {
 
         SessionHandler.serverTimeURL = Get("SESSION_SERVER_URL", server + "services/index.php");
         ServerDataHandler.configServerUrl = Get("CONFIG_SERVER_URL", server + "storage");
+        // The device's network state (NotReachable: offline) and a play-test build (Flurry events go to Saved_data.csv).
+        Application.internetReachability = Enum.Parse<NetworkReachability>(Get("INTERNET_REACHABILITY", "ReachableViaLocalAreaNetwork"));
+        FlurryClass.playTesting = Get("FLURRY_PLAY_TESTING", "") == "1";
     }
 
     /// <summary>Sets what the scene would hold in the Inspector for a component the start builds.</summary>

@@ -1104,7 +1104,7 @@ public partial class AnalyticsManager : MonoBehaviour
                         }
                         else
                         {
-                            string params1 = string.Join(";", paramDict.Select(x => x.Key + ":" + x.Value).ToArray());
+                            string params1 = string.Join(";", paramDictFlurry.Select(x => x.Key + ":" + x.Value).ToArray());
                             new FlurryClass().localDBStringFormator(eventName.ToString(), params1);
                         }
                     }

@@ -217,9 +217,9 @@ public class FacebookAnalytics : MonoBehaviour {
     public void FireSavedData() {
 		if (numberOfEventsSaved > 0) {
 			for (int i = 0; i < numberOfEventsSaved; i++) {
-                // Only events whose name contains "seg_" go to Facebook. Each param_N is a pair:
+                // Only segment events (name contains "Seg_") go to Facebook. Each param_N is a pair:
                 // [0] is the key and [1] is the value.
-                if (saveFBAnalyticsData[i].eventName.Contains("seg_")) {
+                if (saveFBAnalyticsData[i].eventName.Contains("Seg_")) {
                     FB.LogAppEvent(saveFBAnalyticsData[i].eventName,
                        parameters: new Dictionary<string, object>() { { saveFBAnalyticsData[i].param_1[0], saveFBAnalyticsData[i].param_1[1] }, { saveFBAnalyticsData[i].param_2[0], saveFBAnalyticsData[i].param_2[1] }, { saveFBAnalyticsData[i].param_3[0], saveFBAnalyticsData[i].param_3[1] }, { saveFBAnalyticsData[i].param_4[0], saveFBAnalyticsData[i].param_4[1] }, { saveFBAnalyticsData[i].param_5[0], saveFBAnalyticsData[i].param_5[1] }, { saveFBAnalyticsData[i].param_6[0], saveFBAnalyticsData[i].param_6[1] }, { saveFBAnalyticsData[i].param_7[0], saveFBAnalyticsData[i].param_7[1] }, { saveFBAnalyticsData[i].param_8[0], saveFBAnalyticsData[i].param_8[1] }, { saveFBAnalyticsData[i].param_9[0], saveFBAnalyticsData[i].param_9[1] }, { saveFBAnalyticsData[i].param_10[0], saveFBAnalyticsData[i].param_10[1] }, { saveFBAnalyticsData[i].param_11[0], saveFBAnalyticsData[i].param_11[1] },
                         { saveFBAnalyticsData[i].param_12[0], saveFBAnalyticsData[i].param_12[1] }, { saveFBAnalyticsData[i].param_13[0], saveFBAnalyticsData[i].param_13[1] }, { saveFBAnalyticsData[i].param_14[0], saveFBAnalyticsData[i].param_14[1] }, { saveFBAnalyticsData[i].param_15[0], saveFBAnalyticsData[i].param_15[1] }, { saveFBAnalyticsData[i].param_16[0], saveFBAnalyticsData[i].param_16[1] },
@@ -262,6 +262,7 @@ public class FacebookAnalytics : MonoBehaviour {
             // Setting the count to 0 makes the next LoadAnalyticsData read nothing. The stored
             // keys themselves are left in PlayerPrefs.
             saveFBAnalyticsData.Clear();
+            saveAmazonAnalyticsData.Clear();
 			numberOfEventsSaved = 0;
 		}
 	}

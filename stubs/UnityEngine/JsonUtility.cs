@@ -25,7 +25,9 @@ namespace UnityEngine {
         public static object FromJson(string json, Type type) {
             if (string.IsNullOrEmpty(json)) return null;
             using (JsonDocument doc = JsonDocument.Parse(json)) {
-                object target = Activator.CreateInstance(type, true);
+                // Like Unity's serializer, a class without a parameterless constructor is made without running one.
+                object target = type.IsValueType || type.GetConstructor(Fields, null, Type.EmptyTypes, null) != null
+                    ? Activator.CreateInstance(type, true) : System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(type);
                 ReadObject(doc.RootElement, ref target);
                 return target;
             }
