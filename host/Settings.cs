@@ -10,6 +10,9 @@ public static class Settings {
         return string.IsNullOrEmpty(value) ? fallback : value;
     }
 
+    // The sheet host: <url>/PartyBus_Sheet and <url>/Offer_Sheet answer the live-ops sheets.
+    static string sheetUrl;
+
     /// <summary>Starts the server stand-ins, gives them the documents the game ships, and points the game at them.</summary>
     public static void Start() {
         // The device's locale: the game formats and parses dates with the current culture.
@@ -27,6 +30,7 @@ public static class Settings {
 
         SessionHandler.serverTimeURL = Get("SESSION_SERVER_URL", server + "services/index.php");
         ServerDataHandler.configServerUrl = Get("CONFIG_SERVER_URL", server + "storage");
+        sheetUrl = Get("CONFIG_SHEET_URL", server + "sheets").TrimEnd('/');
     }
 
     /// <summary>Sets what the scene would hold in the Inspector for a component the start builds.</summary>
@@ -34,6 +38,12 @@ public static class Settings {
         if (component is Miveria.PBManager pb) {
             pb.app_id = Get("MIVERIA_APP_ID", "local-app");
             pb.secret_key = Get("MIVERIA_SECRET_KEY", "local-secret");
+        }
+        if (component is SessionHandler session) {
+            // The ServerDataConfigHandler asset, which holds the addresses of the sheets.
+            session.serverDataConfigHandler = ScriptableObject.CreateInstance<ServerDataConfigHandler>();
+            session.serverDataConfigHandler.partyBusConfigSheetUrl = sheetUrl + "/PartyBus_Sheet";
+            session.serverDataConfigHandler.offerConfigSheetUrl = sheetUrl + "/Offer_Sheet";
         }
     }
 }

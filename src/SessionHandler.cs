@@ -145,8 +145,8 @@ public class SessionHandler : MonoBehaviour {
         string[] endsplits = dateA.GetDateTimeFormats()[index].Split(' ');
         string[] daysplit = dateB.GetDateTimeFormats()[index].Split(' ');
 
-        string weekendTime = dateToNotify.ToString("MM/dd/yyyy") + " " + dateA.TimeOfDay + " " + endsplits[2];
-        string weekdayTime = dateToNotify.ToString("MM/dd/yyyy") + " " + dateB.TimeOfDay + " " + daysplit[2];
+        string weekendTime = dateToNotify.ToString("MM/dd/yyyy") + " " + dateA.TimeOfDay;
+        string weekdayTime = dateToNotify.ToString("MM/dd/yyyy") + " " + dateB.TimeOfDay;
 
         DateTime WeekendTime = Convert.ToDateTime(weekendTime);
         DateTime WeekDayTime = Convert.ToDateTime(weekdayTime);
