@@ -31,7 +31,8 @@ public static class Settings {
         SessionHandler.serverTimeURL = Get("SESSION_SERVER_URL", server + "services/index.php");
         ServerDataHandler.configServerUrl = Get("CONFIG_SERVER_URL", server + "storage");
         // The device's network state (NotReachable: offline) and a play-test build (Flurry events go to Saved_data.csv).
-        Application.internetReachability = Enum.Parse<NetworkReachability>(Get("INTERNET_REACHABILITY", "ReachableViaLocalAreaNetwork"));
+        string reachability = Get("INTERNET_REACHABILITY", null);
+        if (reachability != null) Application.internetReachability = Enum.Parse<NetworkReachability>(reachability);
         FlurryClass.playTesting = Get("FLURRY_PLAY_TESTING", "") == "1";
         sheetUrl = Get("CONFIG_SHEET_URL", server + "sheets").TrimEnd('/');
     }
