@@ -27,6 +27,20 @@ public static class Settings {
 
         SessionHandler.serverTimeURL = Get("SESSION_SERVER_URL", server + "services/index.php");
         ServerDataHandler.configServerUrl = Get("CONFIG_SERVER_URL", server + "storage");
+
+        // The rewarded-video placements as set on the ad network's dashboard: AdManager reads Free_Coins as coins,
+        // Level_Earning_Booster and Exterior_Upgrade_Speedup as percents, Free_Spin and Capped_TV as cooldown minutes,
+        // and Capped_TV's reward name ("Gem" or "Coins") as what the TV pays. The defaults are the code's own.
+        SetDefault("IRONSOURCE_REWARD_AMOUNT_Free_Coins", "20");
+        SetDefault("IRONSOURCE_REWARD_AMOUNT_Level_Earning_Booster", "30");
+        SetDefault("IRONSOURCE_REWARD_AMOUNT_Exterior_Upgrade_Speedup", "50");
+        SetDefault("IRONSOURCE_REWARD_AMOUNT_Free_Spin", "240");
+        SetDefault("IRONSOURCE_REWARD_AMOUNT_Capped_TV", "240");
+        SetDefault("IRONSOURCE_REWARD_NAME_Capped_TV", "Gem");
+    }
+
+    static void SetDefault(string name, string fallback) {
+        Environment.SetEnvironmentVariable(name, Get(name, fallback));
     }
 
     /// <summary>Sets what the scene would hold in the Inspector for a component the start builds.</summary>

@@ -71,19 +71,30 @@ public class IronSource {
     public bool isRewardedVideoPlacementCapped(string placementName) { return false; }
 
     // Opened, rewarded, ended and closed, one frame apart, as the SDK reports a video watched to the end.
+    // The video plays in an activity of its own over the game's, so the game loses focus while it plays and
+    // gets it back when it closes (OnApplicationFocus).
     public void showRewardedVideo(string placementName) {
         Record("showRewardedVideo " + placementName);
         if (!isRewardedVideoAvailable()) return;
         IronSourcePlacement placement = getPlacementInfo(placementName);
         Engine.Post(() => {
+            SetFocus(false);
             IronSourceEvents.Opened();
             Engine.Post(() => {
                 IronSourceEvents.Rewarded(placement);
                 Engine.Post(() => {
                     IronSourceEvents.Ended();
-                    Engine.Post(IronSourceEvents.Closed);
+                    Engine.Post(() => {
+                        IronSourceEvents.Closed();
+                        SetFocus(true);
+                    });
                 });
             });
         });
+    }
+
+    static void SetFocus(bool focus) {
+        Application.isFocused = focus;
+        Engine.Broadcast("OnApplicationFocus", focus);
     }
 }
