@@ -55,7 +55,9 @@ public static class Program {
 
     static string Tap(string[] words) {
         if (words.Length < 3 || words.Length > 4) return "tap needs an object and a method: tap <object> <method> [argument]";
-        var named = Engine.Live().Where(g => g.name == words[1]).ToList();
+        // "Parent/Child" names an object by the end of its path, as GameObject.Find does: rows of a list share a name.
+        string[] path = words[1].Split('/');
+        var named = Engine.Live().Where(g => PathEndsWith(g.transform, path)).ToList();
         if (named.Count == 0) return "no object named '" + words[1] + "' in scene " + Engine.ActiveScene;
         GameObject target = named.FirstOrDefault(g => g.activeInHierarchy);
         if (target == null) return "'" + words[1] + "' is not active";
@@ -64,6 +66,15 @@ public static class Program {
         target.SendMessage(words[2], words.Length == 4 ? words[3] : null, SendMessageOptions.DontRequireReceiver);
         Engine.Frame();
         return null;
+    }
+
+    static bool PathEndsWith(Transform t, string[] path) {
+        for (int i = path.Length - 1; ; i--) {
+            if (t.name != path[i]) return false;
+            if (i == 0) return true;
+            t = t.parent;
+            if (t == null) return false;
+        }
     }
 
     static string Show() {

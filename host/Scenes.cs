@@ -71,14 +71,15 @@ public static class Scenes {
     static (string, Type[])[] City(int n) {
         return new (string, Type[])[] {
             ("MenuSystem", new[] { typeof(MenuSystem), typeof(InGameState), typeof(PauseMenuState), typeof(LevelResultState),
-                typeof(StoreMenuState), typeof(UpgradeMenuState), typeof(AchievementsState), typeof(MainMenuState), typeof(SettingScript) }),
+                typeof(StoreMenuState), typeof(UpgradeMenuState), typeof(AchievementsState), typeof(MainMenuState), typeof(CitySelectionState), typeof(SettingScript) }),
             ("KitchenManager", new[] { kitchens[n - 1] }),
             ("CustomerHandler", new[] { typeof(CustomerHandler) }),
             ("JuiceMaker", new[] { typeof(JuiceMaker) }),
             ("SausageMaker", new[] { typeof(SausageMaker) }),
             ("SpecialItem1", new[] { typeof(SpecialItem1) }),
             ("SpecialItem2", new[] { typeof(SpecialItem2) }),
-            ("StorageTimer", new[] { typeof(StorageTimer) }),
+            // In Breakfast Street it is the sausage on the food warmer.
+            ("StorageTimer", n == 8 ? new[] { typeof(StorageTimer), typeof(IngredientDetails) } : new[] { typeof(StorageTimer) }),
             ("Scale/ScaleItem", new[] { typeof(ScaleItem) }),
         };
     }
@@ -98,6 +99,15 @@ public static class Scenes {
         ["ScriptLocalize.languageTabs"] = 12,
         ["OfferStack.coinMultiplierObjects"] = 2,
         ["OfferStack.gemMultiplierObjects"] = 2,
+        ["AchievementsState.categories"] = 3,
+        ["AchievementsState.enableButtons"] = 3,
+        ["AchievementsState.disableButtons"] = 3,
+        ["AchievementsState.claimIndicators"] = 10,
+        // Each claim marker's last child holds its "!".
+        ["AchievementsState.claimIndicators[].children"] = 1,
+        // A row's reward and XP labels, where its claimed coins and XP fly from: below the HUD they fly to.
+        ["AchievementUI.rewardText.y"] = -2,
+        ["AchievementUI.xpText.y"] = -2,
     };
 
     public static void Build(string scene) {

@@ -35,5 +35,7 @@ public static class Settings {
             pb.app_id = Get("MIVERIA_APP_ID", "local-app");
             pb.secret_key = Get("MIVERIA_SECRET_KEY", "local-secret");
         }
+        // Breakfast Street's sausage on the food warmer, the ingredient StorageTimer times.
+        if (component is IngredientDetails sausage && sausage.gameObject.name == "StorageTimer") sausage.ID = 55;
     }
 }

@@ -51,6 +51,13 @@ public class InGameState : MenuState
         MenuSystem.instance.changeState(StateID.PauseMenuState, true);
     }
 
+    // The HUD's missions button: the missions, achievements and quests screen over the level.
+    public void OnClickMissionButton()
+    {
+        SoundManager.instance.PlaySFX(SoundState.SFX_BUTTON_TAP);
+        MenuSystem.instance.changeState(StateID.AchievementState, true);
+    }
+
     void Update()
     {
         if (Input.GetKeyDown(KeyCode.Escape))

@@ -142,8 +142,8 @@ public partial class MissionSystemManager:MonoBehaviour
      case 13:
      for (int i = 0; i < missionSet14.Length; i++)
      {
-      missionSet14[i].isUnlocked = PlayerPrefsX.GetBool("MissionIsUnlocked14" + i, false);
-      missionSet14[i].isClaimed = PlayerPrefsX.GetBool("MissionIsClaimed14" + i, false);
+      missionSet14[i].isUnlocked = PlayerPrefsX.GetBool("MissionIsUnlocked14_" + i, false);
+      missionSet14[i].isClaimed = PlayerPrefsX.GetBool("MissionIsClaimed14_" + i, false);
      }
      break;
      

@@ -99,6 +99,7 @@ namespace ConfigCSharp
 			CustomAchievementsManager.ParseAchievementData (Global.gameData);
 			ServerDataHandler.reachedCounter += "700 ";
 			MissionSystemManager.ParseMissionData (Global.gameData);
+			MissionSystemManager.LoadAllCityMissions ();
 			ServerDataHandler.reachedCounter += "800 ";
 			FryingPanDetails.ParseDishBurnTime (Global.gameData);
 			ServerDataHandler.reachedCounter += "900 ";

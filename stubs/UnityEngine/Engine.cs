@@ -483,7 +483,14 @@ namespace UnityEngine {
                 return a;
             }
             if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(ft);
-            if (typeof(Object).IsAssignableFrom(ft)) return Placeholder(ft, fieldName, owner, depth);
+            if (typeof(Object).IsAssignableFrom(ft)) {
+                Object o = Placeholder(ft, fieldName, owner, depth);
+                // What the scene list says of such a placeholder: the children that the code counts from the end
+                // (GetChild(childCount - 1)), "Type.field.children"; its height on the screen, "Type.field.y".
+                if (o is GameObject g && ArrayLengths.TryGetValue(key + ".children", out int c) && c > 0) g.transform.GetChild(c - 1);
+                if (o is Component pc && ArrayLengths.TryGetValue(key + ".y", out int y)) pc.transform.position = new Vector3(0f, y, 0f);
+                return o;
+            }
             if (IsSerializableClass(ft)) {
                 object o = Activator.CreateInstance(ft);
                 FillSerialized(o, owner, depth + 1);
