@@ -63,5 +63,7 @@ public static class Settings {
             session.serverDataConfigHandler.partyBusConfigSheetUrl = sheetUrl + "/PartyBus_Sheet";
             session.serverDataConfigHandler.offerConfigSheetUrl = sheetUrl + "/Offer_Sheet";
         }
+        // Breakfast Street's sausage on the food warmer, the ingredient StorageTimer times.
+        if (component is IngredientDetails sausage && sausage.gameObject.name == "StorageTimer") sausage.ID = 55;
     }
 }
