@@ -24,6 +24,7 @@ public static class Program {
         Engine.SceneNames = Scenes.Names;
         Engine.SceneBuilder = Scenes.Build;
         Engine.ArrayLengths = Scenes.ArrayLengths;
+        Engine.ChildCounts = Scenes.ChildCounts;
         Engine.LoadSceneNow("Splash");
         Engine.Frame();
     }

@@ -32,7 +32,9 @@ public static class Scenes {
         ("AdManager", new[] { typeof(AdManager) }),
         ("InAppPurchaseScript", new[] { typeof(InAppPurchaseScript), typeof(CompleteProject.Purchaser) }),
         ("IAPMenuUIElements", new[] { typeof(IAPMenuUIElements) }),
-        ("MiniStoreScript", new[] { typeof(MiniStoreScript) }),
+        // The mini store: its backdrop Image and its panel, child 0.
+        ("MiniStoreScript", new[] { typeof(MiniStoreScript), typeof(UnityEngine.UI.Image) }),
+        ("MiniStoreScript/MiniStorePanel", new Type[0]),
         ("ChineseNewYearEvent", new[] { typeof(ChineseNewYearEvent) }),
         ("ChristmasOffer", new[] { typeof(ChristmasOffer) }),
         ("ThanksGivingEvent", new[] { typeof(ThanksGivingEvent) }),
@@ -71,7 +73,7 @@ public static class Scenes {
     static (string, Type[])[] City(int n) {
         return new (string, Type[])[] {
             ("MenuSystem", new[] { typeof(MenuSystem), typeof(InGameState), typeof(PauseMenuState), typeof(LevelResultState),
-                typeof(StoreMenuState), typeof(UpgradeMenuState), typeof(AchievementsState), typeof(MainMenuState), typeof(SettingScript) }),
+                typeof(StoreMenuState), typeof(UpgradeMenuState), typeof(AchievementsState), typeof(MainMenuState), typeof(SettingScript), typeof(CitySelectionState) }),
             ("KitchenManager", new[] { kitchens[n - 1] }),
             ("CustomerHandler", new[] { typeof(CustomerHandler) }),
             ("JuiceMaker", new[] { typeof(JuiceMaker) }),
@@ -98,6 +100,46 @@ public static class Scenes {
         ["ScriptLocalize.languageTabs"] = 12,
         ["OfferStack.coinMultiplierObjects"] = 2,
         ["OfferStack.gemMultiplierObjects"] = 2,
+        // The upgrade menu: one set of tiles ([0]), as many tiles as a city has appliances (ids 0-7), ingredients and
+        // products (ids 0-5), a sprite per level 0-3, info text and a pip per level below the cap of 3; badges 0 and 1,
+        // category tabs 0 and 1.
+        ["UpgradeMenuState.kitchenUpgradeDetails"] = 1,
+        ["UpgradeMenuState.ingredientUpgradeDetails"] = 1,
+        ["UpgradeMenuState.productUpgradeDetails"] = 1,
+        ["KitchenUpgradeDetails.upgradeDetailsForKitchen"] = 8,
+        ["IngredientUpgradeDetails.upgradeDetailsForIngredients"] = 9,
+        ["ProductUpgradeDetails.upgradeDetailsForProduct"] = 6,
+        ["UpgradeDetailsForKitchen.itemSprite"] = 4,
+        ["UpgradeDetailsForKitchen.itemInfoString"] = 3,
+        ["UpgradeDetailsForKitchen.itemDescription"] = 3,
+        ["UpgradeDetailsForKitchen.upgradeLevelIndicator"] = 3,
+        ["AvailabilityIndicators.indicators"] = 2,
+        ["UiButtonsUpgradeMenu.buttons"] = 2,
+        // The level selection's trucks (the upgrade menu's next button places the teleport effect above the current
+        // one): Global's 40 levels and 5 challenge levels a city.
+        ["LevelSelection.levelDetails"] = 40,
+        ["LevelSelection.challengeLevelDetails"] = 5,
+        // A city's second special dish: a piece on the counter per item of its stock (UpgradeManager.maxSI2 and the
+        // like, 8), a sprite set per upgrade level 0-3.
+        ["SpecialItem2.specialItem2SpriteRenderer"] = 8,
+        ["SpecialItem2UpgradeSprites.specialItem2Upgrade"] = 4,
+        ["SpecialItem2Upgrade.sprites"] = 8,
+        // The store's combo packs (the upgrade menu sets their labels on entry): 4 packs, the 2x and 3x values.
+        ["StoreMenuState.offer2xObject"] = 4,
+        ["StoreMenuState.offer3xObject"] = 4,
+        ["StoreMenuState.valueForComboPack"] = 4,
+        ["StoreMenuState.comboCoinValues"] = 2,
+        ["StoreMenuState.comboGemsValues"] = 2,
+    };
+
+    // How many children the scene gives the objects of serialized fields whose children the code reads by position
+    // (GetChild(childCount - n)), keyed like ArrayLengths ("Type.field[]" for an array's elements).
+    public static readonly Dictionary<string, int> ChildCounts = new Dictionary<string, int> {
+        // An upgrade tile's info: the affordable marker second to last, the new-item badge last; its unlock text's
+        // marker last; a badge's count text last.
+        ["UpgradeDetailsForKitchen.itemInfo"] = 2,
+        ["UpgradeDetailsForKitchen.unlockLevelText"] = 1,
+        ["AvailabilityIndicators.indicators[]"] = 1,
     };
 
     public static void Build(string scene) {

@@ -49,7 +49,7 @@ public partial class UpgradeMenuState : MenuState
 						// The in-game item is only refreshed while a level is running.
 						SpecialItem2.instance.Fill();
 					}
-					if (!UpgradeMenuState.refilledOnceBlackForestCake)
+					if (!UpgradeMenuState.refilledOnceTresLechesCake)
 					{
 						UpgradeMenuState.refilledOnceTresLechesCake = true;
 					}

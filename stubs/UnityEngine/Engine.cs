@@ -26,6 +26,8 @@ namespace UnityEngine {
         public static Action<string> SceneBuilder;
         /// <summary>Array lengths for serialized array fields, keyed "Type.field".</summary>
         public static Dictionary<string, int> ArrayLengths = new Dictionary<string, int>();
+        /// <summary>How many children the scene gives the placeholder of a serialized field, keyed like ArrayLengths ("Type.field[]" for an array's elements).</summary>
+        public static Dictionary<string, int> ChildCounts = new Dictionary<string, int>();
         /// <summary>Every exception the engine caught from the game's code.</summary>
         public static readonly List<Exception> Exceptions = new List<Exception>();
         public static string ActiveScene = "";
@@ -483,7 +485,7 @@ namespace UnityEngine {
                 return a;
             }
             if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(ft);
-            if (typeof(Object).IsAssignableFrom(ft)) return Placeholder(ft, fieldName, owner, depth);
+            if (typeof(Object).IsAssignableFrom(ft)) return WithChildren(Placeholder(ft, fieldName, owner, depth), key);
             if (IsSerializableClass(ft)) {
                 object o = Activator.CreateInstance(ft);
                 FillSerialized(o, owner, depth + 1);
@@ -520,6 +522,13 @@ namespace UnityEngine {
             var asset = (Object)Activator.CreateInstance(ft, true);
             asset.name = name;
             return asset;
+        }
+
+        static Object WithChildren(Object o, string key) {
+            Transform t = o is GameObject go ? go.transform : (o as Component)?.transform;
+            if (t != null && t.gameObjectValue.placeholder && ChildCounts.TryGetValue(key, out int n))
+                while (t.children.Count < n) PlaceholderChild(t, t.gameObjectValue.name + "_" + t.children.Count);
+            return o;
         }
 
         static bool IsSingleton(Type t) {
