@@ -26,6 +26,8 @@ namespace UnityEngine {
         public static Action<string> SceneBuilder;
         /// <summary>Array lengths for serialized array fields, keyed "Type.field".</summary>
         public static Dictionary<string, int> ArrayLengths = new Dictionary<string, int>();
+        /// <summary>How many children the scene gives the placeholder of a serialized field, keyed like ArrayLengths ("Type.field[]" for an array's elements).</summary>
+        public static Dictionary<string, int> ChildCounts = new Dictionary<string, int>();
         /// <summary>Every exception the engine caught from the game's code.</summary>
         public static readonly List<Exception> Exceptions = new List<Exception>();
         public static string ActiveScene = "";
@@ -484,10 +486,8 @@ namespace UnityEngine {
             }
             if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(ft);
             if (typeof(Object).IsAssignableFrom(ft)) {
-                Object o = Placeholder(ft, fieldName, owner, depth);
-                // What the scene list says of such a placeholder: the children that the code counts from the end
-                // (GetChild(childCount - 1)), "Type.field.children"; its height on the screen, "Type.field.y".
-                if (o is GameObject g && ArrayLengths.TryGetValue(key + ".children", out int c) && c > 0) g.transform.GetChild(c - 1);
+                Object o = WithChildren(Placeholder(ft, fieldName, owner, depth), key);
+                // The height on the screen that the scene list gives such a placeholder, "Type.field.y".
                 if (o is Component pc && ArrayLengths.TryGetValue(key + ".y", out int y)) pc.transform.position = new Vector3(0f, y, 0f);
                 return o;
             }
@@ -527,6 +527,13 @@ namespace UnityEngine {
             var asset = (Object)Activator.CreateInstance(ft, true);
             asset.name = name;
             return asset;
+        }
+
+        static Object WithChildren(Object o, string key) {
+            Transform t = o is GameObject go ? go.transform : (o as Component)?.transform;
+            if (t != null && t.gameObjectValue.placeholder && ChildCounts.TryGetValue(key, out int n))
+                while (t.children.Count < n) PlaceholderChild(t, t.gameObjectValue.name + "_" + t.children.Count);
+            return o;
         }
 
         static bool IsSingleton(Type t) {
