@@ -98,6 +98,7 @@ public static class Scenes {
         ["ScriptLocalize.languageTabs"] = 12,
         ["OfferStack.coinMultiplierObjects"] = 2,
         ["OfferStack.gemMultiplierObjects"] = 2,
+        ["CoinToGemConverter.partyBusWheel"] = 6,
     };
 
     public static void Build(string scene) {
