@@ -150,6 +150,7 @@ public static class Scenes {
         ["UpgradeDetailsForKitchen.itemInfo"] = 2,
         ["UpgradeDetailsForKitchen.unlockLevelText"] = 1,
         ["AvailabilityIndicators.indicators[]"] = 1,
+        ["CoinToGemConverter.partyBusWheel"] = 6,
     };
 
     public static void Build(string scene) {
