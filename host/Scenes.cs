@@ -93,6 +93,12 @@ public static class Scenes {
 
     public static readonly Dictionary<string, int> ArrayLengths = new Dictionary<string, int> {
         ["CitySelectionState.cities"] = 14,
+        ["CityUnlockInfoObjects.bGIngredientImages"] = 14,
+        ["CityUnlockInfoObjects.dishImages"] = 14,
+        ["CityUnlockInfoObjects.downloadingTextString"] = 14,
+        ["CitySelectionState.bubbleTeaOnboardingCityMap"] = 1,
+        ["FacebookFriendDisplaySorter.fbFriends"] = 3,
+        ["FacebookFriendDisplaySorter.fbFriendBgLabel"] = 3,
         ["OnBoarding.inGameOnBoardingObjs"] = 69,
         ["SoundManager.audioClips"] = 78,
         ["ScriptLocalize.languageTabs"] = 12,

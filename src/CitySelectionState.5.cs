@@ -308,6 +308,65 @@ public partial class CitySelectionState : MenuState
 
     #endregion
 
+    #region City unlock
+
+    // The map button of a locked city (SetStatScreen takes only unlocked ones): its unlock popup,
+    // filled by OnClickStatPlayButton.
+    public void OnClickLockedCity(int cityID)
+    {
+        if (MenuSystem.isBackDisabled || Global.citiesUnlocked[cityID])
+        {
+            return;
+        }
+        Global.cityID = cityID;
+        Global.locationNoForAnalytics = cityID + 1;
+        OnClickStatPlayButton();
+    }
+
+    // The green button of the unlock popup: the city opens for its coins and gems, else the
+    // not-enough popup offers the store tab of what is short (storeID).
+    public void OnClickUnlockCity()
+    {
+        int city = Global.cityID;
+        if (Global.citiesUnlocked[city] || PlayerExperience.PL < Global.unlockCityExperienceLevel[city])
+        {
+            SoundManager.instance.PlaySFX(SoundState.SFX_BUTTON_TAP_DISABLE);
+            return;
+        }
+        if (GameManager.TC < Global.unlockCityCoinsRequired[city])
+        {
+            MainMenuState.instance.DisplayTextPopUp(true, Localization.Get("notEnoughCoins"), true, 0);
+            storeOkButton.SetActive(true);
+            storeID = 0;
+            SoundManager.instance.PlaySFX(SoundState.SFX_BUTTON_TAP_DISABLE);
+            return;
+        }
+        if (GameManager.TG < Global.unlockCityGemsRequired[city])
+        {
+            MainMenuState.instance.DisplayTextPopUp(true, Localization.Get("notEnoughGems"), true, 0);
+            storeOkButton.SetActive(true);
+            storeID = 1;
+            SoundManager.instance.PlaySFX(SoundState.SFX_BUTTON_TAP_DISABLE);
+            return;
+        }
+        GameManager.TC -= Global.unlockCityCoinsRequired[city];
+        GameManager.TG -= Global.unlockCityGemsRequired[city];
+        Global.totalCoinsSpent += Global.unlockCityCoinsRequired[city];
+        Global.totalGemsSpent += Global.unlockCityGemsRequired[city];
+        Global.citiesUnlocked[city] = true;
+        Global.SaveCityDetails();
+        SoundManager.instance.PlaySFX(SoundState.SFX_ITEM_PURCHASE_SUCCESS);
+        MainMenuState.instance.UpdateTreasury();
+        cityUnlockInfoObjects.cityLockedPopUp.transform.parent.gameObject.SetActive(false);
+        cityUnlockInfoObjects.cityLockedPopUp.SetActive(false);
+        CityMapScreenCanvas.transform.parent.gameObject.SetActive(true);
+        CityMapScreenCanvas.SetActive(true);
+        CheckCities();
+        Debug.Log("City " + city + " unlocked");
+    }
+
+    #endregion
+
     #region Challenge
 
     // Fixes the week of the chosen challenge city: the current week's trigger time, or the next

@@ -152,13 +152,13 @@ public partial class CitySelectionState : MenuState
 				// while the map is hidden.
 				challengeRewardPopup.GetComponent<Canvas>().sortingOrder = 53;
 
-				// These texts and the completed flag below are indexed by Global.cityID. The
-				// payout above uses Global.cityIDForEnableChallenge.
-				challengeRewardCoinText.text = Global.challengeCoinRewarded[Global.cityID].ToString(); 
-				challengeRewardGemText.text  = Global.challengeGemRewarded[Global.cityID].ToString();
+				// These texts and the completed flag below are indexed by the challenge city, as the
+				// payout above.
+				challengeRewardCoinText.text = Global.challengeCoinRewarded[Global.cityIDForEnableChallenge].ToString(); 
+				challengeRewardGemText.text  = Global.challengeGemRewarded[Global.cityIDForEnableChallenge].ToString();
 				
 
-				Global.isChallangeCompleted[Global.cityID] =true;
+				Global.isChallangeCompleted[Global.cityIDForEnableChallenge] =true;
 				Global.IsChallengeTimerStarted = false;
 				Global.levelGamedata =null;
 				
