@@ -144,6 +144,8 @@ public static class Scenes {
         ["StoreMenuState.valueForComboPack"] = 4,
         ["StoreMenuState.comboCoinValues"] = 2,
         ["StoreMenuState.comboGemsValues"] = 2,
+        // The party bus's wheels: entries 0-4 and the bus's level, which reaches 5.
+        ["CoinToGemConverter.partyBusWheel"] = 6,
     };
 
     // How many children the scene gives the objects of serialized fields whose children the code reads by position
@@ -156,7 +158,6 @@ public static class Scenes {
         ["UpgradeDetailsForKitchen.itemInfo"] = 2,
         ["UpgradeDetailsForKitchen.unlockLevelText"] = 1,
         ["AvailabilityIndicators.indicators[]"] = 1,
-        ["CoinToGemConverter.partyBusWheel"] = 6,
     };
 
     public static void Build(string scene) {
