@@ -20,6 +20,7 @@ public static class Scenes {
         ("FacebookAnalytics", new[] { typeof(FacebookAnalytics) }),
         ("AWSAnalytics", new[] { typeof(AWSAnalytics) }),
         ("FacebookManager", new[] { typeof(FacebookManager) }),
+        ("AndroidNative", new[] { typeof(AndroidNative) }),
         ("ServerDataHandler", new[] { typeof(ServerDataHandler), typeof(SoundManagerForSplash) }),
     };
 
@@ -98,6 +99,10 @@ public static class Scenes {
         ["ScriptLocalize.languageTabs"] = 12,
         ["OfferStack.coinMultiplierObjects"] = 2,
         ["OfferStack.gemMultiplierObjects"] = 2,
+        ["GoogleCloudSave.cloudPopUpGreyImages"] = 4,
+        ["GoogleCloudSave.cloudPopUpBlueImages"] = 4,
+        ["GoogleCloudSave.resetSyncRadioButton"] = 2,
+        ["GoogleCloudSave.resetSyncConfirmButton"] = 2,
     };
 
     public static void Build(string scene) {

@@ -35,5 +35,41 @@ public static class Settings {
             pb.app_id = Get("MIVERIA_APP_ID", "local-app");
             pb.secret_key = Get("MIVERIA_SECRET_KEY", "local-secret");
         }
+        if (component is GoogleCloudSave cloudSave) {
+            // The Splash popups of the cloud save, hidden until the game shows them. The conflict popup has a panel for the
+            // device's data and one for the cloud's.
+            cloudSave.resetSyncPopUp = PopUp("resetSyncPopUp");
+            cloudSave.mobileData = ConflictPanel(cloudSave.resetSyncPopUp, "mobile");
+            cloudSave.cloudData = ConflictPanel(cloudSave.resetSyncPopUp, "cloud");
+            cloudSave.cloudConfirmationPopUp = PopUp("cloudConfirmationPopUp");
+            cloudSave.cloudConfirmationPopUpText = Child<UnityEngine.UI.Text>(cloudSave.cloudConfirmationPopUp, "cloudConfirmationPopUpText");
+            cloudSave.syncSuccesPopUp = PopUp("syncSuccesPopUp");
+            cloudSave.resetSyncSuccessPopUp = PopUp("resetSyncSuccessPopUp");
+        }
+        if (component is ServerDataHandler splash) {
+            splash.errorPopUp = PopUp("errorPopUp");
+        }
+    }
+
+    // A popup on the Splash scene's canvas, which goes with the scene.
+    static GameObject PopUp(string name) {
+        var popUp = new GameObject(name);
+        popUp.transform.SetParent((GameObject.Find("SplashCanvas") ?? new GameObject("SplashCanvas")).transform, false);
+        popUp.SetActive(false);
+        return popUp;
+    }
+
+    static T Child<T>(GameObject parent, string name) where T : Component {
+        var child = new GameObject(name);
+        child.transform.SetParent(parent.transform, false);
+        return child.AddComponent<T>();
+    }
+
+    static ResetData ConflictPanel(GameObject popUp, string side) {
+        var panel = Child<ResetData>(popUp, side + "Data");
+        panel.xp = Child<UnityEngine.UI.Text>(panel.gameObject, side + "XP");
+        panel.coins = Child<UnityEngine.UI.Text>(panel.gameObject, side + "Coins");
+        panel.gems = Child<UnityEngine.UI.Text>(panel.gameObject, side + "Gems");
+        return panel;
     }
 }

@@ -17,6 +17,8 @@ public class GameData : MonoBehaviour
 	void Awake()
 	{
 		instance = this;
+		// This instance's records are not sized yet.
+		isAllGameDataInit = false;
 	}
 
 	// Sizes the arrays that the save code fills by index, from the lengths of the game data they

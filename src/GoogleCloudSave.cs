@@ -530,7 +530,7 @@ public partial class GoogleCloudSave : MonoBehaviour {
 							} else {
 								isCloudCoinsSame = false;
 							}
-							isCloudGemsGreater = true;
+							isCloudCoinsGreater = true;
 						}
 					} else {
 						isCloudGemsSame = false;
@@ -631,7 +631,7 @@ public partial class GoogleCloudSave : MonoBehaviour {
 							} else {
 								isCloudCoinsSame = false;
 							}
-							isCloudGemsGreater = true;
+							isCloudCoinsGreater = true;
 						}
 					} else {
 						isCloudGemsSame = false;

@@ -618,9 +618,10 @@ namespace UnityEngine {
             foreach (Component c in Updatable()) if (IsRunning(c) && FindMethod(c.GetType(), method) != null) Call(c, method, arg);
         }
 
-        /// <summary>Forgets every object, routine and pending action, and starts a fresh clock (for tests).</summary>
+        /// <summary>Quits the running game (OnDisable and OnDestroy, as Unity does on quit), forgets every object, routine and
+        /// pending action, and starts a fresh clock (for tests).</summary>
         public static void Reset() {
-            foreach (GameObject go in objects.ToList()) { go.destroyed = true; foreach (Component c in go.components) c.destroyed = true; }
+            foreach (GameObject go in objects.ToList()) { foreach (Component c in go.components.ToList()) DestroyComponent(c); go.destroyed = true; }
             objects.Clear(); routines.Clear(); invokes.Clear(); toDestroy.Clear();
             lock (posted) posted.Clear();
             Exceptions.Clear();
