@@ -20,6 +20,7 @@ public static class Scenes {
         ("FacebookAnalytics", new[] { typeof(FacebookAnalytics) }),
         ("AWSAnalytics", new[] { typeof(AWSAnalytics) }),
         ("FacebookManager", new[] { typeof(FacebookManager) }),
+        ("AndroidNative", new[] { typeof(AndroidNative) }),
         ("ServerDataHandler", new[] { typeof(ServerDataHandler), typeof(SoundManagerForSplash) }),
     };
 
@@ -94,6 +95,18 @@ public static class Scenes {
         return null;
     }
 
+    // How many children the scene gives the objects of serialized fields whose children the code reads by position
+    // (GetChild(childCount - n)), keyed like ArrayLengths ("Type.field[]" for an array's elements).
+    public static readonly Dictionary<string, int> ChildCounts = new Dictionary<string, int> {
+        // Each claim marker's last child holds its "!".
+        ["AchievementsState.claimIndicators[]"] = 1,
+        // An upgrade tile's info: the affordable marker second to last, the new-item badge last; its unlock text's
+        // marker last; a badge's count text last.
+        ["UpgradeDetailsForKitchen.itemInfo"] = 2,
+        ["UpgradeDetailsForKitchen.unlockLevelText"] = 1,
+        ["AvailabilityIndicators.indicators[]"] = 1,
+    };
+
     public static readonly Dictionary<string, int> ArrayLengths = new Dictionary<string, int> {
         ["CitySelectionState.cities"] = 14,
         ["CityUnlockInfoObjects.bGIngredientImages"] = 14,
@@ -146,18 +159,10 @@ public static class Scenes {
         ["StoreMenuState.comboGemsValues"] = 2,
         // The party bus's wheels: entries 0-4 and the bus's level, which reaches 5.
         ["CoinToGemConverter.partyBusWheel"] = 6,
-    };
-
-    // How many children the scene gives the objects of serialized fields whose children the code reads by position
-    // (GetChild(childCount - n)), keyed like ArrayLengths ("Type.field[]" for an array's elements).
-    public static readonly Dictionary<string, int> ChildCounts = new Dictionary<string, int> {
-        // Each claim marker's last child holds its "!".
-        ["AchievementsState.claimIndicators[]"] = 1,
-        // An upgrade tile's info: the affordable marker second to last, the new-item badge last; its unlock text's
-        // marker last; a badge's count text last.
-        ["UpgradeDetailsForKitchen.itemInfo"] = 2,
-        ["UpgradeDetailsForKitchen.unlockLevelText"] = 1,
-        ["AvailabilityIndicators.indicators[]"] = 1,
+        ["GoogleCloudSave.cloudPopUpGreyImages"] = 4,
+        ["GoogleCloudSave.cloudPopUpBlueImages"] = 4,
+        ["GoogleCloudSave.resetSyncRadioButton"] = 2,
+        ["GoogleCloudSave.resetSyncConfirmButton"] = 2,
     };
 
     public static void Build(string scene) {
