@@ -74,13 +74,21 @@ public static class Scenes {
                 typeof(StoreMenuState), typeof(UpgradeMenuState), typeof(AchievementsState), typeof(MainMenuState), typeof(SettingScript) }),
             ("KitchenManager", new[] { kitchens[n - 1] }),
             ("CustomerHandler", new[] { typeof(CustomerHandler) }),
-            ("JuiceMaker", new[] { typeof(JuiceMaker) }),
-            ("SausageMaker", new[] { typeof(SausageMaker) }),
-            ("SpecialItem1", new[] { typeof(SpecialItem1) }),
             ("SpecialItem2", new[] { typeof(SpecialItem2) }),
-            ("StorageTimer", new[] { typeof(StorageTimer) }),
-            ("Scale/ScaleItem", new[] { typeof(ScaleItem) }),
-        };
+        }.Concat(Appliances(n)).ToArray();
+    }
+
+    // The appliances a city's kitchen has, as the code shows them: SpecialItem1 and ScaleItem act in city 0 only, the
+    // storage timer times the breakfast sausage on the food warmer (ingredient 55, mission set 8), the juice maker takes
+    // its drinks from BubbleTeaKitchenManager and the sausage maker its sprites from AlpineKitchenManager.
+    static (string, Type[])[] Appliances(int n) {
+        switch (n) {
+            case 1: return new (string, Type[])[] { ("SpecialItem1", new[] { typeof(SpecialItem1) }), ("Scale/ScaleItem", new[] { typeof(ScaleItem) }) };
+            case 8: return new (string, Type[])[] { ("StorageTimer", new[] { typeof(StorageTimer), typeof(IngredientDetails) }) };
+            case 11: return new (string, Type[])[] { ("JuiceMaker", new[] { typeof(JuiceMaker) }) };
+            case 13: return new (string, Type[])[] { ("SausageMaker", new[] { typeof(SausageMaker) }) };
+            default: return new (string, Type[])[0];
+        }
     }
 
     static (string obj, Type[] components)[] List(string scene) {
@@ -98,6 +106,27 @@ public static class Scenes {
         ["ScriptLocalize.languageTabs"] = 12,
         ["OfferStack.coinMultiplierObjects"] = 2,
         ["OfferStack.gemMultiplierObjects"] = 2,
+        // The appliances: one sprite or light position per upgrade level, 0 to 3 (the config's max_level, and the four
+        // entries of SandwichKitchenManager's tables); six blenders (JuiceMaker's flavour constants 0 to 5) and three
+        // sausage units (SausageMaker.CheckForStartAnim) with two roller frames.
+        ["JuiceMaker.juiceMakers"] = 6,
+        ["JuiceMaker.juicemakerbaseSprite"] = 4,
+        ["JuiceMaker.juicemakerEmptySprite"] = 4,
+        ["JuiceMaker.juicemakerFillSprite"] = 4,
+        ["JuiceMakerClass.redLightPos"] = 4,
+        ["JuiceMakerClass.greenLightPos"] = 4,
+        ["BubbleTeaKitchenManager.blueberry_BlackberryJuiceSprite"] = 4,
+        ["BubbleTeaKitchenManager.coconut_VanilaSpriteJuiceSprite"] = 4,
+        ["BubbleTeaKitchenManager.strawberry_RaspberrySpriteJuiceSprite"] = 4,
+        ["BubbleTeaKitchenManager.taro_LavenderSpriteJuiceSprite"] = 4,
+        ["BubbleTeaKitchenManager.lime_MatchaSpriteJuiceSprite"] = 4,
+        ["BubbleTeaKitchenManager.mango_PassionFruitSpriteJuiceSprite"] = 4,
+        ["SausageMaker.sausageUnit"] = 3,
+        ["SausageMaker.roller"] = 2,
+        ["SausageMaker.sausageMakerSprite"] = 4,
+        ["AlpineKitchenManager.sausageMakerSprite"] = 4,
+        ["AlpineKitchenManager.sausageSprite"] = 4,
+        ["SpecialItem1.specialItem1UpgradeSprites"] = 4,
     };
 
     public static void Build(string scene) {

@@ -57,6 +57,14 @@ public static class Settings {
             pb.app_id = Get("MIVERIA_APP_ID", "local-app");
             pb.secret_key = Get("MIVERIA_SECRET_KEY", "local-secret");
         }
+        // The breakfast sausage on the food warmer, whose time its StorageTimer keeps (mission 8).
+        if (component is IngredientDetails item && item.GetComponent<StorageTimer>() != null) item.ID = 55;
+        if (component is SeasonalEventManager seasonal) {
+            // The seasonal event's dates as the Inspector holds them (month/day/year); the defaults are the code's own.
+            seasonal.announcementStartDate = Get("SEASONAL_EVENT_ANNOUNCEMENT_DATE", seasonal.announcementStartDate);
+            seasonal.eventStartDate = Get("SEASONAL_EVENT_START_DATE", seasonal.eventStartDate);
+            seasonal.eventEndDate = Get("SEASONAL_EVENT_END_DATE", seasonal.eventEndDate);
+        }
         if (component is SessionHandler session) {
             // The ServerDataConfigHandler asset, which holds the addresses of the sheets.
             session.serverDataConfigHandler = ScriptableObject.CreateInstance<ServerDataConfigHandler>();

@@ -10,8 +10,8 @@ public class SoundManager : MonoBehaviour
     public AudioSource wheelSpinSource;
     // The scene's other effect sources (appliances, customers), muted together while the game is paused.
     public List<AudioSource> sfxSourceList = new List<AudioSource>();
-    // Indexed by the SoundState ids.
-    public AudioClip[] audioClips = new AudioClip[78];
+    // Indexed by the SoundState ids; the scene holds one clip for each.
+    public AudioClip[] audioClips;
 
     // Set for a raised pitch on the next purchase sound.
     public bool purchasePitch;
