@@ -271,12 +271,7 @@ public class CloudSaveTests : IDisposable {
 
     // Starts the game as the start does, on the device whose data folder is root/name.
     void StartDevice(string name) {
-        string dir = Path.Combine(root, name);
-        Directory.CreateDirectory(dir);
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
-        Engine.Reset();
-        ResetProcessStatics();
-        Program.Start();
+        TestGame.StartIn(Path.Combine(root, name));
     }
 
     // A new start is a new process: the static state of the backend session and of the cloud load starts over.

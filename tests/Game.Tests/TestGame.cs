@@ -15,13 +15,18 @@ using Xunit;
 static class TestGame {
     public static string Start() {
         string dir = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"), "data");
+        StartIn(dir);
+        return dir;
+    }
+
+    /// <summary>A new start of the program, as a new process has it, on the data folder dir.</summary>
+    public static void StartIn(string dir) {
         Directory.CreateDirectory(dir);
         Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
         Engine.Reset();
         Statics.Restore();
         Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
         Program.Start();
-        return dir;
     }
 
     public static void Wait(float seconds) { Program.Run("wait " + seconds.ToString(System.Globalization.CultureInfo.InvariantCulture)); }
@@ -37,7 +42,9 @@ static class TestGame {
         static IEnumerable<FieldInfo> Fields() {
             var assemblies = new[] { typeof(Global).Assembly, typeof(Engine).Assembly };
             foreach (Type t in assemblies.SelectMany(a => a.GetTypes())) {
-                if (t.IsGenericTypeDefinition || t.Namespace == "UnityEngine" || t.Namespace == "UnityEngine.SceneManagement" || t.Namespace == "GameServer") continue;
+                // The engine's clock, registry and PlayerPrefs start over through Engine.Reset; the server stand-in keeps running.
+                if (t.IsGenericTypeDefinition || t == typeof(Engine) || t == typeof(Time) || t == typeof(PlayerPrefs) || t == typeof(UnityEngine.Object)
+                    || t.DeclaringType == typeof(Engine) || t.Namespace == "GameServer") continue;
                 foreach (FieldInfo f in t.GetFields(Flags)) {
                     if (f.IsLiteral || f.Name.Contains("<>")) continue;
                     yield return f;
