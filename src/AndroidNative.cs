@@ -41,6 +41,7 @@ public class AndroidNative : MonoBehaviour {
 		if( _instance == null ){ 
 			_instance = this;
 		}
+		SendReferrerData ();
 	}
 
 	public bool IsGoogleAccountAdded(){

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's Android bridge (AndroidJavaClass, AndroidJavaObject, AndroidJavaRunnable): each Java call prints one line and answers a blank value; a runnable given to runOnUiThread runs on the next frame.
+// Stand-in for the Unity engine's Android bridge (AndroidJavaClass, AndroidJavaObject, AndroidJavaRunnable): each Java call prints one line and answers a blank value; a runnable given to runOnUiThread runs on the next frame; the install referrer is the setting INSTALL_REFERRER; where the game's plugin answers through UnitySendMessage, the answer reaches the game on the next frame.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -40,14 +40,42 @@ namespace UnityEngine {
 
         static T Answer<T>(string expression) {
             if (typeof(T) == typeof(AndroidJavaObject)) return (T)(object)new AndroidJavaObject(expression, false);
+            // The install referrer that Google Play handed the device (the setting INSTALL_REFERRER), else none.
+            if (typeof(T) == typeof(string) && expression == "com.solvalor.android.ReferrerListner.getReferrerData()")
+                return (T)(object)(Environment.GetEnvironmentVariable("INSTALL_REFERRER") ?? "");
             if (typeof(T) == typeof(string)) return (T)(object)"";
             return default(T);
         }
+
+        // The plugin's calls that answer through UnitySendMessage, to the callbacks of the game's AndroidNative object:
+        // the gallery with the path of the picked image (the device has no photos: none is picked), a notification with
+        // the id it was set under, the share and mail intents with the call they answer (one callback serves them all).
+        static readonly Dictionary<string, (string method, Func<string, object[], string> result)> answers =
+            new Dictionary<string, (string, Func<string, object[], string>)> {
+                ["com.solvalor.android.AndroidNative.showGallery"] = ("ImagePickerCallback", (m, a) => ""),
+                ["com.solvalor.android.NotificationHandler.setNotification"] = ("NotificationSetCallback", (m, a) => FormatOne(a[4])),
+                ["com.solvalor.android.AndroidNative.shareText"] = ("AndroidNativeCallback", (m, a) => m),
+                ["com.solvalor.android.AndroidNative.shareTextOnWhatsapp"] = ("AndroidNativeCallback", (m, a) => m),
+                ["com.solvalor.android.AndroidNative.shareImage"] = ("AndroidNativeCallback", (m, a) => m),
+                ["com.solvalor.android.AndroidNative.sendMail"] = ("AndroidNativeCallback", (m, a) => m),
+            };
 
         void Invoke(string methodName, object[] args) {
             Print(label + "." + methodName + "(" + Format(args) + ")");
             if (methodName == "runOnUiThread" && args != null)
                 foreach (AndroidJavaRunnable r in args.OfType<AndroidJavaRunnable>()) Engine.Post(() => r());
+            if (answers.TryGetValue(label + "." + methodName, out var answer))
+                UnitySendMessage("AndroidNative", answer.method, answer.result(methodName, args));
+        }
+
+        // UnityPlayer.UnitySendMessage: the message reaches the named object on the next frame.
+        static void UnitySendMessage(string objectName, string methodName, string message) {
+            Engine.Post(() => {
+                Print("UnitySendMessage(" + objectName + ", " + methodName + ", " + message + ")");
+                GameObject go = GameObject.Find(objectName);
+                if (go == null) Console.WriteLine("[Android] SendMessage: object " + objectName + " not found!");
+                else go.SendMessage(methodName, message);
+            });
         }
 
         public void Call(string methodName, params object[] args) { Invoke(methodName, args); }

@@ -1,0 +1,133 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// Device services through the Android bridge: the local notification the game sets, the plugin's answers through
+// UnitySendMessage, toasts and the install referrer, through AndroidNative and NotificationManager as the map holds them.
+public class DeviceBridgeTests {
+    // Records what reaches the AndroidNative object by SendMessage, beside the game's own (empty) callbacks.
+    class Answers : MonoBehaviour {
+        public readonly List<string> received = new List<string>();
+        void ImagePickerCallback(string result) { received.Add("ImagePickerCallback " + result); }
+        void NotificationSetCallback(string result) { received.Add("NotificationSetCallback " + result); }
+        void AndroidNativeCallback(string result) { received.Add("AndroidNativeCallback " + result); }
+    }
+
+    static Answers StartOnTheMap() {
+        TestGame.Start();
+        TestGame.Wait(2);
+        AndroidJavaObject.Calls.Clear();
+        return GameObject.Find("AndroidNative").AddComponent<Answers>();
+    }
+
+    static List<string> Set(string name) {
+        return AndroidJavaObject.Calls.Where(c => c.StartsWith("com.solvalor.android.NotificationHandler.setNotification(" + name + ", ")).ToList();
+    }
+
+    // A notification's delay in seconds, the fourth argument of setNotification.
+    static int Delay(string call) { return int.Parse(call.Split(", ")[3]); }
+
+    [Fact]
+    public void ANotificationTheGameSetsReachesTheBridgeAndThePluginsAnswerComesBack() {
+        Answers answers = StartOnTheMap();
+        Program.Run("tap MenuSystem OnClickLanguageSelect 3");
+        TestGame.Wait(1);
+
+        // Spanish (index 3) has the id block 90; no session saved yet: the code's 100 days.
+        string call = Assert.Single(Set("comeBack"));
+        Assert.Equal("com.solvalor.android.NotificationHandler.setNotification(comeBack, Your food truck is waiting, "
+            + "Your customers are hungry. Come back and cook!, 8640000, 91, com.unity3d.player.UnityPlayerActivity, app_icon, notification_icon, , , true, 0)", call);
+        Assert.Equal(new[] { "NotificationSetCallback 91" }, answers.received);
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
+    public void TheComeBackCallIsAtTheSavedSessionsTimeOfDayInTheLanguagesIdBlockAndAnUnknownLanguageKeepsTheBlock() {
+        StartOnTheMap();
+        SessionHandler.instance.SaveSessionData();
+        DateTime started = Convert.ToDateTime(SessionHandler.instance.currentSession.sessionStartTime);
+        Program.Run("tap MenuSystem OnClickLanguageSelect 0");
+        TestGame.Wait(1);
+        string call = Assert.Single(Set("comeBack"));
+        Assert.InRange((DateTime.Now.AddSeconds(Delay(call)) - started.AddDays(1)).TotalSeconds, -2, 2);
+        Assert.Equal("1", call.Split(", ")[4]);
+
+        // An index past the twelve languages leaves the language as it was.
+        AndroidJavaObject.Calls.Clear();
+        Program.Run("tap MenuSystem OnClickLanguageSelect 12");
+        TestGame.Wait(1);
+        Assert.Equal("1", Assert.Single(Set("comeBack")).Split(", ")[4]);
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
+    public void ARunningChallengeIsRemindedADayAndThenAnHourBeforeItsEndThenTheComeBackCallFollows() {
+        StartOnTheMap();
+        Global.cityIDForEnableChallenge = 2;
+        Global.ChallengeEndTime = DateTime.Now.AddDays(2).ToString();
+        foreach (int i in new[] { 0, 1, 2 }) {
+            Program.Run("tap MenuSystem OnClickLanguageSelect 0");
+            TestGame.Wait(1);
+        }
+        Assert.InRange(Delay(Assert.Single(Set("challenge1"))), 24 * 60 * 60 - 5, 24 * 60 * 60);
+        Assert.Contains("challenge1, Challenge, The challenge ends in a day. Finish it for your reward!, ", Set("challenge1")[0]);
+        Assert.InRange(Delay(Assert.Single(Set("challenge2"))), 47 * 60 * 60 - 5, 47 * 60 * 60);
+        Assert.Single(Set("comeBack"));
+
+        // A challenge ending within the hour has nothing left to remind of.
+        NotificationManager.firedChallengeNotification1 = NotificationManager.firedChallengeNotification2 = false;
+        Global.ChallengeEndTime = DateTime.Now.AddMinutes(30).ToString();
+        AndroidJavaObject.Calls.Clear();
+        Program.Run("tap MenuSystem OnClickLanguageSelect 0");
+        TestGame.Wait(1);
+        Assert.Empty(Set("challenge1"));
+        Assert.Empty(Set("challenge2"));
+        Assert.Single(Set("comeBack"));
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
+    public void TheGalleryAndTheShareIntentsAnswerThroughTheirCallbacks() {
+        Answers answers = StartOnTheMap();
+        Program.Run("tap AndroidNative OpenGallery");
+        Program.Run("tap AndroidNative ShareTextOnWhatsapp");
+        TestGame.Wait(0.1f);
+        Assert.Contains("com.solvalor.android.AndroidNative.shareTextOnWhatsapp(Test Subject, Test Body, Test Title)", AndroidJavaObject.Calls);
+        // No photo on the device: the picker comes back with none.
+        Assert.Equal(new[] { "ImagePickerCallback ", "AndroidNativeCallback shareTextOnWhatsapp" }, answers.received);
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
+    public void AToastIsMadeOnTheUiThreadWithItsMessageAndOnlyAShownToastIsCancelled() {
+        StartOnTheMap();
+        AndroidNative.instance.CancelToast();
+        Assert.Empty(AndroidJavaObject.Calls);
+
+        AndroidNative.instance.ShowToast("Saved", false);
+        Assert.DoesNotContain(AndroidJavaObject.Calls, c => c.StartsWith("android.widget.Toast"));
+        TestGame.Wait(0.1f);
+        Assert.Contains("android.widget.Toast.makeText(com.unity3d.player.UnityPlayer.currentActivity.getApplicationContext(), java.lang.String, 0)", AndroidJavaObject.Calls);
+        Assert.Contains("new java.lang.String(Saved)", AndroidJavaObject.Calls);
+        AndroidNative.instance.CancelToast();
+        Assert.Equal("android.widget.Toast.makeText().cancel()", AndroidJavaObject.Calls.Last());
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Theory]
+    [InlineData("utm_source=google-play&utm_medium=organic", "google-play|organic")]
+    [InlineData(null, "null|null")]
+    public void TheInstallReferrerGivesTheAcquisitionSourceAndMediumThatAnalyticsReads(string referrer, string installSource) {
+        try {
+            Environment.SetEnvironmentVariable("INSTALL_REFERRER", referrer);
+            StartOnTheMap();
+            Assert.Equal(installSource, AndroidNative.instance.acquisitionSource + "|" + AndroidNative.instance.medium);
+            Assert.Equal(installSource, FacebookAnalytics.installSource);
+            Assert.Empty(Engine.Exceptions);
+        } finally {
+            Environment.SetEnvironmentVariable("INSTALL_REFERRER", null);
+        }
+    }
+}
