@@ -20,6 +20,7 @@ public static class Scenes {
         ("FacebookAnalytics", new[] { typeof(FacebookAnalytics) }),
         ("AWSAnalytics", new[] { typeof(AWSAnalytics) }),
         ("FacebookManager", new[] { typeof(FacebookManager) }),
+        ("FacebookIAP", new[] { typeof(FacebookIAP) }),
         ("ServerDataHandler", new[] { typeof(ServerDataHandler), typeof(SoundManagerForSplash) }),
     };
 
@@ -31,8 +32,9 @@ public static class Scenes {
         ("ScriptLocalize", new[] { typeof(ScriptLocalize) }),
         ("AdManager", new[] { typeof(AdManager) }),
         ("InAppPurchaseScript", new[] { typeof(InAppPurchaseScript), typeof(CompleteProject.Purchaser) }),
-        ("IAPMenuUIElements", new[] { typeof(IAPMenuUIElements) }),
-        ("MiniStoreScript", new[] { typeof(MiniStoreScript) }),
+        ("StoreScreen/IAPMenuUIElements", new[] { typeof(IAPMenuUIElements), typeof(Animator) }),
+        ("MiniStoreScript", new[] { typeof(MiniStoreScript), typeof(UnityEngine.UI.Image) }),
+        ("MiniStoreScript/MiniStorePopUp", new Type[0]),
         ("ChineseNewYearEvent", new[] { typeof(ChineseNewYearEvent) }),
         ("ChristmasOffer", new[] { typeof(ChristmasOffer) }),
         ("ThanksGivingEvent", new[] { typeof(ThanksGivingEvent) }),
@@ -98,6 +100,29 @@ public static class Scenes {
         ["ScriptLocalize.languageTabs"] = 12,
         ["OfferStack.coinMultiplierObjects"] = 2,
         ["OfferStack.gemMultiplierObjects"] = 2,
+        // The store: 7 coin and 7 gem packs (price slots 0-13), the 6 free packs, 4 combo labels with 2 value sets.
+        ["IAPMenuUIElements.priceLabel"] = 14,
+        ["IAPMenuUIElements.coinValueText"] = 7,
+        ["IAPMenuUIElements.gemValueText"] = 7,
+        ["IAPMenuUIElements.coinStartPos"] = 7,
+        ["IAPMenuUIElements.starterPackPrice"] = 2,
+        ["IAPMenuUIElements.offerPackPrice"] = 4,
+        ["IAPMenuUIElements.offerPackExtraCoinLabel"] = 2,
+        ["IAPMenuUIElements.offerPackExtraGemLabel"] = 2,
+        ["IAPMenuUIElements.coinPackExtraLabel"] = 7,
+        ["IAPMenuUIElements.gemPackExtraLabel"] = 7,
+        ["StoreMenuState.freePacks"] = 6,
+        ["StoreMenuState.freePackCoinValues"] = 6,
+        ["StoreMenuState.freePackGemValues"] = 6,
+        ["StoreMenuState.offer2xObject"] = 4,
+        ["StoreMenuState.offer3xObject"] = 4,
+        ["StoreMenuState.valueForComboPack"] = 4,
+        ["StoreMenuState.comboCoinValues"] = 2,
+        ["StoreMenuState.comboGemsValues"] = 2,
+        ["PitchSystem.offerPackCoinValue"] = 2,
+        ["PitchSystem.offerPackGemValue"] = 2,
+        // Facebook Canvas payments: 6 coin and 6 gem packs.
+        ["FacebookIAP.coinStartPos"] = 6,
     };
 
     public static void Build(string scene) {

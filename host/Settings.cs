@@ -29,11 +29,55 @@ public static class Settings {
         ServerDataHandler.configServerUrl = Get("CONFIG_SERVER_URL", server + "storage");
     }
 
+    static GameObject HiddenPopUp(string name) {
+        var popUp = new GameObject(name);
+        popUp.transform.SetParent(new GameObject(name + "Canvas").transform, false);
+        popUp.SetActive(false);
+        return popUp;
+    }
+
+    static PayerType PicnicPacks(string[] skus, int[] values, int[] percents) {
+        return new PayerType {
+            offerPack = new PackRequested[2], offerPercent = new int[2],
+            offerPackInStoreOnly = new PackRequested[4], storeOnlyOfferPercent = percents, storeOnlyOfferValue = values, sku_offer = skus,
+        };
+    }
+
     /// <summary>Sets what the scene would hold in the Inspector for a component the start builds.</summary>
     public static void Apply(Component component) {
         if (component is Miveria.PBManager pb) {
             pb.app_id = Get("MIVERIA_APP_ID", "local-app");
             pb.secret_key = Get("MIVERIA_SECRET_KEY", "local-secret");
+        }
+        // Popups that the scene holds hidden until the code shows them; the store's back key waits while any of them shows.
+        if (component is MenuSystem menuSystem) {
+            menuSystem.dataSyncInProgressPopUp = HiddenPopUp("dataSyncInProgressPopUp");
+            menuSystem.resetSyncPopUp = HiddenPopUp("resetSyncPopUp");
+        }
+        if (component is ThanksGivingEvent thanksGivingEvent) thanksGivingEvent.loadingScreen = HiddenPopUp("loadingScreen");
+        // The store's IAP screen is the object that carries IAPMenuUIElements (StoreMenuState.Awake takes it from there).
+        if (component is IAPMenuUIElements) {
+            StoreMenuState store = UnityEngine.Object.FindObjectOfType<StoreMenuState>();
+            if (store != null) store.iapScreen = component.gameObject;
+        }
+        // The Canvas product names that FacebookIAP.CheckCallBack credits: coinpack1..6 and gempack1..6, as its opengraph pages.
+        if (component is FacebookIAP facebookIAP) {
+            facebookIAP.coinPackName = new[] { "coinpack1", "coinpack2", "coinpack3", "coinpack4", "coinpack5", "coinpack6" };
+            facebookIAP.gemPackname = new[] { "gempack1", "gempack2", "gempack3", "gempack4", "gempack5", "gempack6" };
+        }
+        // The Chinese New Year (picnic) offer days: 12 (IAPMenuUIElements.SetEventUI shows days 0 to 11), row 0 for payers and
+        // row 1 for non-payers, each selling the four store-only picnic packs with the SKUs, base amounts and percents that
+        // IAPMenuUIElements.ItemPurchaseEventTriggered and InAppPurchaseScript.UpdateCoinsAndGoldAfterAnim give them.
+        if (component is ChineseNewYearEvent chineseNewYearEvent) {
+            chineseNewYearEvent.offerDay = new OfferDay[12];
+            for (int day = 0; day < chineseNewYearEvent.offerDay.Length; day++) {
+                chineseNewYearEvent.offerDay[day] = new OfferDay { payerType = new[] {
+                    PicnicPacks(new[] { "coin_pack4_pu_picnic_offer", "gem_pack4_pu_picnic_offer", "coin_pack6_pu_picnic_offer", "gem_pack6_pu_picnic_offer" },
+                        new[] { 100000, 300, 1000000, 5000 }, new[] { 200, 200, 300, 300 }),
+                    PicnicPacks(new[] { "coin_pack2_npu_picnic_offer", "gem_pack3_npu_picnic_offer", "coin_pack3_npu_picnic_offer", "gem_pack5_npu_picnic_offer" },
+                        new[] { 15000, 60, 35000, 125 }, new[] { 200, 200, 200, 200 }),
+                } };
+            }
         }
     }
 }

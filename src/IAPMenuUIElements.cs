@@ -922,7 +922,7 @@ public class IAPMenuUIElements : MonoBehaviour {
         for (int i = 0; i < offerStackList.Count; i++)
         {
             if (offerStackList[i].sku == sku &&
-                !sku.Contains("starter"))
+                !sku.Contains("starter") && !sku.Contains("fortnightly") && !sku.Contains("monthly"))
             {
                 InAppPurchaseScript.instance.isInApp = true;
                 int coinPercent = 100;

@@ -427,6 +427,8 @@ public class MoveCollectable : MonoBehaviour
                                 //Update the coins And Gold From the In App manager.
                                 InAppPurchaseScript.instance.UpdateCoinsAndGoldAfterAnim(InAppPurchaseScript.instance.packRequested);
                             }
+                            else if(FacebookIAP.instance != null && FacebookIAP.instance.isInApp)
+                                FacebookIAP.instance.UpdateCoinsAndGoldAfterAnim(FacebookIAP.instance.packRequested);
                             else
                             {
                             // Disable the animation in coin hud
@@ -1076,6 +1078,8 @@ public class MoveCollectable : MonoBehaviour
                                 //Update the coins And Gold From the In App manager.
                                 InAppPurchaseScript.instance.UpdateCoinsAndGoldAfterAnim(InAppPurchaseScript.instance.packRequested);
                             }
+                            else if(FacebookIAP.instance != null && FacebookIAP.instance.isInApp)
+                                FacebookIAP.instance.UpdateCoinsAndGoldAfterAnim(FacebookIAP.instance.packRequested);
                             else
                             {
                                 // Here the treasury is refreshed before the analytics fields are

@@ -91,6 +91,7 @@ namespace ConfigCSharp
 			DailyRewardSystem.ParseDailyRewardData (Global.gameData);
 			ServerDataHandler.reachedCounter += "300 ";
 			InAppPurchaseScript.ParseIAPData (Global.gameData);
+			FacebookIAP.ParseIAPData (Global.gameData);
 			ServerDataHandler.reachedCounter += "400 ";
 			Products.ParseProductDetails (Global.gameData);
 			ServerDataHandler.reachedCounter += "500 ";

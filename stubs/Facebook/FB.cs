@@ -1,4 +1,4 @@
-// Stand-in for the Facebook SDK for Unity (Facebook.Unity): init succeeds, login signs in a local player (FB_USER_ID), Canvas.Pay answers unpaid, app events are recorded and printed.
+// Stand-in for the Facebook SDK for Unity (Facebook.Unity): init succeeds, login signs in a local player (FB_USER_ID), Canvas.Pay answers unpaid (only a test's FakeStore.PayForTests makes it pay), app events are recorded and printed.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -148,9 +148,12 @@ namespace Facebook.Unity {
 
         public static class Canvas {
             public static void Pay(string product, string action = "purchaseitem", int quantity = 1, int? quantityMin = null, int? quantityMax = null, string requestId = null, string pricepointId = null, string testCurrency = null, FacebookDelegate<IPayResult> callback = null) {
-                Console.WriteLine("[Facebook] pay " + product + " x" + quantity + " -> unpaid");
+                bool paid = UnityEngine.Purchasing.FakeStore.PayForTests;
+                Console.WriteLine("[Facebook] pay " + product + " x" + quantity + (paid ? " -> paid (test)" : " -> unpaid"));
                 Engine.Post(() => {
-                    if (callback != null) callback(new Result(new Dictionary<string, object> { { "cancelled", true } }, "User canceled the order", true));
+                    if (callback == null) return;
+                    if (!paid) callback(new Result(new Dictionary<string, object> { { "cancelled", true } }, "User canceled the order", true));
+                    else callback(new Result(new Dictionary<string, object> { { "payment_id", Guid.NewGuid().ToString("N") }, { "quantity", quantity }, { "status", "completed" } }, null, false));
                 });
             }
         }

@@ -164,17 +164,22 @@ namespace UnityEngine.Purchasing {
             });
         }
 
+        // The purchase tokens of the paid receipts this store issued, which purchase verification accepts.
+        internal static readonly HashSet<string> PaidTokens = new HashSet<string>();
+
         static readonly JsonSerializerOptions plain = new JsonSerializerOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
 
         // The Google Play receipt as Unity IAP wraps it: Store, TransactionID, and a Payload holding the purchase json and its signature.
         static string Receipt(string productId, string orderId) {
+            string token = Guid.NewGuid().ToString("N") + Guid.NewGuid().ToString("N");
+            lock (PaidTokens) PaidTokens.Add(token);
             string json = JsonSerializer.Serialize(new Dictionary<string, string> {
                 { "orderId", orderId },
                 { "packageName", Application.identifier },
                 { "productId", productId },
                 { "purchaseTime", DateTimeOffset.UtcNow.ToUnixTimeMilliseconds().ToString(CultureInfo.InvariantCulture) },
                 { "purchaseState", "0" },
-                { "purchaseToken", Guid.NewGuid().ToString("N") + Guid.NewGuid().ToString("N") }
+                { "purchaseToken", token }
             }, plain);
             string payload = JsonSerializer.Serialize(new Dictionary<string, string> {
                 { "json", json },

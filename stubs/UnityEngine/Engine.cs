@@ -618,8 +618,10 @@ namespace UnityEngine {
             foreach (Component c in Updatable()) if (IsRunning(c) && FindMethod(c.GetType(), method) != null) Call(c, method, arg);
         }
 
-        /// <summary>Forgets every object, routine and pending action, and starts a fresh clock (for tests).</summary>
+        /// <summary>Forgets every object, routine and pending action, and starts a fresh clock (for tests). The objects are
+        /// disabled first, as when the app quits, so that what they registered in OnEnable (SDK event handlers) goes with them.</summary>
         public static void Reset() {
+            foreach (GameObject go in objects.Where(g => !g.destroyed && !g.asset && g.transform.parentValue == null).ToList()) go.SetActive(false);
             foreach (GameObject go in objects.ToList()) { go.destroyed = true; foreach (Component c in go.components) c.destroyed = true; }
             objects.Clear(); routines.Clear(); invokes.Clear(); toDestroy.Clear();
             lock (posted) posted.Clear();
