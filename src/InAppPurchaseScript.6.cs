@@ -20,6 +20,7 @@ public partial class InAppPurchaseScript : MonoBehaviour
     {
 		SoundManager.instance.PlaySFX(SoundState.SFX_BUTTON_TAP_DISABLE);
         isOperationTimerStart = false;
+        iAPMenuUIElements.isOperationTimerStart = false;
         thanksGivingEvent.loadingScreen.SetActive(false);
         // Clearing the SKU first means any analytics sent below never report the failed product.
         Global.skuOfProduct = "null";

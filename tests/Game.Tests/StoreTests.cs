@@ -9,7 +9,14 @@ using Xunit;
 
 // The store, in-app purchases, offers and free rewards (jobs 7 to 11, 23 and 24). The billing stand-in answers every
 // purchase unpaid; a test that needs a paid one sets FakeStore.PayForTests for that purchase only.
-public class StoreTests {
+public class StoreTests : IDisposable {
+    // What these tests switch on in the game's statics and the SDK stand-ins goes back to a new run's state.
+    public void Dispose() {
+        InAppPurchaseScript.typeOfPayer = TypeOfPayer.NonPayer;
+        ChineseNewYearEvent.isEventPopupShown = false;
+        Facebook.Unity.FB.LogOut();
+    }
+
     // A returning player: the first start takes the welcome step of the city map (its play tap), then the save gets
     // the player's level and flags and the session server its switches, and the game starts again on them.
     static void StartReturningPlayer(int level = 1, Action<JsonObject> session = null, Action prefs = null) {
@@ -111,6 +118,9 @@ public class StoreTests {
 
         Assert.Equal("StoreScreenIAPProcess_Failed_ErrorCode_0_UserCancelled", Param2.ReturnStatus);
         Assert.False(Loading);
+        // No purchase is left waiting, so no "store is not responding" popup follows.
+        Assert.False(InAppPurchaseScript.instance.isOperationTimerStart);
+        Assert.False(StoreScreen.isOperationTimerStart);
         Assert.Equal(tc, GameManager.TC);
         Assert.Equal(tg, GameManager.TG);
         Assert.Equal(0, Global.noOfPurchasesDone);
@@ -230,6 +240,8 @@ public class StoreTests {
         StartReturningPlayer(3, ChineseNewYear(-1.5, 3), () => ServerDataConfigHandler.IsStarterPackExpired = true);
         Program.Run("tap ChineseNewYearEvent DisableChineseOfferPopUp true");
         OpenStore(3);
+        // The event packs count down to the end of the event.
+        Assert.Matches("^(2d:23h|3d:0h):", StoreScreen.offerStackList[0].timerText.text);
 
         Paid("tap IAPMenuUIElements PurchaseOffer coin_pack2_npu_picnic_offer");
 
