@@ -21,6 +21,7 @@ public static class Scenes {
         ("AWSAnalytics", new[] { typeof(AWSAnalytics) }),
         ("FacebookManager", new[] { typeof(FacebookManager) }),
         ("AndroidNative", new[] { typeof(AndroidNative) }),
+        ("FacebookIAP", new[] { typeof(FacebookIAP) }),
         ("ServerDataHandler", new[] { typeof(ServerDataHandler), typeof(SoundManagerForSplash) }),
     };
 
@@ -32,10 +33,9 @@ public static class Scenes {
         ("ScriptLocalize", new[] { typeof(ScriptLocalize) }),
         ("AdManager", new[] { typeof(AdManager) }),
         ("InAppPurchaseScript", new[] { typeof(InAppPurchaseScript), typeof(CompleteProject.Purchaser) }),
-        ("IAPMenuUIElements", new[] { typeof(IAPMenuUIElements) }),
-        // The mini store: its backdrop Image and its panel, child 0.
+        ("StoreScreen/IAPMenuUIElements", new[] { typeof(IAPMenuUIElements), typeof(Animator) }),
         ("MiniStoreScript", new[] { typeof(MiniStoreScript), typeof(UnityEngine.UI.Image) }),
-        ("MiniStoreScript/MiniStorePanel", new Type[0]),
+        ("MiniStoreScript/MiniStorePopUp", new Type[0]),
         ("ChineseNewYearEvent", new[] { typeof(ChineseNewYearEvent) }),
         ("ChristmasOffer", new[] { typeof(ChristmasOffer) }),
         ("ThanksGivingEvent", new[] { typeof(ThanksGivingEvent) }),
@@ -159,6 +159,20 @@ public static class Scenes {
         ["SpecialItem2UpgradeSprites.specialItem2Upgrade"] = 4,
         ["SpecialItem2Upgrade.sprites"] = 8,
         // The store's combo packs (the upgrade menu sets their labels on entry): 4 packs, the 2x and 3x values.
+        // The store: 7 coin and 7 gem packs (price slots 0-13), the 6 free packs, 4 combo labels with 2 value sets.
+        ["IAPMenuUIElements.priceLabel"] = 14,
+        ["IAPMenuUIElements.coinValueText"] = 7,
+        ["IAPMenuUIElements.gemValueText"] = 7,
+        ["IAPMenuUIElements.coinStartPos"] = 7,
+        ["IAPMenuUIElements.starterPackPrice"] = 2,
+        ["IAPMenuUIElements.offerPackPrice"] = 4,
+        ["IAPMenuUIElements.offerPackExtraCoinLabel"] = 2,
+        ["IAPMenuUIElements.offerPackExtraGemLabel"] = 2,
+        ["IAPMenuUIElements.coinPackExtraLabel"] = 7,
+        ["IAPMenuUIElements.gemPackExtraLabel"] = 7,
+        ["StoreMenuState.freePacks"] = 6,
+        ["StoreMenuState.freePackCoinValues"] = 6,
+        ["StoreMenuState.freePackGemValues"] = 6,
         ["StoreMenuState.offer2xObject"] = 4,
         ["StoreMenuState.offer3xObject"] = 4,
         ["StoreMenuState.valueForComboPack"] = 4,
@@ -191,6 +205,10 @@ public static class Scenes {
         ["AlpineKitchenManager.sausageMakerSprite"] = 4,
         ["AlpineKitchenManager.sausageSprite"] = 4,
         ["SpecialItem1.specialItem1UpgradeSprites"] = 4,
+        ["PitchSystem.offerPackCoinValue"] = 2,
+        ["PitchSystem.offerPackGemValue"] = 2,
+        // Facebook Canvas payments: 6 coin and 6 gem packs.
+        ["FacebookIAP.coinStartPos"] = 6,
     };
 
     public static void Build(string scene) {

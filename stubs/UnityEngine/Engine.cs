@@ -463,6 +463,8 @@ namespace UnityEngine {
                             foreach (object e in a) if (e != null && IsSerializableClass(e.GetType())) FillSerialized(e, owner, depth + 1);
                         }
                         else if (!(v is Object) && !(v is string) && IsSerializableClass(ft)) FillSerialized(v, owner, depth + 1);
+                        // An asset the scene was handed (a ScriptableObject) holds its content too.
+                        else if (v is ScriptableObject so && !IsEngineType(so.GetType())) FillSerialized(so, owner, depth + 1);
                     }
                     catch (Exception e) { LogException(e); }
                 }
