@@ -235,7 +235,8 @@ namespace UnityEngine {
 
     public static class SystemInfo {
         public static string deviceUniqueIdentifier {
-            get { return Environment.GetEnvironmentVariable("DEVICE_ID") ?? "device-" + Math.Abs(Environment.MachineName.GetHashCode() % 100000000).ToString("D8"); }
+            // The same on every start (string.GetHashCode differs from process to process).
+            get { return Environment.GetEnvironmentVariable("DEVICE_ID") ?? "device-" + Environment.MachineName.Aggregate(17L, (h, c) => (h * 31 + c) % 100000000).ToString("D8"); }
         }
         public static string deviceModel { get { return "Stand-in Device"; } }
         public static string deviceName { get { return "Stand-in Device"; } }
