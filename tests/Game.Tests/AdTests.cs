@@ -1,26 +1,13 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using TapjoyUnity;
 using UnityEngine;
 using Xunit;
 
 // Rewarded videos (IronSource) and the offerwall (Tapjoy), through AdManager as the map scene holds it.
 public class AdTests {
-    // The statics as in a fresh process: no SDK handler of an earlier test's objects (the engine's reset destroys
-    // them without OnDisable), Tapjoy not connected, the server clock not yet fetched, AdManager's initial values.
+    // The placement settings of the run, then a new start (TestGame gives the statics of a fresh process).
     static void Start(params (string name, string value)[] settings) {
-        foreach (Type t in new[] { typeof(IronSourceEvents), typeof(Tapjoy), typeof(TJPlacement) })
-            foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.NonPublic).Where(f => typeof(Delegate).IsAssignableFrom(f.FieldType)))
-                f.SetValue(null, null);
-        typeof(Tapjoy).GetProperty("IsConnected").SetValue(null, false);
-        SessionHandler.isServerTimeFetched = false;
-        Global.serverTimeForFreeSpin = null;
-        AdManager.isIronSourceInitialized = false;
-        AdManager.adPlacement = AdPlacement.Default;
-        AdManager.coolDownTimerForCappedTVInMin = 240;
-        AdManager.coolDownTimerForFreeSpinInMin = 240;
-        AdManager.rewardCoinAmountForFreeCoin = 20;
         foreach (var (name, value) in settings) Environment.SetEnvironmentVariable(name, value);
         TestGame.Start();
     }

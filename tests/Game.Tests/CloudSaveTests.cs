@@ -25,7 +25,6 @@ public class CloudSaveTests : IDisposable {
     public void Dispose() {
         Environment.SetEnvironmentVariable("SERVER_DATA_DIR", null);
         Environment.SetEnvironmentVariable("DEVICE_ID", null);
-        ResetProcessStatics();
     }
 
     [Fact]
@@ -272,20 +271,6 @@ public class CloudSaveTests : IDisposable {
     // Starts the game as the start does, on the device whose data folder is root/name.
     void StartDevice(string name) {
         TestGame.StartIn(Path.Combine(root, name));
-    }
-
-    // A new start is a new process: the static state of the backend session and of the cloud load starts over.
-    static void ResetProcessStatics() {
-        PBManager.FetchAppData = false;
-        PBManager.isPBError = false;
-        PBManager.saveDataCalled = false;
-        PBManager.User = null;
-        PBManager.appStateSavedInCloud = null;
-        Global.skipMaintenance = false;
-        GoogleCloudSave.isAllDataPushed = false;
-        GooglePlayServices.isiCloudLoadingFail = false;
-        GooglePlayServices.cloudLoadingTimer = 0;
-        GooglePlayServices.isLastCloudCalloutCompleted = false;
     }
 
     // The player record the backend keeps for a guest: GAME_DATA, BinaryFormatter bytes joined by "|".

@@ -4,34 +4,12 @@ using UnityEngine;
 using Xunit;
 
 // Missions, achievements and their rewards: the missions screen opened over a level, claims that fly to the HUD.
-public class MissionTests : IDisposable {
-    public MissionTests() { ResetStatics(); }
-    public void Dispose() { ResetStatics(); }
-
-    // The plain statics that the way into a level switches on, as a new process has them.
-    static void ResetStatics() {
-        Global.cityID = 0;
-        Global.loadLevelSelectionScreen = false;
-        Global.isGamePlayState = false;
-        Global.isPlayerLevelUp = false;
-        MenuSystem.isBackDisabled = false;
-        InGameState.isPlayerPlaying = false;
-    }
-
-    // What a new process holds before the config is read: no mission or achievement lists yet.
+public class MissionTests {
+    // A new start as a new process has it, on a fresh data folder or on dir.
     static string StartNewProcess(string dir = null) {
-        MissionSystemManager.missionSet1 = null; MissionSystemManager.missionSet2 = null; MissionSystemManager.missionSet3 = null;
-        MissionSystemManager.missionSet4 = null; MissionSystemManager.missionSet5 = null; MissionSystemManager.missionSet6 = null;
-        MissionSystemManager.missionSet7 = null; MissionSystemManager.missionSet8 = null; MissionSystemManager.missionSet9 = null;
-        MissionSystemManager.missionSet10 = null; MissionSystemManager.missionSet11 = null; MissionSystemManager.missionSet12 = null;
-        MissionSystemManager.missionSet13 = null; MissionSystemManager.missionSet14 = null;
-        CustomAchievementsManager.customAchievements = new CustomAchievement[0];
-        ResetStatics();
         if (dir == null) return TestGame.Start();
         PlayerPrefs.Save();
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
-        Engine.Reset();
-        Program.Start();
+        TestGame.StartIn(dir);
         return dir;
     }
 

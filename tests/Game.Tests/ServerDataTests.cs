@@ -11,6 +11,9 @@ using Xunit;
 public class ServerDataTests {
     const string ConfigDoc = "storage/GAMEBALANCESHEETS/ConfigData/57e90e97e4b051425ea7ddd7.json";
 
+    // Each test begins with the statics of a new process (TestGame.Start's), then sets its own before starting.
+    public ServerDataTests() { TestGame.Statics.Restore(); }
+
     // A fresh data folder, as TestGame.Start gives, without starting yet: the server's files can be written first.
     static string NewDataFolder() {
         string dir = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"), "data");

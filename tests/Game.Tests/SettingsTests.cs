@@ -38,9 +38,6 @@ public class SettingsTests {
     static void Launch(Action saved) {
         Engine.Reset();
         TestGame.Statics.Restore();
-        // The engine's social platform as a new process has it (TestGame restores the SDKs' statics, not the engine's).
-        Social.Active = null;
-        Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
         saved();
         Program.Start();
         TestGame.Wait(5);

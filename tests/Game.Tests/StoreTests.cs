@@ -45,11 +45,8 @@ public class StoreTests : IDisposable {
             session(answer);
             File.WriteAllText(file, answer.ToJsonString());
         }
-        // What a new run of the app starts with.
-        InAppPurchaseScript.typeOfPayer = TypeOfPayer.NonPayer;
-        ChineseNewYearEvent.isEventPopupShown = false;
-        Engine.Reset();
-        Program.Start();
+        // A new run of the app.
+        TestGame.StartIn(dir);
         TestGame.Wait(5);
     }
 

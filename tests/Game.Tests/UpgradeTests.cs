@@ -29,12 +29,7 @@ public class UpgradeTests : IDisposable {
     // The game started again on the same data folder, up to the city map.
     static void Restart(string dir) {
         PlayerPrefs.Save();
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
-        Global.cityID = 0;
-        Global.isPlayerLevelUp = false;
-        Global.loadLevelSelectionScreen = false;
-        Engine.Reset();
-        Program.Start();
+        TestGame.StartIn(dir);
         TestGame.Wait(5);
     }
 
