@@ -51,13 +51,6 @@ public static class Settings {
         Environment.SetEnvironmentVariable(name, Get(name, fallback));
     }
 
-    static GameObject HiddenPopUp(string name) {
-        var popUp = new GameObject(name);
-        popUp.transform.SetParent(new GameObject(name + "Canvas").transform, false);
-        popUp.SetActive(false);
-        return popUp;
-    }
-
     static PayerType PicnicPacks(string[] skus, int[] values, int[] percents) {
         return new PayerType {
             offerPack = new PackRequested[2], offerPercent = new int[2],
@@ -88,25 +81,25 @@ public static class Settings {
         if (component is GoogleCloudSave cloudSave) {
             // The Splash popups of the cloud save, hidden until the game shows them. The conflict popup has a panel for the
             // device's data and one for the cloud's.
-            cloudSave.resetSyncPopUp = PopUp("resetSyncPopUp");
+            cloudSave.resetSyncPopUp = PopUp("resetSyncPopUp", "SplashCanvas");
             cloudSave.mobileData = ConflictPanel(cloudSave.resetSyncPopUp, "mobile");
             cloudSave.cloudData = ConflictPanel(cloudSave.resetSyncPopUp, "cloud");
-            cloudSave.cloudConfirmationPopUp = PopUp("cloudConfirmationPopUp");
+            cloudSave.cloudConfirmationPopUp = PopUp("cloudConfirmationPopUp", "SplashCanvas");
             cloudSave.cloudConfirmationPopUpText = Child<UnityEngine.UI.Text>(cloudSave.cloudConfirmationPopUp, "cloudConfirmationPopUpText");
-            cloudSave.syncSuccesPopUp = PopUp("syncSuccesPopUp");
-            cloudSave.resetSyncSuccessPopUp = PopUp("resetSyncSuccessPopUp");
+            cloudSave.syncSuccesPopUp = PopUp("syncSuccesPopUp", "SplashCanvas");
+            cloudSave.resetSyncSuccessPopUp = PopUp("resetSyncSuccessPopUp", "SplashCanvas");
         }
         if (component is ServerDataHandler splash) {
-            splash.errorPopUp = PopUp("errorPopUp");
+            splash.errorPopUp = PopUp("errorPopUp", "SplashCanvas");
         }
         // Popups that the scene holds hidden until the code shows them; the store's back key waits while any of them shows.
         if (component is MenuSystem menuSystem) {
-            menuSystem.dataSyncInProgressPopUp = HiddenPopUp("dataSyncInProgressPopUp");
-            menuSystem.resetSyncPopUp = HiddenPopUp("resetSyncPopUp");
+            menuSystem.dataSyncInProgressPopUp = PopUp("dataSyncInProgressPopUp", "dataSyncInProgressPopUpCanvas");
+            menuSystem.resetSyncPopUp = PopUp("resetSyncPopUp", "resetSyncPopUpCanvas");
         }
         if (component is ThanksGivingEvent thanksGivingEvent) {
             // The loading screen has a Canvas of its own (the fortune wheel re-layers it).
-            thanksGivingEvent.loadingScreen = HiddenPopUp("loadingScreen");
+            thanksGivingEvent.loadingScreen = PopUp("loadingScreen", "loadingScreenCanvas");
             thanksGivingEvent.loadingScreen.AddComponent<Canvas>();
         }
         // The store's IAP screen is the object that carries IAPMenuUIElements (StoreMenuState.Awake takes it from there).
@@ -135,10 +128,10 @@ public static class Settings {
         }
     }
 
-    // A popup on the Splash scene's canvas, which goes with the scene.
-    static GameObject PopUp(string name) {
+    // A popup the scene holds hidden on its canvas (the Splash scene's popups share one), which goes with the scene.
+    static GameObject PopUp(string name, string canvas) {
         var popUp = new GameObject(name);
-        popUp.transform.SetParent((GameObject.Find("SplashCanvas") ?? new GameObject("SplashCanvas")).transform, false);
+        popUp.transform.SetParent((GameObject.Find(canvas) ?? new GameObject(canvas)).transform, false);
         popUp.SetActive(false);
         return popUp;
     }
