@@ -125,11 +125,9 @@ public static class Scenes {
         ["OnBoarding.inGameOnBoardingObjs"] = 69,
         ["SoundManager.audioClips"] = 78,
         ["ScriptLocalize.languageTabs"] = 12,
-        // The store's free packs and their rewards (0 Facebook login, 1 invite, 3 page like, 4 Twitter follow, 5 Google
-        // Play), which a Facebook login or logout from the settings refreshes.
+        // The store's free packs (0 Facebook login, 1 invite, 3 page like, 4 Twitter follow, 5 Google Play), which a
+        // Facebook login or logout from the settings refreshes.
         ["StoreMenuState.freePacks"] = 6,
-        ["StoreMenuState.freePackCoinValues"] = 6,
-        ["StoreMenuState.freePackGemValues"] = 6,
         ["OfferStack.coinMultiplierObjects"] = 2,
         ["OfferStack.gemMultiplierObjects"] = 2,
         ["AchievementsState.categories"] = 3,

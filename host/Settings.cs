@@ -1,7 +1,10 @@
 // The settings the start hands the game: the addresses of the servers (the stand-ins on 127.0.0.1 unless an environment
 // variable names another) and the backend's app id and key. No key of a real service is here.
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 
 public static class Settings {
@@ -45,15 +48,30 @@ public static class Settings {
         SetDefault("IRONSOURCE_REWARD_AMOUNT_Free_Spin", "240");
         SetDefault("IRONSOURCE_REWARD_AMOUNT_Capped_TV", "240");
         SetDefault("IRONSOURCE_REWARD_NAME_Capped_TV", "Gem");
+
+        // The prices the store's console gives every product the game configures (Purchaser's SKUs), in US dollars. They
+        // are chosen: a coin or gem pack by its place in the store (coin_pack5 is the smallest coin pack, gem_pack5 comes
+        // before gem_pack4), as the store screen's own fallback prices for the picnic packs have them; a mini store pack
+        // by its number; the combo packs at the $49.99 that the store screen shows when it has no price.
+        UnityEngine.Purchasing.FakeStore.CurrencyCode = "USD";
+        var packPrices = new Dictionary<string, string[]> {
+            ["coin"] = new[] { "", "1.99", "4.99", "9.99", "19.99", "0.99", "99.99" },
+            ["gem"] = new[] { "", "0.99", "1.99", "4.99", "19.99", "9.99", "99.99" },
+        };
+        foreach (var sku in typeof(CompleteProject.Purchaser).GetFields().Where(f => f.IsLiteral).Select(f => (string)f.GetValue(null))) {
+            Match pack = Regex.Match(sku, @"(coin|gem)_pack(\d)"), miniStore = Regex.Match(sku, @"cms_(\d+)");
+            UnityEngine.Purchasing.FakeStore.LocalizedPrices[sku] = "$" + (pack.Success ? packPrices[pack.Groups[1].Value][int.Parse(pack.Groups[2].Value)]
+                : miniStore.Success ? (int.Parse(miniStore.Groups[1].Value) - 1) + ".99" : "49.99");
+        }
     }
 
     static void SetDefault(string name, string fallback) {
         Environment.SetEnvironmentVariable(name, Get(name, fallback));
     }
 
-    static PayerType PicnicPacks(string[] skus, int[] values, int[] percents) {
+    static PayerType PicnicPacks(PackRequested coinPack, PackRequested gemPack, string[] skus, int[] values, int[] percents) {
         return new PayerType {
-            offerPack = new PackRequested[2], offerPercent = new int[2],
+            offerPack = new[] { coinPack, gemPack }, offerPercent = new int[2],
             offerPackInStoreOnly = new PackRequested[4], storeOnlyOfferPercent = percents, storeOnlyOfferValue = values, sku_offer = skus,
         };
     }
@@ -97,10 +115,29 @@ public static class Settings {
             menuSystem.dataSyncInProgressPopUp = PopUp("dataSyncInProgressPopUp", "dataSyncInProgressPopUpCanvas");
             menuSystem.resetSyncPopUp = PopUp("resetSyncPopUp", "resetSyncPopUpCanvas");
         }
+        // The daily reward popup with its texts, hidden until a reward is due (the collected reward's last coin closes it).
+        if (component is DailyRewardSystem dailyReward) {
+            dailyReward.dailyRewardPopUp = PopUp("dailyRewardPopUp", "dailyRewardPopUpCanvas");
+            dailyReward.dayText = Child<UnityEngine.UI.Text>(dailyReward.dailyRewardPopUp, "dayText");
+            dailyReward.rewardCoinText = Child<UnityEngine.UI.Text>(dailyReward.dailyRewardPopUp, "rewardCoinText");
+            dailyReward.rewardGemText = Child<UnityEngine.UI.Text>(dailyReward.dailyRewardPopUp, "rewardGemText");
+        }
         if (component is ThanksGivingEvent thanksGivingEvent) {
             // The loading screen has a Canvas of its own (the fortune wheel re-layers it).
             thanksGivingEvent.loadingScreen = PopUp("loadingScreen", "loadingScreenCanvas");
             thanksGivingEvent.loadingScreen.AddComponent<Canvas>();
+        }
+        if (component is StoreMenuState storeMenu) {
+            // The free packs' rewards (0 Facebook login, 1 invite, 3 page like, 4 Twitter follow; 2 and 5 pay no currency)
+            // as the Inspector holds them: the amounts are chosen.
+            storeMenu.freePackCoinValues = new[] { 500, 250, 0, 300, 300, 0 };
+            storeMenu.freePackGemValues = new[] { 5, 2, 0, 3, 3, 0 };
+            storeMenu.invitePopUp = PopUp("invitePopUp", "invitePopUpCanvas");
+        }
+        // The flying coin and gold prefabs: a MoveCollectable at the speed its own comment names (4) on a Rigidbody2D.
+        if (component is GenerateCollectableCoins collectables) {
+            collectables.coinObj = Collectable("coinObj");
+            collectables.goldObj = Collectable("goldObj");
         }
         // The store's IAP screen is the object that carries IAPMenuUIElements (StoreMenuState.Awake takes it from there).
         if (component is IAPMenuUIElements) {
@@ -113,15 +150,17 @@ public static class Settings {
             facebookIAP.gemPackname = new[] { "gempack1", "gempack2", "gempack3", "gempack4", "gempack5", "gempack6" };
         }
         // The Chinese New Year (picnic) offer days: 12 (IAPMenuUIElements.SetEventUI shows days 0 to 11), row 0 for payers and
-        // row 1 for non-payers, each selling the four store-only picnic packs with the SKUs, base amounts and percents that
-        // IAPMenuUIElements.ItemPurchaseEventTriggered and InAppPurchaseScript.UpdateCoinsAndGoldAfterAnim give them.
+        // row 1 for non-payers, each with the popup's coin and gem pack (coin pack 5 for payers, 3 for non-payers, as
+        // ChineseNewYearEvent.GetOfferID maps them) and selling the four store-only picnic packs with the SKUs, base
+        // amounts and percents that IAPMenuUIElements.ItemPurchaseEventTriggered and
+        // InAppPurchaseScript.UpdateCoinsAndGoldAfterAnim give them.
         if (component is ChineseNewYearEvent chineseNewYearEvent) {
             chineseNewYearEvent.offerDay = new OfferDay[12];
             for (int day = 0; day < chineseNewYearEvent.offerDay.Length; day++) {
                 chineseNewYearEvent.offerDay[day] = new OfferDay { payerType = new[] {
-                    PicnicPacks(new[] { "coin_pack4_pu_picnic_offer", "gem_pack4_pu_picnic_offer", "coin_pack6_pu_picnic_offer", "gem_pack6_pu_picnic_offer" },
+                    PicnicPacks(PackRequested.chineseOffer_coinPack5, PackRequested.chineseOffer_gemPack5, new[] { "coin_pack4_pu_picnic_offer", "gem_pack4_pu_picnic_offer", "coin_pack6_pu_picnic_offer", "gem_pack6_pu_picnic_offer" },
                         new[] { 100000, 300, 1000000, 5000 }, new[] { 200, 200, 300, 300 }),
-                    PicnicPacks(new[] { "coin_pack2_npu_picnic_offer", "gem_pack3_npu_picnic_offer", "coin_pack3_npu_picnic_offer", "gem_pack5_npu_picnic_offer" },
+                    PicnicPacks(PackRequested.chineseOffer_coinPack3, PackRequested.chineseOffer_gemPack3, new[] { "coin_pack2_npu_picnic_offer", "gem_pack3_npu_picnic_offer", "coin_pack3_npu_picnic_offer", "gem_pack5_npu_picnic_offer" },
                         new[] { 15000, 60, 35000, 125 }, new[] { 200, 200, 200, 200 }),
                 } };
             }
@@ -134,6 +173,13 @@ public static class Settings {
         popUp.transform.SetParent((GameObject.Find(canvas) ?? new GameObject(canvas)).transform, false);
         popUp.SetActive(false);
         return popUp;
+    }
+
+    static GameObject Collectable(string name) {
+        GameObject prefab = Resources.Load<GameObject>(name);
+        prefab.AddComponent<Rigidbody2D>();
+        prefab.AddComponent<MoveCollectable>().speed = 4f;
+        return prefab;
     }
 
     static T Child<T>(GameObject parent, string name) where T : Component {

@@ -395,6 +395,7 @@ public class ChineseNewYearEvent : MonoBehaviour {
         StartCoroutine ("StartSummerOfferTimer");
 
         SetChineseOfferPopUpUI ();
+        StartCoroutine (CheckIAPPriceLocalisedForChinese ());
 
     }
 

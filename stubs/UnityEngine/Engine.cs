@@ -314,17 +314,19 @@ namespace UnityEngine {
         static readonly MethodInfo memberwiseClone = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
         static int nextCloneId = 1 << 24;
 
-        internal static Object Clone(Object original, Transform parent) {
+        // place, if given, sets the copy's position and rotation before it wakes, as Unity's Instantiate does.
+        internal static Object Clone(Object original, Transform parent, Action<Transform> place = null) {
             if (original is GameObject g) {
                 var map = new Dictionary<object, object>();
                 GameObject copy = CloneTree(g, parent, map, true);
+                place?.Invoke(copy.transform);
                 foreach (object o in map.Values.ToList()) if (o is Component c && !(c is Transform)) Remap(c, map);
                 if (copy.activeInHierarchy && pendingAwake == null) Activate(copy.transform);
                 else if (pendingAwake != null) foreach (object o in map.Values) if (o is Component c && !(c is Transform)) pendingAwake.Add(c);
                 return copy;
             }
             if (original is Component comp) {
-                var go = (GameObject)Clone(comp.gameObjectValue, parent);
+                var go = (GameObject)Clone(comp.gameObjectValue, parent, place);
                 int index = comp.gameObjectValue.components.IndexOf(comp);
                 return go.components[index];
             }

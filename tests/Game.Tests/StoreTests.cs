@@ -83,9 +83,9 @@ public class StoreTests : IDisposable {
     // ------------------------------------------------------------------ job 7: coin and gem packs
 
     [Theory]
-    [InlineData(0, "PurchaseCoinItem 1", 2500, 0)]
-    [InlineData(1, "PurchaseGemItem 2", 0, 60)]
-    public void PaidPackIsCreditedOnceAfterItsFlight(int tab, string purchase, int coins, int gems) {
+    [InlineData(0, "PurchaseCoinItem 1", 2500, 0, "1.99")]
+    [InlineData(1, "PurchaseGemItem 2", 0, 60, "4.99")]
+    public void PaidPackIsCreditedOnceAfterItsFlight(int tab, string purchase, int coins, int gems, string price) {
         StartReturningPlayer();
         OpenStore(tab);
         int tc = GameManager.TC, tg = GameManager.TG;
@@ -102,6 +102,9 @@ public class StoreTests : IDisposable {
         // The verified purchase is added to the monetised totals (VerificationInfoDelegate, AddCoinOrGems).
         Assert.Equal(coins, Global.monetizedGCCollection);
         Assert.Equal(gems, Global.monetizedPCCollection);
+        // Purchase tracking has the store's price and currency.
+        Assert.Equal(price, Global.IAPPrice);
+        Assert.Equal("USD", Global.IAPCurrencyCode);
         Assert.Empty(Engine.Exceptions);
     }
 
@@ -207,6 +210,13 @@ public class StoreTests : IDisposable {
         // The store sells the non-payer picnic packs of the day.
         Assert.Equal(new[] { "coin_pack2_npu_picnic_offer", "gem_pack3_npu_picnic_offer", "coin_pack3_npu_picnic_offer", "gem_pack5_npu_picnic_offer" },
             StoreScreen.offerStackList.Select(s => s.sku));
+        // The popup shows the non-payers' pack at the store's price of its slot, and its buy button asks the store for it.
+        Assert.Equal("70,000", ChineseNewYearEvent.instance.chineseOfferPackCoinValue.text);
+        Assert.Equal("$1.99", StoreScreen.priceLabel[2].text);
+        Assert.Equal("$1.99", ChineseNewYearEvent.instance.chineseOfferPackCoinPrice.text);
+        Assert.Null(Program.Run("tap ChineseNewYearEvent PurchaseCoinItem"));
+        TestGame.Wait(3);
+        Assert.Equal("StoreScreenIAPProcess_Failed_ErrorCode_0_UserCancelled", Param2.ReturnStatus);
         Assert.Empty(Engine.Exceptions);
     }
 
@@ -244,19 +254,25 @@ public class StoreTests : IDisposable {
     }
 
     [Fact]
-    public void PicnicPackFromTheEventGridIsRequestedForItsCredit() {
+    public void PicnicPackFromTheEventGridIsCreditedOnceWhenItsCoinsLand() {
         StartReturningPlayer(3, ChineseNewYear(-1.5, 3), () => ServerDataConfigHandler.IsStarterPackExpired = true);
         Program.Run("tap ChineseNewYearEvent DisableChineseOfferPopUp true");
         OpenStore(3);
-        // The event packs count down to the end of the event.
+        // The event packs count down to the end of the event, at the store's price.
         Assert.Matches("^(2d:23h|3d:0h):", StoreScreen.offerStackList[0].timerText.text);
+        Assert.Equal("$4.99", StoreScreen.offerStackList[0].buyPrice.text);
+        int tc = GameManager.TC, tg = GameManager.TG;
 
         Paid("tap IAPMenuUIElements PurchaseOffer coin_pack2_npu_picnic_offer");
 
         // The event pack's own name is the pack its coins credit when they reach the HUD.
         Assert.Equal(PackRequested.coin_pack2_npu_picnic_offer, InAppPurchaseScript.instance.packRequested);
-        Assert.True(InAppPurchaseScript.instance.isInApp);
         Assert.Equal("45000", Global.gcSourced);
+        // The coins fly from the pack, high on the store screen, to the HUD.
+        TestGame.Wait(15);
+        Assert.Equal(tc + 30000, GameManager.TC);
+        Assert.Equal(tg, GameManager.TG);
+        Assert.False(InAppPurchaseScript.instance.isInApp);
         Assert.Equal(1, Global.noOfPurchasesDone);
         Assert.False(Loading);
         Assert.Empty(Engine.Exceptions);
@@ -297,12 +313,14 @@ public class StoreTests : IDisposable {
         Assert.Equal("PCTab", Global.newScreenTab);
         Assert.Equal("10", StoreScreen.gemValueText[0].text);
         Assert.Equal("2,500", StoreScreen.coinValueText[1].text);
+        Assert.Equal("$0.99", StoreScreen.priceLabel[7].text);
 
         Assert.Null(Program.Run("tap MenuSystem OnClickChooseInApp 2"));
         Assert.True(Store.freePackMenu.activeSelf);
         Assert.False(Store.gemPackMenu.activeSelf);
 
-        Assert.Null(Program.Run("tap MenuSystem OnStoreClose"));
+        // One back leaves the store.
+        Assert.Null(Program.Run("back"));
         Assert.Equal(StateID.CitySelectionState, MenuSystem.instance.CurrentStateID);
         Assert.False(Store.iapScreen.activeSelf);
         Assert.False(Store.enabled);
@@ -352,17 +370,10 @@ public class StoreTests : IDisposable {
 
     // ------------------------------------------------------------------ job 24: the Free tab
 
-    // The free pack rewards as the store's Inspector holds them.
-    static void FreePackValues() {
-        Store.freePackCoinValues = new[] { 100, 200, 0, 300, 400, 0 };
-        Store.freePackGemValues = new[] { 1, 2, 0, 3, 4, 0 };
-    }
-
     [Fact]
     public void LikingTheFacebookPagePaysOnceAfterTheLogin() {
         StartReturningPlayer();
         OpenStore(2);
-        FreePackValues();
         int tc = GameManager.TC, tg = GameManager.TG;
 
         // Not logged in: the tap logs in to Facebook and pays nothing.
@@ -388,7 +399,6 @@ public class StoreTests : IDisposable {
     public void TwitterFollowPaysOnEveryTap() {
         StartReturningPlayer();
         OpenStore(2);
-        FreePackValues();
         int tc = GameManager.TC, tg = GameManager.TG;
 
         Assert.Null(Program.Run("tap MenuSystem FreeRewardSelector 4"));
@@ -396,8 +406,8 @@ public class StoreTests : IDisposable {
         Assert.Null(Program.Run("tap MenuSystem FreeRewardSelector 4"));
         TestGame.Wait(1);
 
-        Assert.Equal(tc + 800, GameManager.TC);
-        Assert.Equal(tg + 8, GameManager.TG);
+        Assert.Equal(tc + 600, GameManager.TC);
+        Assert.Equal(tg + 6, GameManager.TG);
         Assert.True(StoreMenuState.isTwitterFollowed);
         Assert.Empty(Engine.Exceptions);
     }
@@ -406,7 +416,6 @@ public class StoreTests : IDisposable {
     public void FacebookLoginRewardIsPaidOnce() {
         StartReturningPlayer();
         OpenStore(2);
-        FreePackValues();
         int tc = GameManager.TC, tg = GameManager.TG;
 
         Assert.Null(Program.Run("tap MenuSystem FreeRewardSelector 0"));
@@ -417,8 +426,8 @@ public class StoreTests : IDisposable {
         Assert.Null(Program.Run("tap MenuSystem OnStoreClose"));
         TestGame.Wait(1);
 
-        Assert.Equal(tc + 100, GameManager.TC);
-        Assert.Equal(tg + 1, GameManager.TG);
+        Assert.Equal(tc + 500, GameManager.TC);
+        Assert.Equal(tg + 5, GameManager.TG);
         Assert.True(FacebookManager.launchedOnce);
         Assert.Empty(Engine.Exceptions);
     }
@@ -427,7 +436,6 @@ public class StoreTests : IDisposable {
     public void GooglePlaySignInTicksItsFreePackWithoutCurrency() {
         StartReturningPlayer();
         OpenStore(2);
-        FreePackValues();
         int tc = GameManager.TC, tg = GameManager.TG;
 
         Assert.Null(Program.Run("tap MenuSystem FreeRewardSelector 5"));
