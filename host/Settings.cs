@@ -122,6 +122,23 @@ public static class Settings {
             dailyReward.rewardCoinText = Child<UnityEngine.UI.Text>(dailyReward.dailyRewardPopUp, "rewardCoinText");
             dailyReward.rewardGemText = Child<UnityEngine.UI.Text>(dailyReward.dailyRewardPopUp, "rewardGemText");
         }
+        // The level-up screens and the shared popups, each with its texts, and the missions screen's gift box and its help.
+        if (component is MainMenuState mainMenu) {
+            mainMenu.playerLevelUpScreen = PopUp("playerLevelUpScreen", "playerLevelUpScreenCanvas");
+            mainMenu.playerLevelUpText = Child<UnityEngine.UI.Text>(mainMenu.playerLevelUpScreen, "playerLevelUpText");
+            mainMenu.newCityUnlockLevelUpScreen = PopUp("newCityUnlockLevelUpScreen", "newCityUnlockLevelUpScreenCanvas");
+            mainMenu.newCityUnlockLevelText = Child<UnityEngine.UI.Text>(mainMenu.newCityUnlockLevelUpScreen, "newCityUnlockLevelText");
+            mainMenu.newCityUnlockNameText = Child<UnityEngine.UI.Text>(mainMenu.newCityUnlockLevelUpScreen, "newCityUnlockNameText");
+            mainMenu.notificationPopUp = PopUp("notificationPopUp", "notificationPopUpCanvas");
+            mainMenu.notificationTitleText = Child<UnityEngine.UI.Text>(mainMenu.notificationPopUp, "notificationTitleText");
+            mainMenu.notificationText = Child<UnityEngine.UI.Text>(mainMenu.notificationPopUp, "notificationText");
+            mainMenu.textPopUp = PopUp("textPopUp", "textPopUpCanvas");
+            mainMenu.popupText = Child<UnityEngine.UI.Text>(mainMenu.textPopUp, "popupText");
+        }
+        if (component is AchievementsState achievements) {
+            achievements.giftBoxAnimation = PopUp("giftBoxAnimation", "giftBoxAnimationCanvas");
+            achievements.giftBoxHelpPopup = PopUp("giftBoxHelpPopup", "giftBoxHelpPopupCanvas");
+        }
         if (component is ThanksGivingEvent thanksGivingEvent) {
             // The loading screen has a Canvas of its own (the fortune wheel re-layers it).
             thanksGivingEvent.loadingScreen = PopUp("loadingScreen", "loadingScreenCanvas");

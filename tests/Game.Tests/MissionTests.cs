@@ -145,6 +145,34 @@ public class MissionTests {
     }
 
     [Fact]
+    public void AClaimThatLevelsThePlayerUpShowsTheLevelUpScreenThenTheNextClaimPaysAndBackLeavesTheScreen() {
+        StartNewProcess();
+        Global.totalNoOfRedPastaServed = 50;
+        Global.totalNoOfWhitePastaServed = 50;
+        // The first mission's 15 XP takes level 1 (100 XP) to level 2.
+        PlayerExperience.PX = 90;
+        PlayCity(0);
+        OpenMissionsTab();
+
+        Claim("missionGrid", 0);
+        TestGame.Wait(2);
+        Assert.Equal(2, PlayerExperience.PL);
+        Assert.Contains("playerLevelUpText: 2", Program.Run("show"));
+
+        Program.Run("back");
+        Assert.False(MainMenuState.instance.playerLevelUpScreen.activeSelf);
+        Claim("missionGrid", 1);
+        TestGame.Wait(2);
+        Assert.Equal(150 + 200, GameManager.TC);
+
+        // Back leaves the screen for the level it was opened over, which runs again.
+        Program.Run("back");
+        Assert.Equal(StateID.InGameState, MenuSystem.instance.CurrentStateID);
+        Assert.Equal(1f, Time.timeScale);
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
     public void SausageTappedAfterFiveSecondsOnTheWarmerClearsItsMissionAndAnEarlierTapDoesNot() {
         StartNewProcess();
         PlayerPrefsX.SetBool("citiesUnlocked7", true);
