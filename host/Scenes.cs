@@ -205,6 +205,8 @@ public static class Scenes {
         ["AlpineKitchenManager.sausageMakerSprite"] = 4,
         ["AlpineKitchenManager.sausageSprite"] = 4,
         ["SpecialItem1.specialItem1UpgradeSprites"] = 4,
+        // The first special dish's pieces on the counter, as the second's.
+        ["SpecialItem1.specialItem1SpriteRenderer"] = 8,
         ["PitchSystem.offerPackCoinValue"] = 2,
         ["PitchSystem.offerPackGemValue"] = 2,
         // Facebook Canvas payments: 6 coin and 6 gem packs.

@@ -156,6 +156,23 @@ public static class Settings {
             collectables.coinObj = Collectable("coinObj");
             collectables.goldObj = Collectable("goldObj");
         }
+        // The seasonal event's art (blank sprites named as its art bundle names them) and the screens that it reskins, each
+        // with a piece that shows its normal art on an Image and names its event sprite in a SpriteBundle. The announcement
+        // button holds its timer in its first child's first child.
+        if (component is BundleScript bundle) {
+            var eventSprites = new List<Sprite>();
+            bundle.AccouncementButtonPrefab = new GameObject("AccouncementButtonPrefab");
+            Child<Transform>(Child<Transform>(bundle.AccouncementButtonPrefab, "announcementTimerParent").gameObject, "announcementTimer");
+            EventPiece(bundle.AccouncementButtonPrefab, eventSprites);
+            bundle.cityEventFestivalPrefab = EventPiece(new GameObject("cityEventFestivalPrefab"), eventSprites);
+            bundle.cityEventLevelSelectionPrefab = EventPiece(new GameObject("cityEventLevelSelectionPrefab"), eventSprites);
+            bundle.curseHasBeenLiftedPrefab = EventPiece(new GameObject("curseHasBeenLiftedPrefab"), eventSprites);
+            bundle.halloweenStreetPopupPrefab = EventPiece(new GameObject("halloweenStreetPopupPrefab"), eventSprites);
+            bundle.tillNextTimePopupPrefab = EventPiece(new GameObject("tillNextTimePopupPrefab"), eventSprites);
+            bundle.commingSoonPopupPrefab = EventPiece(new GameObject("commingSoonPopupPrefab"), eventSprites);
+            bundle.HalloweenStatsScreenPrefab = EventPiece(new GameObject("HalloweenStatsScreenPrefab"), eventSprites);
+            bundle.seasonalEventSprites = eventSprites.ToArray();
+        }
         // The store's IAP screen is the object that carries IAPMenuUIElements (StoreMenuState.Awake takes it from there).
         if (component is IAPMenuUIElements) {
             StoreMenuState store = UnityEngine.Object.FindObjectOfType<StoreMenuState>();
@@ -197,6 +214,14 @@ public static class Settings {
         prefab.AddComponent<Rigidbody2D>();
         prefab.AddComponent<MoveCollectable>().speed = 4f;
         return prefab;
+    }
+
+    static GameObject EventPiece(GameObject screen, List<Sprite> eventSprites) {
+        var piece = Child<UnityEngine.UI.Image>(screen, screen.name + "Art");
+        piece.sprite = Resources.Load<Sprite>(screen.name + "Art");
+        piece.gameObject.AddComponent<SpriteBundle>().spriteName = screen.name + "EventArt";
+        eventSprites.Add(Resources.Load<Sprite>(screen.name + "EventArt"));
+        return screen;
     }
 
     static T Child<T>(GameObject parent, string name) where T : Component {

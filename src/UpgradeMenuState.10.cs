@@ -44,7 +44,7 @@ public partial class UpgradeMenuState : MenuState
 
 		// The in-game refill prompt is hidden before the stock changes, so it cannot be tapped
 		// again for a second charge.
-		if (GetComponent<InGameState>().refillSpecialItem2.activeSelf)
+		if (GetComponent<InGameState>() != null && GetComponent<InGameState>().refillSpecialItem2.activeSelf)
 		{
 			GetComponent<InGameState>().refillSpecialItem2.SetActive(false);
 		}
@@ -88,7 +88,7 @@ public partial class UpgradeMenuState : MenuState
 		// made to the other.
 		Global.totalGemsSpent += UpgradeManager.refillCostCookies[UpgradeManager.productUpgradePerCity[Global.cityID].productUpgrade[2].upgradeLevel];
 
-		InGameState.instance.refillPopup.SetActive(false);
+		if (GetComponent<InGameState>() != null) InGameState.instance.refillPopup.SetActive(false);
 		// EnableDustBinCollider runs only once a refill has succeeded.
 		EnableDustBinCollider();
 
@@ -136,7 +136,7 @@ public partial class UpgradeMenuState : MenuState
 		}
 
 
-		if (GetComponent<InGameState>().refillSpecialItem2.activeSelf)
+		if (GetComponent<InGameState>() != null && GetComponent<InGameState>().refillSpecialItem2.activeSelf)
 		{
 			GetComponent<InGameState>().refillSpecialItem2.SetActive(false);
 		}
@@ -169,7 +169,7 @@ public partial class UpgradeMenuState : MenuState
 
 		Global.totalGemsSpent += UpgradeManager.refillCostAsianPudding[UpgradeManager.productUpgradePerCity[Global.cityID].productUpgrade[2].upgradeLevel];
 
-		InGameState.instance.refillPopup.SetActive(false);
+		if (GetComponent<InGameState>() != null) InGameState.instance.refillPopup.SetActive(false);
 		EnableDustBinCollider();
 
 		CheckAchievement();
@@ -212,7 +212,7 @@ public partial class UpgradeMenuState : MenuState
 		}
 
 
-		if (GetComponent<InGameState>().refillSpecialItem2.activeSelf)
+		if (GetComponent<InGameState>() != null && GetComponent<InGameState>().refillSpecialItem2.activeSelf)
 		{
 			GetComponent<InGameState>().refillSpecialItem2.SetActive(false);
 		}
@@ -244,7 +244,7 @@ public partial class UpgradeMenuState : MenuState
 
 		Global.totalGemsSpent += UpgradeManager.refillCostDonuts[UpgradeManager.productUpgradePerCity[Global.cityID].productUpgrade[2].upgradeLevel];
 
-		InGameState.instance.refillPopup.SetActive(false);
+		if (GetComponent<InGameState>() != null) InGameState.instance.refillPopup.SetActive(false);
 		EnableDustBinCollider();
 
 		// Here the tray is re-enabled before CheckAchievement, unlike the cookie and pudding
@@ -286,7 +286,7 @@ public partial class UpgradeMenuState : MenuState
 		}
 
 
-		if (GetComponent<InGameState>().refillSpecialItem2.activeSelf)
+		if (GetComponent<InGameState>() != null && GetComponent<InGameState>().refillSpecialItem2.activeSelf)
 		{
 			GetComponent<InGameState>().refillSpecialItem2.SetActive(false);
 		}
@@ -318,7 +318,7 @@ public partial class UpgradeMenuState : MenuState
 
 		Global.totalGemsSpent += UpgradeManager.refillCostBBQ_KeyLime[UpgradeManager.productUpgradePerCity[Global.cityID].productUpgrade[0].upgradeLevel];
 
-		InGameState.instance.refillPopup.SetActive(false);
+		if (GetComponent<InGameState>() != null) InGameState.instance.refillPopup.SetActive(false);
 		EnableDustBinCollider();
 
 		CheckAchievement();
@@ -361,7 +361,7 @@ public partial class UpgradeMenuState : MenuState
 		}
 
 
-		if (GetComponent<InGameState>().refillSpecialItem2.activeSelf)
+		if (GetComponent<InGameState>() != null && GetComponent<InGameState>().refillSpecialItem2.activeSelf)
 		{
 			GetComponent<InGameState>().refillSpecialItem2.SetActive(false);
 		}
@@ -393,7 +393,7 @@ public partial class UpgradeMenuState : MenuState
 
 		Global.totalGemsSpent += UpgradeManager.refillCostDanishPastry[UpgradeManager.productUpgradePerCity[Global.cityID].productUpgrade[0].upgradeLevel];
 
-		InGameState.instance.refillPopup.SetActive(false);
+		if (GetComponent<InGameState>() != null) InGameState.instance.refillPopup.SetActive(false);
 		EnableDustBinCollider();
 
 		CheckAchievement();
@@ -433,7 +433,7 @@ public partial class UpgradeMenuState : MenuState
 		}
 
 
-		if (GetComponent<InGameState>().refillSpecialItem2.activeSelf)
+		if (GetComponent<InGameState>() != null && GetComponent<InGameState>().refillSpecialItem2.activeSelf)
 		{
 			GetComponent<InGameState>().refillSpecialItem2.SetActive(false);
 		}
@@ -465,7 +465,7 @@ public partial class UpgradeMenuState : MenuState
 
 		Global.totalGemsSpent += UpgradeManager.refillCostCupcake[UpgradeManager.productUpgradePerCity[Global.cityID].productUpgrade[3].upgradeLevel];
 
-		InGameState.instance.refillPopup.SetActive(false);
+		if (GetComponent<InGameState>() != null) InGameState.instance.refillPopup.SetActive(false);
 		EnableDustBinCollider();
 
 		CheckAchievement();
@@ -503,7 +503,7 @@ public partial class UpgradeMenuState : MenuState
 		}
 
 
-		if (GetComponent<InGameState>().refillSpecialItem2.activeSelf)
+		if (GetComponent<InGameState>() != null && GetComponent<InGameState>().refillSpecialItem2.activeSelf)
 		{
 			GetComponent<InGameState>().refillSpecialItem2.SetActive(false);
 		}
@@ -535,7 +535,7 @@ public partial class UpgradeMenuState : MenuState
 
 		Global.totalGemsSpent += UpgradeManager.refillCostCakePop[UpgradeManager.productUpgradePerCity[Global.cityID].productUpgrade[3].upgradeLevel];
 
-		InGameState.instance.refillPopup.SetActive(false);
+		if (GetComponent<InGameState>() != null) InGameState.instance.refillPopup.SetActive(false);
 
 		// CheckAchievement runs before EnableDustBinCollider here, the reverse of the earlier
 		// refills.
@@ -578,7 +578,7 @@ public partial class UpgradeMenuState : MenuState
 		}
 
 
-		if (GetComponent<InGameState>().refillSpecialItem2.activeSelf)
+		if (GetComponent<InGameState>() != null && GetComponent<InGameState>().refillSpecialItem2.activeSelf)
 		{
 			GetComponent<InGameState>().refillSpecialItem2.SetActive(false);
 		}
@@ -610,7 +610,7 @@ public partial class UpgradeMenuState : MenuState
 
 		Global.totalGemsSpent += UpgradeManager.refillBubbleTeaFortuneCookies[UpgradeManager.productUpgradePerCity[Global.cityID].productUpgrade[5].upgradeLevel];
 
-		InGameState.instance.refillPopup.SetActive(false);
+		if (GetComponent<InGameState>() != null) InGameState.instance.refillPopup.SetActive(false);
 
 		CheckAchievement();
 		EnableDustBinCollider();
@@ -650,7 +650,7 @@ public partial class UpgradeMenuState : MenuState
 		}
 
 
-		if (GetComponent<InGameState>().refillSpecialItem2.activeSelf)
+		if (GetComponent<InGameState>() != null && GetComponent<InGameState>().refillSpecialItem2.activeSelf)
 		{
 			GetComponent<InGameState>().refillSpecialItem2.SetActive(false);
 		}
@@ -682,7 +682,7 @@ public partial class UpgradeMenuState : MenuState
 
 		Global.totalGemsSpent += UpgradeManager.refillCostCherryTrat[UpgradeManager.productUpgradePerCity[Global.cityID].productUpgrade[2].upgradeLevel];
 
-		InGameState.instance.refillPopup.SetActive(false);
+		if (GetComponent<InGameState>() != null) InGameState.instance.refillPopup.SetActive(false);
 
 		CheckAchievement();
 		EnableDustBinCollider();
@@ -722,7 +722,7 @@ public partial class UpgradeMenuState : MenuState
 		}
 
 
-		if (GetComponent<InGameState>().refillSpecialItem2.activeSelf)
+		if (GetComponent<InGameState>() != null && GetComponent<InGameState>().refillSpecialItem2.activeSelf)
 		{
 			GetComponent<InGameState>().refillSpecialItem2.SetActive(false);
 		}
@@ -755,7 +755,7 @@ public partial class UpgradeMenuState : MenuState
 
 		Global.totalGemsSpent += UpgradeManager.refillCostBlackForestCake[UpgradeManager.productUpgradePerCity[Global.cityID].productUpgrade[2].upgradeLevel];
 
-		InGameState.instance.refillPopup.SetActive(false);
+		if (GetComponent<InGameState>() != null) InGameState.instance.refillPopup.SetActive(false);
 
 		CheckAchievement();
 		EnableDustBinCollider();

@@ -37,7 +37,7 @@ public partial class UpgradeMenuState : MenuState
 				{
 					// Hides the in-game refill prompt for special item 2 once the refill is paid
 					// for.
-					if (base.GetComponent<InGameState>().refillSpecialItem2.activeSelf)
+					if (base.GetComponent<InGameState>() != null && base.GetComponent<InGameState>().refillSpecialItem2.activeSelf)
 					{
 						base.GetComponent<InGameState>().refillSpecialItem2.SetActive(false);
 					}
@@ -71,7 +71,7 @@ public partial class UpgradeMenuState : MenuState
 					Global.totalGemsSpent += UpgradeManager.refillCostTresLechesCake[(int)UpgradeManager.productUpgradePerCity[Global.cityID].productUpgrade[4].upgradeLevel];
 					// After paying, the refill popup is closed and everything that depends on the
 					// gem balance is refreshed.
-					InGameState.instance.refillPopup.SetActive(false);
+					if (GetComponent<InGameState>() != null) InGameState.instance.refillPopup.SetActive(false);
 					CheckAchievement();
 					EnableDustBinCollider();
 					MainMenuState.instance.UpdateTreasury();

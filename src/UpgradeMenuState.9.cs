@@ -369,7 +369,7 @@ public partial class UpgradeMenuState : MenuState
                     }
 
                     //if refill "Special Item 2" is active, disable it
-                    if (GetComponent<InGameState>().refillSpecialItem2.activeSelf)
+                    if (GetComponent<InGameState>() != null && GetComponent<InGameState>().refillSpecialItem2.activeSelf)
                     {
                         // The refill indicator is hidden before the count is set back to full.
                         GetComponent<InGameState>().refillSpecialItem2.SetActive(false);
@@ -411,7 +411,7 @@ public partial class UpgradeMenuState : MenuState
                     
                     // The refill popup is closed and the trash-bin collider re-enabled, matching
                     // the disable done when the popup opened.
-                    InGameState.instance.refillPopup.SetActive(false);
+                    if (GetComponent<InGameState>() != null) InGameState.instance.refillPopup.SetActive(false);
                     EnableDustBinCollider();
                     CheckAchievement();
 
@@ -673,7 +673,7 @@ public partial class UpgradeMenuState : MenuState
             }
 
             //if refill "Special Item 2" is active, disable it
-            if (GetComponent<InGameState>().refillSpecialItem2.activeSelf)
+            if (GetComponent<InGameState>() != null && GetComponent<InGameState>().refillSpecialItem2.activeSelf)
             {
                 GetComponent<InGameState>().refillSpecialItem2.SetActive(false);
             }
@@ -710,7 +710,7 @@ public partial class UpgradeMenuState : MenuState
             
             Global.totalGemsSpent += UpgradeManager.refillCostChoclateTruffle[(UpgradeManager.productUpgradePerCity[Global.cityID].productUpgrade[2].upgradeLevel)];
             
-            InGameState.instance.refillPopup.SetActive(false);
+            if (GetComponent<InGameState>() != null) InGameState.instance.refillPopup.SetActive(false);
             EnableDustBinCollider();
             CheckAchievement();
 
@@ -752,7 +752,7 @@ public partial class UpgradeMenuState : MenuState
             }
 
             //if refill "Special Item 2" is active, disable it
-            if (GetComponent<InGameState>().refillSpecialItem2.activeSelf)
+            if (GetComponent<InGameState>() != null && GetComponent<InGameState>().refillSpecialItem2.activeSelf)
             {
                 GetComponent<InGameState>().refillSpecialItem2.SetActive(false);
             }
@@ -788,7 +788,7 @@ public partial class UpgradeMenuState : MenuState
             
             Global.totalGemsSpent += UpgradeManager.refillCostChurros[(UpgradeManager.productUpgradePerCity[Global.cityID].productUpgrade[2].upgradeLevel)];
             
-            InGameState.instance.refillPopup.SetActive(false);
+            if (GetComponent<InGameState>() != null) InGameState.instance.refillPopup.SetActive(false);
 
             EnableDustBinCollider();
             CheckAchievement();

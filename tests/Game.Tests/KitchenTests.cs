@@ -211,31 +211,12 @@ public class KitchenTests {
         Assert.Equal("MainMenu", Engine.ActiveScene);
     }
 
-    static Sprite NewSprite(string name) {
-        Sprite sprite = Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), Vector2.zero);
-        sprite.name = name;
-        return sprite;
+    // The art that a screen's piece (as the start builds it) shows: its normal art or the event's.
+    static string Art(GameObject screen) {
+        return screen.GetComponentInChildren<SpriteBundle>(true).GetComponent<Image>().sprite.name;
     }
 
-    // A piece of an event screen: an Image showing its own artwork, with the name of its event sprite.
-    static Image Piece(GameObject screen, string spriteName) {
-        GameObject go = new GameObject(spriteName);
-        go.transform.SetParent(screen.transform, false);
-        Image image = go.AddComponent<Image>();
-        image.sprite = NewSprite("default " + spriteName);
-        go.AddComponent<SpriteBundle>().spriteName = spriteName;
-        return image;
-    }
-
-    // The event's art (blank), then the screens' pieces; the stat screen asks for the event artwork.
-    static (Image festival, Image unnamed, Image street, Image announcement, Image tillNextTime) ShowStatScreen(BundleScript bundle) {
-        bundle.seasonalEventSprites = new[] { NewSprite("Pumpkin"), NewSprite("Lantern"), NewSprite("Bat") };
-        var pieces = (Piece(bundle.cityEventFestivalPrefab, "Pumpkin"), Piece(bundle.cityEventFestivalPrefab, "Ghost"),
-            Piece(bundle.halloweenStreetPopupPrefab, "Lantern"), Piece(bundle.AccouncementButtonPrefab, "Bat"), Piece(bundle.tillNextTimePopupPrefab, "Lantern"));
-        Program.Run("tap MenuSystem SetStatScreen 0");
-        TestGame.Wait(0.5f);
-        return pieces;
-    }
+    static bool EventArt(GameObject screen) { return Art(screen) == screen.name + "EventArt"; }
 
     [Fact]
     public void WhileASeasonalEventRunsTheEventScreensGetTheEventSpritesOfTheirNames() {
@@ -243,13 +224,18 @@ public class KitchenTests {
             StartMap(-10, -1, 5);
             Assert.True(SeasonalEventManager.isSeasonalEventRunning);
             BundleScript bundle = BundleScript.instance;
-            var pieces = ShowStatScreen(bundle);
-            Assert.Same(bundle.seasonalEventSprites[0], pieces.festival.sprite);
-            Assert.Same(bundle.seasonalEventSprites[1], pieces.street.sprite);
-            Assert.Same(bundle.seasonalEventSprites[1], pieces.tillNextTime.sprite);
-            // A name the event's art lacks keeps its artwork, and so does the announcement button after the announcement.
-            Assert.Equal("default Ghost", pieces.unnamed.sprite.name);
-            Assert.Equal("default Bat", pieces.announcement.sprite.name);
+            Assert.True(EventArt(bundle.cityEventFestivalPrefab));
+            Assert.True(EventArt(bundle.halloweenStreetPopupPrefab));
+            Assert.True(EventArt(bundle.tillNextTimePopupPrefab));
+            // The announcement button keeps its art after the announcement, and a name the event's art lacks keeps its own.
+            Assert.False(EventArt(bundle.AccouncementButtonPrefab));
+            GameObject unnamed = new GameObject("Ghost");
+            unnamed.transform.SetParent(bundle.cityEventFestivalPrefab.transform, false);
+            unnamed.AddComponent<Image>().sprite = Resources.Load<Sprite>("Ghost");
+            unnamed.AddComponent<SpriteBundle>().spriteName = "Ghost";
+            Program.Run("tap MenuSystem SetStatScreen 0");
+            TestGame.Wait(0.5f);
+            Assert.Equal("Ghost", unnamed.GetComponent<Image>().sprite.name);
             Assert.Empty(Engine.Exceptions);
         } finally {
             foreach (string name in dateSettings) Environment.SetEnvironmentVariable(name, null);
@@ -263,13 +249,11 @@ public class KitchenTests {
             Assert.False(SeasonalEventManager.isSeasonalEventRunning);
             Assert.True(SeasonalEventManager.instance.canShowAnnouncementTimerForSeasonalEvent);
             BundleScript bundle = BundleScript.instance;
-            GameObject timer = bundle.AccouncementButtonPrefab.transform.GetChild(0).GetChild(0).gameObject;
-            var pieces = ShowStatScreen(bundle);
-            Assert.Same(bundle.seasonalEventSprites[2], pieces.announcement.sprite);
-            Assert.Same(bundle.seasonalEventSprites[1], pieces.tillNextTime.sprite);
-            Assert.False(timer.activeSelf);
-            Assert.Equal("default Pumpkin", pieces.festival.sprite.name);
-            Assert.Equal("default Lantern", pieces.street.sprite.name);
+            Assert.True(EventArt(bundle.AccouncementButtonPrefab));
+            Assert.True(EventArt(bundle.tillNextTimePopupPrefab));
+            Assert.False(bundle.AccouncementButtonPrefab.transform.GetChild(0).GetChild(0).gameObject.activeSelf);
+            Assert.False(EventArt(bundle.cityEventFestivalPrefab));
+            Assert.False(EventArt(bundle.halloweenStreetPopupPrefab));
             Assert.Empty(Engine.Exceptions);
         } finally {
             foreach (string name in dateSettings) Environment.SetEnvironmentVariable(name, null);
@@ -281,21 +265,19 @@ public class KitchenTests {
     [InlineData(-10, -1, 5, true)]
     public void OutsideAnEventOrOfflineTheArtworkStays(int announcement, int start, int end, bool offline) {
         try {
+            if (offline) Environment.SetEnvironmentVariable("INTERNET_REACHABILITY", "NotReachable");
             StartMap(announcement, start, end);
-            if (offline) {
-                Application.internetReachability = NetworkReachability.NotReachable;
-                SeasonalEventManager.instance.Start();
-            }
             Assert.False(SeasonalEventManager.isSeasonalEventRunning);
             Assert.False(SeasonalEventManager.instance.canShowAnnouncementTimerForSeasonalEvent);
-            var pieces = ShowStatScreen(BundleScript.instance);
-            Assert.Equal("default Pumpkin", pieces.festival.sprite.name);
-            Assert.Equal("default Lantern", pieces.street.sprite.name);
-            Assert.Equal("default Bat", pieces.announcement.sprite.name);
-            Assert.Equal("default Lantern", pieces.tillNextTime.sprite.name);
+            BundleScript bundle = BundleScript.instance;
+            Assert.Equal("cityEventFestivalPrefabArt", Art(bundle.cityEventFestivalPrefab));
+            Assert.False(EventArt(bundle.halloweenStreetPopupPrefab));
+            Assert.False(EventArt(bundle.AccouncementButtonPrefab));
+            Assert.False(EventArt(bundle.tillNextTimePopupPrefab));
             Assert.Empty(Engine.Exceptions);
         } finally {
             foreach (string name in dateSettings) Environment.SetEnvironmentVariable(name, null);
+            Environment.SetEnvironmentVariable("INTERNET_REACHABILITY", null);
         }
     }
 }

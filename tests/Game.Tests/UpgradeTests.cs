@@ -295,7 +295,7 @@ public class UpgradeTests : IDisposable {
 
     [Fact]
     public void ASpecialDishIsUnlockedInTheMenuAndRefilledInTheKitchen() {
-        StartWith(("TG", 40));
+        StartWith(("TG", 40), ("IsSpecialItem_1_Unlocked", 1));
         OpenUpgradeMenu();
         int gems = GameManager.TG;
         Tap("UnlockSpecialItems", 5);
@@ -320,7 +320,24 @@ public class UpgradeTests : IDisposable {
         Assert.True(KitchenManager.instance.dustBinCollider.enabled);
         Assert.NotEmpty(SpecialItem2.instance.specialItem2SpriteRenderer);
         Assert.All(SpecialItem2.instance.specialItem2SpriteRenderer, r => Assert.NotNull(r.sprite));
+        // The first special dish's pieces show its upgrade level's sprite too.
+        Assert.NotEmpty(SpecialItem1.instance.specialItem1SpriteRenderer);
+        Assert.All(SpecialItem1.instance.specialItem1SpriteRenderer, r => Assert.NotNull(r.sprite));
         AssertNoExceptionIn("UpgradeMenuState", "SpecialItem2", "InGameState");
+    }
+
+    [Fact]
+    public void ASpecialDishWithNoStockIsRefilledFromTheMapsUpgradeScreen() {
+        StartWith(("TG", 40), ("IsSpecialItem_2_Unlocked", 1), ("SI_2_Count", 0));
+        OpenUpgradeMenu();
+        Assert.Equal("3", Menu.productUpgradeDetails[0].upgradeDetailsForProduct[5].gemForRefill.text);
+        int gems = GameManager.TG;
+
+        Tap("RefillSpecialItem2");
+
+        Assert.Equal(gems - 3, GameManager.TG);
+        Assert.Equal(UpgradeManager.maxSI2, Global.SI_2_Count);
+        Assert.Empty(Engine.Exceptions);
     }
 
     [Fact]
