@@ -114,6 +114,8 @@ public static class Settings {
         if (component is MenuSystem menuSystem) {
             menuSystem.dataSyncInProgressPopUp = PopUp("dataSyncInProgressPopUp", "dataSyncInProgressPopUpCanvas");
             menuSystem.resetSyncPopUp = PopUp("resetSyncPopUp", "resetSyncPopUpCanvas");
+            menuSystem.mobileData = ConflictPanel(menuSystem.resetSyncPopUp, "mobile");
+            menuSystem.cloudData = ConflictPanel(menuSystem.resetSyncPopUp, "cloud");
         }
         // The daily reward popup with its texts, hidden until a reward is due (the collected reward's last coin closes it).
         if (component is DailyRewardSystem dailyReward) {

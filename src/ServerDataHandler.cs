@@ -66,8 +66,9 @@ public class ServerDataHandler : MonoBehaviour {
 
         SessionHandler.instance.GetServerTime();
 
-        // The Google Play sign-in callback calls SetFBUI on this scene, signed in or not.
-        if (MenuSystem.CheckInternetConnection()) {
+        // The Google Play sign-in callback calls SetFBUI on this scene, signed in or not. A player who signed out in the
+        // settings stays signed out.
+        if (MenuSystem.CheckInternetConnection() && GooglePlayServices.checkAuthentication) {
             GooglePlayServices.instance.LogIn();
         }
         else {

@@ -33,7 +33,7 @@ namespace GooglePlayGames
             Engine.Post(() =>
             {
                 signedIn = true;
-                Debug.Log("[GooglePlayGames] Signed in as " + id);
+                Console.WriteLine("[GooglePlayGames] Signed in as " + id);
                 if (callback != null)
                     callback(true);
             });

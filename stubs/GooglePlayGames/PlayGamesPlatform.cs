@@ -74,7 +74,7 @@ namespace GooglePlayGames
         public void SignOut()
         {
             user.signedIn = false;
-            Debug.Log("[GooglePlayGames] SignOut");
+            Console.WriteLine("[GooglePlayGames] SignOut");
         }
 
         public void ReportProgress(string achievementID, double progress, Action<bool> callback)
@@ -83,7 +83,7 @@ namespace GooglePlayGames
             if (ok)
             {
                 reportedProgress.Add(new KeyValuePair<string, double>(achievementID, progress));
-                Debug.Log("[GooglePlayGames] ReportProgress " + achievementID + " " + progress);
+                Console.WriteLine("[GooglePlayGames] ReportProgress " + achievementID + " " + progress);
             }
             if (callback != null)
                 Engine.Post(() => callback(ok));
@@ -95,7 +95,7 @@ namespace GooglePlayGames
             if (ok)
             {
                 reportedScores.Add(new KeyValuePair<string, long>(board, score));
-                Debug.Log("[GooglePlayGames] ReportScore " + score + " " + board);
+                Console.WriteLine("[GooglePlayGames] ReportScore " + score + " " + board);
             }
             if (callback != null)
                 Engine.Post(() => callback(ok));
@@ -103,12 +103,12 @@ namespace GooglePlayGames
 
         public void ShowAchievementsUI()
         {
-            Debug.Log("[GooglePlayGames] ShowAchievementsUI");
+            Console.WriteLine("[GooglePlayGames] ShowAchievementsUI");
         }
 
         public void ShowLeaderboardUI()
         {
-            Debug.Log("[GooglePlayGames] ShowLeaderboardUI");
+            Console.WriteLine("[GooglePlayGames] ShowLeaderboardUI");
         }
     }
 }

@@ -98,7 +98,7 @@ namespace UnityEngine.SocialPlatforms
             if (ok)
             {
                 reportedProgress.Add(new KeyValuePair<string, double>(achievementID, progress));
-                Debug.Log("[Social] ReportProgress " + achievementID + " " + progress);
+                Console.WriteLine("[Social] ReportProgress " + achievementID + " " + progress);
             }
             if (callback != null)
                 Engine.Post(() => callback(ok));
@@ -110,7 +110,7 @@ namespace UnityEngine.SocialPlatforms
             if (ok)
             {
                 reportedScores.Add(new KeyValuePair<string, long>(board, score));
-                Debug.Log("[Social] ReportScore " + score + " " + board);
+                Console.WriteLine("[Social] ReportScore " + score + " " + board);
             }
             if (callback != null)
                 Engine.Post(() => callback(ok));
@@ -118,12 +118,12 @@ namespace UnityEngine.SocialPlatforms
 
         public void ShowAchievementsUI()
         {
-            Debug.Log("[Social] ShowAchievementsUI");
+            Console.WriteLine("[Social] ShowAchievementsUI");
         }
 
         public void ShowLeaderboardUI()
         {
-            Debug.Log("[Social] ShowLeaderboardUI");
+            Console.WriteLine("[Social] ShowLeaderboardUI");
         }
 
         class LocalUser : ILocalUser

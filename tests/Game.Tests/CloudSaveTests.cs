@@ -237,23 +237,52 @@ public class CloudSaveTests : IDisposable {
     }
 
     [Fact]
-    public void ASignedOutPlayerReportsNothingUntilSignedInAgain() {
+    public void APlayerWhoSignedOutInTheSettingsStaysSignedOutAtTheNextStartAndReportsNothingUntilSignedInAgain() {
         StartDevice("one");
         TestGame.Wait(5);
-        PlayGamesPlatform platform = PlayGamesPlatform.Instance;
-        int progress = platform.reportedProgress.Count;
-
-        GooglePlayServices.instance.SignOut();
+        Program.Run("tap MenuSystem SocialButtonClick 0");
+        TestGame.Wait(0.5f);
         Assert.False(GooglePlayServices.instance.checkPlayerLoggedIn());
         Assert.False(GooglePlayServices.checkAuthentication);
+
+        StartDevice("one");
+        Global.IsDemoLevelCompleted = true;
+        TestGame.Wait(5);
+        Assert.Equal("MainMenu", Engine.ActiveScene);
+        Assert.False(Social.localUser.authenticated);
+        PlayGamesPlatform platform = PlayGamesPlatform.Instance;
         GooglePlayServices.instance.ReportAchievement("achievement_one");
         TestGame.Wait(0.2f);
-        Assert.Equal(progress, platform.reportedProgress.Count);
+        Assert.Empty(platform.reportedProgress);
 
-        Program.Run("tap GooglePlayServices ClickOnLogin");
+        Program.Run("tap MenuSystem SocialButtonClick 0");
         TestGame.Wait(1);
         Assert.True(GooglePlayServices.instance.checkPlayerLoggedIn());
         Assert.True(GooglePlayServices.checkAuthentication);
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
+    public void AFacebookLoginFromTheSettingsOnTheMapShowsTheDevicesAndTheCloudsNumbersInTheConflictPopUp() {
+        // The Facebook player's progress in the backend: 20 coins.
+        StartDevice("one");
+        TestGame.Wait(5);
+        Program.Run("tap MenuSystem SocialButtonClick 1");
+        TestGame.Wait(1);
+        GameManager.TC = 20;
+        TestGame.Wait(2);
+
+        // Another player's device, with 7 coins, logs in to the same Facebook player from its settings.
+        Environment.SetEnvironmentVariable("DEVICE_ID", "device-two");
+        StartDevice("two");
+        TestGame.Wait(5);
+        GameManager.TC = 7;
+        Program.Run("tap MenuSystem SocialButtonClick 1");
+        TestGame.Wait(2);
+
+        Assert.True(MenuSystem.instance.resetSyncPopUp.activeSelf);
+        Assert.Equal("7", MenuSystem.instance.mobileData.coins.text);
+        Assert.Equal("20", MenuSystem.instance.cloudData.coins.text);
         Assert.Empty(Engine.Exceptions);
     }
 
@@ -291,15 +320,10 @@ public class CloudSaveTests : IDisposable {
 
     static string Logged(Action action) {
         TextWriter output = Console.Out;
-        bool enabled = Debug.logger.logEnabled;
         var log = new StringWriter();
         Console.SetOut(log);
-        Debug.logger.logEnabled = true;
         try { action(); }
-        finally {
-            Console.SetOut(output);
-            Debug.logger.logEnabled = enabled;
-        }
+        finally { Console.SetOut(output); }
         return log.ToString();
     }
 }
