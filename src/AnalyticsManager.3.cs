@@ -17,16 +17,18 @@ public partial class AnalyticsManager : MonoBehaviour {
 		{
 			switch (eventName)
 			{
-			// Currency events build no parameters here, so paramDict keeps whatever the previous
-			// event left in it.
+			// Currency events carry the amounts, type and name that Flurry gets.
 			case AnalyticsManager.AnalyticsEventName.currency_sunk:
 				{
-					
+					paramDict = CreateAppsflyerParams(Global.cityID.ToString(), Global.levelNoForAnalytics.ToString(),
+						Param3.gCSunk, Param4.pCSunk, Param6.upgradeLevel, attrib1: Param2.sinkType, attrib2: Param5.upgradeName);
 					break;
 				}
 			case AnalyticsManager.AnalyticsEventName.currency_sourced:
 				{
-					
+					paramDict = CreateAppsflyerParams(Global.cityID.ToString(), Global.levelNoForAnalytics.ToString(),
+						Param3.gCSourced, Param4.pCSourced, attrib1: Param2.sourceType, attrib2: Param5.sourceName,
+						attrib3: Global.pitchID, attrib4: Global.offerID);
 					break;
 				}
 			case AnalyticsManager.AnalyticsEventName.quest_ui_list_opened:

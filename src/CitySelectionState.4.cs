@@ -1,6 +1,7 @@
 using TiltingPoint;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -84,7 +85,7 @@ public partial class CitySelectionState : MenuState
             if (cities[Global.cityIDForEnableChallenge].challangeButton != null &&
                 !cities[Global.cityIDForEnableChallenge].challangeButton.activeSelf)
             {
-                DateTime lastChallngeTriggerTime = Convert.ToDateTime(Global.ChallengeTriggerTime);
+                DateTime lastChallngeTriggerTime = Convert.ToDateTime(Global.ChallengeTriggerTime, CultureInfo.InvariantCulture);
                 // The trigger is treated as stale when more than 6 days have passed by server time
                 // and the chosen city's challenge button is still hidden. Clearing the time lets
                 // the block below compute a new enable date.

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Globalization;
 using ArabicSupport;
 using Facebook.Unity;
 using UnityEngine;
@@ -374,12 +375,12 @@ public partial class CitySelectionState : MenuState
     public void CalculateChallengeEnableDate()
     {
         DateTime now = CurrentTime();
-        DateTime trigger = string.IsNullOrEmpty(Global.ChallengeTriggerTime) ? now : Convert.ToDateTime(Global.ChallengeTriggerTime);
+        DateTime trigger = string.IsNullOrEmpty(Global.ChallengeTriggerTime) ? now : Convert.ToDateTime(Global.ChallengeTriggerTime, CultureInfo.InvariantCulture);
         while (now >= trigger.AddDays(challengeDurationInDays))
         {
             trigger = trigger.AddDays(7);
         }
-        Global.ChallengeTriggerTime = trigger.ToString("MM/dd/yyyy HH:mm:ss");
+        Global.ChallengeTriggerTime = trigger.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
         Global.ChallengeEndTime = trigger.AddDays(challengeDurationInDays).ToString();
         Global.challangeStartDate = trigger.Day;
         Global.challangeStartMonth = trigger.Month;
@@ -406,7 +407,7 @@ public partial class CitySelectionState : MenuState
         if (challengeCity != -1 && Global.isChallengeEnabled[challengeCity] && !Global.isChallangeCompleted[challengeCity]
             && !string.IsNullOrEmpty(Global.ChallengeTriggerTime))
         {
-            TimeSpan sinceStart = CurrentTime() - Convert.ToDateTime(Global.ChallengeTriggerTime);
+            TimeSpan sinceStart = CurrentTime() - Convert.ToDateTime(Global.ChallengeTriggerTime, CultureInfo.InvariantCulture);
             if (sinceStart.TotalDays >= 0 && sinceStart.TotalDays < challengeDurationInDays)
             {
                 if (!Global.isChallangeUnlocked[challengeCity])
@@ -500,7 +501,7 @@ public partial class CitySelectionState : MenuState
         if (Global.cityIDForEnableChallenge != -1 && !string.IsNullOrEmpty(Global.ChallengeTriggerTime))
         {
             startDateCarnivalAnnouncement = CurrentTime();
-            endDateCarnivalAnnouncement = Convert.ToDateTime(Global.ChallengeTriggerTime);
+            endDateCarnivalAnnouncement = Convert.ToDateTime(Global.ChallengeTriggerTime, CultureInfo.InvariantCulture);
             canShowAnnouncementTimer = startDateCarnivalAnnouncement < endDateCarnivalAnnouncement;
         }
         carnivalAnouncementTimerButton.SetActive(canShowAnnouncementTimer);

@@ -2,6 +2,6 @@
 public class Param5 {
 
 	public static string minAge = "null";
-	public static string sourceName = "null";
-	public static string upgradeName = "null";
+	public static string sourceName { get { return Global.sourceName; } }
+	public static string upgradeName { get { return Global.upgradeName; } }
 }

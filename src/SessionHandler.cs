@@ -3,6 +3,7 @@ using Miveria;
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -136,20 +137,20 @@ public class SessionHandler : MonoBehaviour {
         dateB = Convert.ToDateTime(previousWeekDaySessionData.sessionStartTime);
         dateA = Convert.ToDateTime(previousWeekEndSessionData.sessionStartTime);
 
-        for (int i = 0; i < dateA.GetDateTimeFormats().Length; i++) {
-            if (dateA.GetDateTimeFormats()[i].Contains("AM") || dateA.GetDateTimeFormats()[i].Contains("PM")) {
+        for (int i = 0; i < dateA.GetDateTimeFormats(CultureInfo.InvariantCulture).Length; i++) {
+            if (dateA.GetDateTimeFormats(CultureInfo.InvariantCulture)[i].Contains("AM") || dateA.GetDateTimeFormats(CultureInfo.InvariantCulture)[i].Contains("PM")) {
                 index = i; break;
             }
         }
 
-        string[] endsplits = dateA.GetDateTimeFormats()[index].Split(' ');
-        string[] daysplit = dateB.GetDateTimeFormats()[index].Split(' ');
+        string[] endsplits = dateA.GetDateTimeFormats(CultureInfo.InvariantCulture)[index].Split(' ');
+        string[] daysplit = dateB.GetDateTimeFormats(CultureInfo.InvariantCulture)[index].Split(' ');
 
-        string weekendTime = dateToNotify.ToString("MM/dd/yyyy") + " " + dateA.TimeOfDay;
-        string weekdayTime = dateToNotify.ToString("MM/dd/yyyy") + " " + dateB.TimeOfDay;
+        string weekendTime = dateToNotify.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + " " + dateA.TimeOfDay;
+        string weekdayTime = dateToNotify.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + " " + dateB.TimeOfDay;
 
-        DateTime WeekendTime = Convert.ToDateTime(weekendTime);
-        DateTime WeekDayTime = Convert.ToDateTime(weekdayTime);
+        DateTime WeekendTime = Convert.ToDateTime(weekendTime, CultureInfo.InvariantCulture);
+        DateTime WeekDayTime = Convert.ToDateTime(weekdayTime, CultureInfo.InvariantCulture);
 
         if (WeekendTime.DayOfWeek == DayOfWeek.Saturday || WeekendTime.DayOfWeek == DayOfWeek.Sunday) {
             optimalTime = WeekendTime;
@@ -187,13 +188,13 @@ public class SessionHandler : MonoBehaviour {
 
                     if (serverDict.ContainsKey("date") && serverDict["date"] != null) {
                         DateTime currentDate = Convert.ToDateTime(serverDict["date"].ToString());
-                        serverDateUTC = Convert.ToDateTime(currentDate.ToString("MM/dd/yyyy HH:mm:ss"));
+                        serverDateUTC = Convert.ToDateTime(currentDate.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
                         currentTimeFromServerUTC = serverDateUTC;
                         System.TimeZone currentTimeZone = System.TimeZone.CurrentTimeZone;
                         currentDate += currentTimeZone.GetUtcOffset(currentDate);
-                        Global.ServerTime = currentDate.ToString("MM/dd/yyyy HH:mm:ss");
+                        Global.ServerTime = currentDate.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
                         if (string.IsNullOrEmpty(Global.serverTimeForFreeSpin)) {
-                            Global.serverTimeForFreeSpin = currentDate.ToString("MM/dd/yyyy HH:mm:ss");
+                            Global.serverTimeForFreeSpin = currentDate.ToString();
                         }
 
                         if (string.IsNullOrEmpty(Global.serverTimeForQuest)) {
@@ -202,7 +203,7 @@ public class SessionHandler : MonoBehaviour {
 
                         AchievementsState.currentServerDateTimeForQuest = currentDate;
 
-                        serverDate = Convert.ToDateTime(Global.ServerTime);
+                        serverDate = Convert.ToDateTime(Global.ServerTime, CultureInfo.InvariantCulture);
                         currentTimeFromServer = serverDate;
                         if (!isServerTimeFetched) {
                             isServerTimeFetched = true;
@@ -216,9 +217,9 @@ public class SessionHandler : MonoBehaviour {
 
                     if (serverDict.ContainsKey("challenge_trigger_date") && serverDict["challenge_trigger_date"] != null) {
                         DateTime challengeTriggerDate = Convert.ToDateTime(serverDict["challenge_trigger_date"].ToString());
-                        if (!(Global.ChallengeTriggerTime.Equals(challengeTriggerDate.ToString("MM/dd/yyyy HH:mm:ss")))) {
+                        if (!(Global.ChallengeTriggerTime.Equals(challengeTriggerDate.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture)))) {
                             IsChallengeExpiredWithoutInternet = false;
-                            Global.ChallengeTriggerTime = challengeTriggerDate.ToString("MM/dd/yyyy HH:mm:ss");
+                            Global.ChallengeTriggerTime = challengeTriggerDate.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
                             Global.challangeStartDate = challengeTriggerDate.Day;
                             Global.challangeStartMonth = challengeTriggerDate.Month;
                             Global.challangeStartYear = challengeTriggerDate.Year;
@@ -229,7 +230,7 @@ public class SessionHandler : MonoBehaviour {
                             Global.SaveDate();
                         }
 
-                        DateTime challengeEndDate = Convert.ToDateTime(Global.ChallengeTriggerTime).AddDays(4);
+                        DateTime challengeEndDate = Convert.ToDateTime(Global.ChallengeTriggerTime, CultureInfo.InvariantCulture).AddDays(4);
                         if (!(Global.ChallengeEndTime.Equals(challengeEndDate.ToString()))) {
                             Global.ChallengeEndTime = challengeEndDate.ToString();
                             if (CitySelectionState.IsChallengeForCurrentWeekCompleted) {
@@ -447,11 +448,11 @@ public class SessionHandler : MonoBehaviour {
         }
         if (!string.IsNullOrEmpty(Global.ChallengeTriggerTime)) {
 
-            DateTime challengeTriggerTime = Convert.ToDateTime(Global.ChallengeTriggerTime);
+            DateTime challengeTriggerTime = Convert.ToDateTime(Global.ChallengeTriggerTime, CultureInfo.InvariantCulture);
 
             if (Global.cityIDForEnableChallenge != -1 && challengeTriggerTime.Year != 1 && MenuSystem.CheckInternetConnection()) {
                 if (!(string.IsNullOrEmpty(Global.ServerTime))) {
-                    DateTime currentTime = Convert.ToDateTime(Global.ServerTime);
+                    DateTime currentTime = Convert.ToDateTime(Global.ServerTime, CultureInfo.InvariantCulture);
                     TimeSpan ts = currentTime - challengeTriggerTime;
 
                     if (ts.TotalDays >= 0 && ts.TotalDays < 4) {

@@ -42,6 +42,12 @@ public class AnalyticsTests {
         FlurryEvent flurry = Assert.Single(Flurry("store_iap_cta_tapped"));
         Assert.Equal(Param1.PlayerState(), flurry.Parameters["playerStat"]);
         Assert.Contains("_gc_1234_pc_56", flurry.Parameters["playerStat"]);
+        // The tapped pack: its SKU and gems to all three.
+        string gems = InAppPurchaseScript.purchaseValueForGemPack[0].gems.ToString();
+        Assert.Equal(InAppPurchaseScript.productSKU, amazon.GetAllAttributes()["custom_attrib_1"]);
+        Assert.Equal(double.Parse(gems), amazon.GetAllMetrics()["custom_metric_2"]);
+        Assert.Equal((InAppPurchaseScript.productSKU, gems), (facebook.Parameters["custom_attrib_1"], facebook.Parameters["custom_metric_2"]));
+        Assert.Equal((InAppPurchaseScript.productSKU, gems), (flurry.Parameters["custom_attrib_1"], flurry.Parameters["custom_metric_2"]));
         // The failed purchase sends its pitch result to all three.
         Assert.Equal("purchase_failed", Assert.Single(Amazon("pitch_action_taken")).GetAllAttributes()["custom_attrib_2"]);
         Assert.Equal("purchase_failed", Assert.Single(Facebook("pitch_action_taken")).Parameters["custom_attrib_2"]);
@@ -50,6 +56,29 @@ public class AnalyticsTests {
         Assert.Single(Amazon("iap_gp_transaction_initated"));
         Assert.Empty(Facebook("iap_gp_transaction_initated"));
         Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
+    public void TheCappedTVsGemsGoToAllThreeAsCurrencySourcedWithTheirSource() {
+        Environment.SetEnvironmentVariable("IRONSOURCE_REWARD_NAME_Capped_TV", "Gem");
+        try {
+            TestGame.Start();
+            TestGame.Wait(5);
+            ClearRecorded();
+            Program.Run("tap AdManager ShowAdForCappedTV");
+            TestGame.Wait(3);
+
+            CustomEvent amazon = Assert.Single(Amazon("currency_sourced"));
+            Assert.Equal(5, amazon.GetAllMetrics()["custom_metric_2"]);
+            Assert.Equal(("capped_tv", "IronSource"), (amazon.GetAllAttributes()["custom_attrib_1"], amazon.GetAllAttributes()["custom_attrib_2"]));
+            var facebook = Assert.Single(Facebook("currency_sourced")).Parameters;
+            Assert.Equal(("5", "capped_tv", "IronSource"), (facebook["custom_metric_2"], facebook["custom_attrib_1"], facebook["custom_attrib_2"]));
+            var flurry = Assert.Single(Flurry("currency_sourced")).Parameters;
+            Assert.Equal(("5", "capped_tv", "IronSource"), (flurry["custom_metric_2"], flurry["custom_attrib_1"], flurry["custom_attrib_2"]));
+            Assert.Empty(Engine.Exceptions);
+        } finally {
+            Environment.SetEnvironmentVariable("IRONSOURCE_REWARD_NAME_Capped_TV", null);
+        }
     }
 
     [Theory]

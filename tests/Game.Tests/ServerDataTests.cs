@@ -75,6 +75,29 @@ public class ServerDataTests {
     }
 
     [Fact]
+    public void OnADayFirstDeviceTheStartReachesTheMapAndTheServerClockTicks() {
+        Environment.SetEnvironmentVariable("DEVICE_LOCALE", "de-DE");
+        try {
+            TestGame.Start();
+            TestGame.Wait(5);
+            Program.Run("tap MenuSystem OnClickStatPlayButton");
+            DateTime serverTime = SessionHandler.instance.currentTimeFromServer;
+            Assert.InRange((DateTime.Now - serverTime).TotalMinutes, -1, 1);
+            TestGame.Wait(3);
+            Assert.Equal(serverTime.AddSeconds(3), SessionHandler.instance.currentTimeFromServer, TimeSpan.FromSeconds(1));
+            Assert.Contains("levelCompletedText: 0/40", Program.Run("show"));
+            // With a session saved, choosing a language sets the come-back notification at its time of day.
+            SessionHandler.instance.SaveSessionData();
+            Program.Run("tap MenuSystem OnClickLanguageSelect 0");
+            TestGame.Wait(1);
+            Assert.Empty(Engine.Exceptions);
+        } finally {
+            Environment.SetEnvironmentVariable("DEVICE_LOCALE", null);
+            CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = new CultureInfo("en-US");
+        }
+    }
+
+    [Fact]
     public void ConfigFromTheStorageIsCachedEncryptedInServerDataTxtAndParsed() {
         string data = NewDataFolder();
         Serve(ConfigDoc, "Resources/ServerData.json", c => {
