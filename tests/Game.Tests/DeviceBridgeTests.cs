@@ -35,10 +35,10 @@ public class DeviceBridgeTests {
         Program.Run("tap MenuSystem OnClickLanguageSelect 3");
         TestGame.Wait(1);
 
-        // Spanish (index 3) has the id block 90; no session saved yet: the code's 100 days.
+        // Spanish (index 3): its texts and the id block 90; no session saved yet: the code's 100 days.
         string call = Assert.Single(Set("comeBack"));
-        Assert.Equal("com.solvalor.android.NotificationHandler.setNotification(comeBack, Your food truck is waiting, "
-            + "Your customers are hungry. Come back and cook!, 8640000, 91, com.unity3d.player.UnityPlayerActivity, app_icon, notification_icon, , , true, 0)", call);
+        Assert.Equal("com.solvalor.android.NotificationHandler.setNotification(comeBack, Tu food truck te espera, "
+            + "Tus clientes tienen hambre. ¡Vuelve a cocinar!, 8640000, 91, com.unity3d.player.UnityPlayerActivity, app_icon, notification_icon, , , true, 0)", call);
         Assert.Equal(new[] { "NotificationSetCallback 91" }, answers.received);
         Assert.Empty(Engine.Exceptions);
     }
