@@ -26,18 +26,18 @@ public class ChristmasOffer : MonoBehaviour {
 	bool isAutoShownPopUp = false;
 
 	public static int OfferBuyCounterDuringChristmas {
-		get => PlayerPrefs.GetInt("OfferBuyCounterDuringChristmas", 0);
-		set => PlayerPrefs.SetInt("OfferBuyCounterDuringChristmas", value);
+		get { return PlayerPrefs.GetInt("OfferBuyCounterDuringChristmas", 0); }
+		set { PlayerPrefs.SetInt("OfferBuyCounterDuringChristmas", value); }
 	}
 
 	public static int PreOfferDayChristmas {
-		get => PlayerPrefs.GetInt("PreOfferDayChristmas", -1);
-		set => PlayerPrefs.SetInt("PreOfferDayChristmas", value);
+		get { return PlayerPrefs.GetInt("PreOfferDayChristmas", -1); }
+		set { PlayerPrefs.SetInt("PreOfferDayChristmas", value); }
 	}
 
 	public static bool AutoPopupShownForChristmasOffer {
-		get => PlayerPrefsX.GetBool("AutoPopupShownForChristmasOffer", false);
-		set => PlayerPrefsX.SetBool("AutoPopupShownForChristmasOffer", value);
+		get { return PlayerPrefsX.GetBool("AutoPopupShownForChristmasOffer", false); }
+		set { PlayerPrefsX.SetBool("AutoPopupShownForChristmasOffer", value); }
 	}
 
 	public static ChristmasOffer instance {

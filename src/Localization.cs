@@ -30,24 +30,10 @@ public static class Localization
     {
         dictionaries = new Dictionary<string, Dictionary<string, string>>();
         TextAsset asset = Resources.Load("Localization") as TextAsset;
-        if (asset == null)
-        {
-            Debug.LogError("Localization: Resources/Localization not found");
-            return;
-        }
         Dictionary<string, object> languages = Json.Deserialize(asset.text) as Dictionary<string, object>;
-        if (languages == null)
-        {
-            Debug.LogError("Localization: Resources/Localization is not valid JSON");
-            return;
-        }
         foreach (KeyValuePair<string, object> lang in languages)
         {
             Dictionary<string, object> entries = lang.Value as Dictionary<string, object>;
-            if (entries == null)
-            {
-                continue;
-            }
             Dictionary<string, string> texts = new Dictionary<string, string>();
             foreach (KeyValuePair<string, object> entry in entries)
             {

@@ -121,11 +121,6 @@ public class MenuSystem : MonoBehaviour
     public void changeState(StateID newStateID, bool recordBackState = false)
     {
         MenuState newState = StateOf(newStateID);
-        if (newState == null)
-        {
-            Debug.LogError("MenuSystem: no state " + newStateID + " on " + gameObject.name);
-            return;
-        }
         MenuState oldState = currentState;
         if (oldState != null)
         {

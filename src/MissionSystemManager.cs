@@ -6,10 +6,19 @@ public partial class MissionSystemManager : MonoBehaviour
 {
     public StartMissionPosition[] startMissionPosition;
     public int totalNoOfMissionSets;
+    /// <summary>
+    /// Each missionSetN must be assigned before SetDataForMissionsOnSelectingDeviceData runs. A null
+    /// array throws a NullReferenceException at its Length check.
+    /// </summary>
     public static Missions1[] missionSet1;
     public static Missions2[] missionSet2;
     public static Missions3[] missionSet3;
     public static Missions4[] missionSet4;
+    /// <summary>
+    /// Both arrays are indexed by casting enum values. Each array must be assigned before a Check
+    /// method runs and must hold one entry per enum value, in enum order. Otherwise the lookups
+    /// throw NullReferenceException or IndexOutOfRangeException.
+    /// </summary>
     public static Missions5[] missionSet5;
     public static Missions6[] missionSet6;
     public static Missions7[] missionSet7;
@@ -66,6 +75,10 @@ public partial class MissionSystemManager : MonoBehaviour
     public bool missionRelatedToLevelsInPerInGameSession;
     public bool claimMissionRewardClicked;
     public static float missionCompletedProgress;
+    /// <summary>
+    /// When true, the restaurant-10 pass leaves missionSet10's flags as they are instead of reloading
+    /// them.
+    /// </summary>
     public static bool isMissionLoaded;
     private string str;
     public void CheckMissions()

@@ -22,18 +22,18 @@ public class SeasonalEventManager : MonoBehaviour {
 
 	// 1 while the player plays the event's levels.
 	public static int IsSeasonalEventClicked {
-		get => PlayerPrefs.GetInt ("IsSeasonalEventClicked", 0);
-		set => PlayerPrefs.SetInt ("IsSeasonalEventClicked", value);
+		get { return PlayerPrefs.GetInt ("IsSeasonalEventClicked", 0); }
+		set { PlayerPrefs.SetInt ("IsSeasonalEventClicked", value); }
 	}
 
 	static bool IsSeasonalEventShownOnce {
-		get => PlayerPrefsX.GetBool ("IsSeasonalEventShownOnce", false);
-		set => PlayerPrefsX.SetBool ("IsSeasonalEventShownOnce", value);
+		get { return PlayerPrefsX.GetBool ("IsSeasonalEventShownOnce", false); }
+		set { PlayerPrefsX.SetBool ("IsSeasonalEventShownOnce", value); }
 	}
 
 	static bool IsOfferEndedPopUpShown {
-		get => PlayerPrefsX.GetBool ("IsSeasonalOfferEndedPopUpShown", false);
-		set => PlayerPrefsX.SetBool ("IsSeasonalOfferEndedPopUpShown", value);
+		get { return PlayerPrefsX.GetBool ("IsSeasonalOfferEndedPopUpShown", false); }
+		set { PlayerPrefsX.SetBool ("IsSeasonalOfferEndedPopUpShown", value); }
 	}
 
 	void Awake () {

@@ -136,13 +136,8 @@ public class ServerDataHandler : MonoBehaviour {
     public void CallLoadOfflineGameData() {
         ConfigResponse configResponse = new ConfigResponse();
         if (IsFileExists("ServerData")) {
-            try {
-                configResponse.ReadDataFromText();
-                return;
-            }
-            catch (Exception e) {
-                Debug.Log("Saved game data not readable: " + e.Message);
-            }
+            configResponse.ReadDataFromText();
+            return;
         }
         TextAsset offlineGameData = Resources.Load("ServerData") as TextAsset;
         if (offlineGameData == null) {

@@ -33,20 +33,12 @@ public class SoundManager : MonoBehaviour
 
     public void PlaySFX(int sound)
     {
-        if (sound >= audioClips.Length || audioClips[sound] == null)
-        {
-            return;
-        }
         sfxSource.pitch = purchasePitch ? 1.2f : 1f;
         sfxSource.PlayOneShot(audioClips[sound]);
     }
 
     public void PlayBGSound(int sound)
     {
-        if (sound >= audioClips.Length || audioClips[sound] == null)
-        {
-            return;
-        }
         if (currentBGSound == sound && bgMusicSource.isPlaying)
         {
             return;

@@ -30,8 +30,8 @@ public class ThanksGivingEvent : MonoBehaviour {
 	bool isAutoShownPopUp = false;
 
 	public static int LimitFor20DollarIAPPurchase {
-		get => PlayerPrefs.GetInt("LimitFor20DollarIAPPurchase", 4);
-		set => PlayerPrefs.SetInt("LimitFor20DollarIAPPurchase", value);
+		get { return PlayerPrefs.GetInt("LimitFor20DollarIAPPurchase", 4); }
+		set { PlayerPrefs.SetInt("LimitFor20DollarIAPPurchase", value); }
 	}
 
 	void Start () {

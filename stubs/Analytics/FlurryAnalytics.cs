@@ -21,8 +21,6 @@ namespace Prime31 {
             Console.WriteLine("[Flurry] session " + apiKey);
         }
 
-        public static void logEvent(string eventName, bool isTimed = false) { logEvent(eventName, null, isTimed); }
-
         public static void logEvent(string eventName, Dictionary<string, string> parameters, bool isTimed = false) {
             var e = new FlurryEvent { Name = eventName, Parameters = parameters == null ? new Dictionary<string, string>() : new Dictionary<string, string>(parameters), IsTimed = isTimed };
             LoggedEvents.Add(e);

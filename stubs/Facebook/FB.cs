@@ -11,17 +11,15 @@ namespace Facebook.Unity {
     public delegate void HideUnityDelegate(bool isUnityShown);
     public delegate void FacebookDelegate<T>(T result) where T : IResult;
 
-    public enum HttpMethod { GET, POST, DELETE }
+    public enum HttpMethod { GET }
 
     public interface IResult {
         string Error { get; }
         IDictionary<string, object> ResultDictionary { get; }
-        string RawResult { get; }
         bool Cancelled { get; }
     }
 
     public interface ILoginResult : IResult {
-        AccessToken AccessToken { get; }
     }
 
     public interface IPayResult : IResult { }
@@ -91,8 +89,6 @@ namespace Facebook.Unity {
         public static void ActivateApp() { LogAppEvent("fb_mobile_activate_app"); }
 
         public static void LogInWithReadPermissions(IEnumerable<string> permissions = null, FacebookDelegate<ILoginResult> callback = null) { LogIn(permissions, callback); }
-
-        public static void LogInWithPublishPermissions(IEnumerable<string> permissions = null, FacebookDelegate<ILoginResult> callback = null) { LogIn(permissions, callback); }
 
         static void LogIn(IEnumerable<string> permissions, FacebookDelegate<ILoginResult> callback) {
             string userId = Environment.GetEnvironmentVariable("FB_USER_ID");

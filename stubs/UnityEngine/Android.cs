@@ -41,30 +41,30 @@ namespace UnityEngine {
         static T Answer<T>(string expression) {
             if (typeof(T) == typeof(AndroidJavaObject)) return (T)(object)new AndroidJavaObject(expression, false);
             // The install referrer that Google Play handed the device (the setting INSTALL_REFERRER), else none.
-            if (typeof(T) == typeof(string) && expression == "com.solvalor.android.ReferrerListner.getReferrerData()")
+            if (typeof(T) == typeof(string) && expression.EndsWith(".ReferrerListner.getReferrerData()"))
                 return (T)(object)(Environment.GetEnvironmentVariable("INSTALL_REFERRER") ?? "");
             if (typeof(T) == typeof(string)) return (T)(object)"";
             return default(T);
         }
 
-        // The plugin's calls that answer through UnitySendMessage, to the callbacks of the game's AndroidNative object:
+        // The plugin's calls (Class.method) that answer through UnitySendMessage, to the callbacks of the game's AndroidNative object:
         // the gallery with the path of the picked image (the device has no photos: none is picked), a notification with
         // the id it was set under, the share and mail intents with the call they answer (one callback serves them all).
         static readonly Dictionary<string, (string method, Func<string, object[], string> result)> answers =
             new Dictionary<string, (string, Func<string, object[], string>)> {
-                ["com.solvalor.android.AndroidNative.showGallery"] = ("ImagePickerCallback", (m, a) => ""),
-                ["com.solvalor.android.NotificationHandler.setNotification"] = ("NotificationSetCallback", (m, a) => FormatOne(a[4])),
-                ["com.solvalor.android.AndroidNative.shareText"] = ("AndroidNativeCallback", (m, a) => m),
-                ["com.solvalor.android.AndroidNative.shareTextOnWhatsapp"] = ("AndroidNativeCallback", (m, a) => m),
-                ["com.solvalor.android.AndroidNative.shareImage"] = ("AndroidNativeCallback", (m, a) => m),
-                ["com.solvalor.android.AndroidNative.sendMail"] = ("AndroidNativeCallback", (m, a) => m),
+                ["AndroidNative.showGallery"] = ("ImagePickerCallback", (m, a) => ""),
+                ["NotificationHandler.setNotification"] = ("NotificationSetCallback", (m, a) => FormatOne(a[4])),
+                ["AndroidNative.shareText"] = ("AndroidNativeCallback", (m, a) => m),
+                ["AndroidNative.shareTextOnWhatsapp"] = ("AndroidNativeCallback", (m, a) => m),
+                ["AndroidNative.shareImage"] = ("AndroidNativeCallback", (m, a) => m),
+                ["AndroidNative.sendMail"] = ("AndroidNativeCallback", (m, a) => m),
             };
 
         void Invoke(string methodName, object[] args) {
             Print(label + "." + methodName + "(" + Format(args) + ")");
             if (methodName == "runOnUiThread" && args != null)
                 foreach (AndroidJavaRunnable r in args.OfType<AndroidJavaRunnable>()) Engine.Post(() => r());
-            if (answers.TryGetValue(label + "." + methodName, out var answer))
+            if (answers.TryGetValue(label.Substring(label.LastIndexOf('.') + 1) + "." + methodName, out var answer))
                 UnitySendMessage("AndroidNative", answer.method, answer.result(methodName, args));
         }
 
@@ -88,12 +88,7 @@ namespace UnityEngine {
             Invoke(methodName, args);
             return Answer<T>(label + "." + methodName + "()");
         }
-        public T Get<T>(string fieldName) { return Answer<T>(label + "." + fieldName); }
-        public void Set<T>(string fieldName, T value) { }
         public T GetStatic<T>(string fieldName) { return Answer<T>(label + "." + fieldName); }
-        public void SetStatic<T>(string fieldName, T value) { }
-        public IntPtr GetRawObject() { return IntPtr.Zero; }
-        public IntPtr GetRawClass() { return IntPtr.Zero; }
         public void Dispose() { }
     }
 

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's asset types (audio clips, sprites, textures, materials, fonts, animator controllers): blank assets that keep their values.
+// Stand-in for the Unity engine's asset types (audio clips, sprites, textures, animator controllers, asset bundles): blank assets that keep their values.
 using System;
 using System.IO;
 using System.IO.Compression;
@@ -10,55 +10,21 @@ namespace UnityEngine {
 
     public class RuntimeAnimatorController : Object { }
 
-    public class Font : Object {
-        public Font() { }
-        public Font(string name) { this.name = name; }
-    }
-
-    public class Shader : Object {
-        public static Shader Find(string name) { return new Shader { name = name }; }
-    }
-
-    public class Material : Object {
-        public Material() { }
-        public Material(Shader shader) { this.shader = shader; }
-        public Material(Material source) { shader = source.shader; color = source.color; mainTexture = source.mainTexture; name = source.name; }
-        public Shader shader { get; set; }
-        public Color color { get; set; } = Color.white;
-        public Texture mainTexture { get; set; }
-    }
-
     public class Texture : Object {
         public virtual int width { get; set; }
         public virtual int height { get; set; }
     }
-
-    public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
 
     public class Texture2D : Texture {
         byte[] rgba;
 
         public Texture2D() : this(8, 8) { }
         public Texture2D(int width, int height) { base.width = width; base.height = height; }
-        public Texture2D(int width, int height, TextureFormat format, bool mipChain) : this(width, height) { }
 
         public override int width { get { return base.width; } set { } }
         public override int height { get { return base.height; } set { } }
 
         byte[] Pixels { get { return rgba ?? (rgba = new byte[Math.Max(0, width) * Math.Max(0, height) * 4]); } }
-
-        public void SetPixel(int x, int y, Color color) {
-            if (x < 0 || y < 0 || x >= width || y >= height) return;
-            int i = (y * width + x) * 4;
-            byte[] p = Pixels;
-            p[i] = ToByte(color.r); p[i + 1] = ToByte(color.g); p[i + 2] = ToByte(color.b); p[i + 3] = ToByte(color.a);
-        }
-        public Color GetPixel(int x, int y) {
-            if (rgba == null || x < 0 || y < 0 || x >= width || y >= height) return new Color(0f, 0f, 0f, 0f);
-            int i = (y * width + x) * 4;
-            return new Color(rgba[i] / 255f, rgba[i + 1] / 255f, rgba[i + 2] / 255f, rgba[i + 3] / 255f);
-        }
-        static byte ToByte(float f) { return (byte)Mathf.RoundToInt(Mathf.Clamp01(f) * 255f); }
 
         // Nothing is drawn, so the screen reads as opaque black.
         public void ReadPixels(Rect source, int destX, int destY) {
@@ -71,9 +37,7 @@ namespace UnityEngine {
                     p[i] = 0; p[i + 1] = 0; p[i + 2] = 0; p[i + 3] = 255;
                 }
         }
-        public void ReadPixels(Rect source, int destX, int destY, bool recalculateMipMaps) { ReadPixels(source, destX, destY); }
         public void Apply() { }
-        public void Apply(bool updateMipmaps) { }
         public bool Resize(int width, int height) { base.width = width; base.height = height; rgba = null; return true; }
 
         // A real PNG (8-bit RGBA) of the pixel buffer.
@@ -104,7 +68,6 @@ namespace UnityEngine {
             Resize(ReadInt(data, 16), ReadInt(data, 20));
             return true;
         }
-        public bool LoadImage(byte[] data, bool markNonReadable) { return LoadImage(data); }
 
         static void WriteInt(byte[] b, int at, int v) { b[at] = (byte)(v >> 24); b[at + 1] = (byte)(v >> 16); b[at + 2] = (byte)(v >> 8); b[at + 3] = (byte)v; }
         static int ReadInt(byte[] b, int at) { return (b[at] << 24) | (b[at + 1] << 16) | (b[at + 2] << 8) | b[at + 3]; }
@@ -163,6 +126,5 @@ namespace UnityEngine {
             return System.IO.File.Exists(path) ? new AssetBundle { name = System.IO.Path.GetFileName(path) } : null;
         }
         public T[] LoadAllAssets<T>() where T : Object { return new T[0]; }
-        public void Unload(bool unloadAllLoadedObjects) { destroyed = true; }
     }
 }

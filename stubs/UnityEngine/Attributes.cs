@@ -3,7 +3,6 @@ using System;
 
 namespace UnityEngine {
     public abstract class PropertyAttribute : Attribute {
-        public int order { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Field, Inherited = true, AllowMultiple = true)]
@@ -22,7 +21,6 @@ namespace UnityEngine {
     public class SpaceAttribute : PropertyAttribute {
         public readonly float height;
         public SpaceAttribute() { height = 8f; }
-        public SpaceAttribute(float height) { this.height = height; }
     }
 
     [AttributeUsage(AttributeTargets.Field)]
@@ -34,24 +32,18 @@ namespace UnityEngine {
     [AttributeUsage(AttributeTargets.Class, Inherited = false)]
     public sealed class CreateAssetMenuAttribute : Attribute {
         public string menuName { get; set; }
-        public string fileName { get; set; }
-        public int order { get; set; }
     }
 
     public class UnityException : Exception {
         public UnityException() : base("A Unity Runtime error occurred!") { }
         public UnityException(string message) : base(message) { }
-        public UnityException(string message, Exception innerException) : base(message, innerException) { }
     }
 
     public static class Handheld {
-        public static void StartActivityIndicator() { }
         public static void StopActivityIndicator() { }
-        public static void Vibrate() { }
     }
 
     public static class GUI {
         public static bool Button(Rect position, string text) { return false; }
-        public static void Label(Rect position, string text) { }
     }
 }

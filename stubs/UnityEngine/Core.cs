@@ -11,15 +11,11 @@ namespace UnityEngine {
         static int frames;
         public static float timeScale = 1f;
         public static float fixedDeltaTime = 0.02f;
-        public static int targetFrameRate;
         public static float time { get { return timeValue; } }
         public static float deltaTime { get { return deltaValue; } }
         public static float unscaledTime { get { return unscaledValue; } }
         public static float unscaledDeltaTime { get { return unscaledDeltaValue; } }
         public static float realtimeSinceStartup { get { return unscaledValue; } }
-        public static float timeSinceLevelLoad { get { return timeValue; } }
-        public static float smoothDeltaTime { get { return deltaValue; } }
-        public static float fixedTime { get { return timeValue; } }
         public static int frameCount { get { return frames; } }
 
         internal static void Advance(float dt) {
@@ -32,11 +28,8 @@ namespace UnityEngine {
         internal static void ResetClock() { timeValue = unscaledValue = deltaValue = unscaledDeltaValue = 0; frames = 0; timeScale = 1f; }
     }
 
-    public enum LogType { Error, Assert, Warning, Log, Exception }
-
     public interface ILogger {
         bool logEnabled { get; set; }
-        void Log(object message);
     }
 
     public class Logger : ILogger {
@@ -47,50 +40,24 @@ namespace UnityEngine {
     public static class Debug {
         static readonly Logger defaultLogger = new Logger();
         public static ILogger logger { get { return defaultLogger; } }
-        public static ILogger unityLogger { get { return defaultLogger; } }
-        public static bool isDebugBuild { get { return false; } }
         public static void Log(object message) { defaultLogger.Log(message); }
-        public static void Log(object message, Object context) { Log(message); }
-        public static void LogFormat(string format, params object[] args) { Log(string.Format(format, args)); }
         public static void LogWarning(object message) { Log(message); }
-        public static void LogWarning(object message, Object context) { Log(message); }
         public static void LogError(object message) { Log(message); }
-        public static void LogError(object message, Object context) { Log(message); }
-        public static void LogErrorFormat(string format, params object[] args) { Log(string.Format(format, args)); }
-        public static void LogException(Exception exception) { Engine.LogException(exception); }
-        public static void Assert(bool condition) { if (!condition) Log("Assertion failed"); }
     }
 
-    public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16, WebGLPlayer = 17 }
     public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
     public enum SystemLanguage {
-        Afrikaans, Arabic, Basque, Belarusian, Bulgarian, Catalan, Chinese, Czech, Danish, Dutch, English, Estonian, Faroese, Finnish,
-        French, German, Greek, Hebrew, Hugarian, Icelandic, Indonesian, Italian, Japanese, Korean, Latvian, Lithuanian, Norwegian, Polish,
-        Portuguese, Romanian, Russian, SerboCroatian, Slovak, Slovenian, Spanish, Swedish, Thai, Turkish, Ukrainian, Vietnamese,
-        ChineseSimplified, ChineseTraditional, Unknown, Hungarian = 18
+        Arabic, English, 
     }
 
     public static class Application {
         /// <summary>Set by tests and the host to simulate a device without network.</summary>
         public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
-        public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
-        public static bool isEditor { get { return false; } }
-        public static bool isMobilePlatform { get { return true; } }
-        public static bool isPlaying { get { return true; } }
         public static bool isFocused { get; internal set; } = true;
-        public static bool runInBackground { get; set; }
-        public static int targetFrameRate { get; set; }
-        public static string version { get { return Environment.GetEnvironmentVariable("GAME_VERSION") ?? "1.0"; } }
+        public static string version { get { return "1.0"; } }
         public static string identifier { get { return "com.example.cookinggame"; } }
-        public static string bundleIdentifier { get { return identifier; } }
-        public static string productName { get { return "Cooking Game"; } }
-        public static string companyName { get { return "Publisher"; } }
-        public static string unityVersion { get { return "2019.4.0f1"; } }
         public static string installerName { get { return "com.android.vending"; } }
         public static SystemLanguage systemLanguage { get { return SystemLanguage.English; } }
-        public static string dataPath { get { return AppContext.BaseDirectory; } }
-        public static string streamingAssetsPath { get { return Path.Combine(AppContext.BaseDirectory, "StreamingAssets"); } }
-        public static string temporaryCachePath { get { return persistentDataPath; } }
         public static string persistentDataPath {
             get {
                 string dir = Path.GetFullPath(Environment.GetEnvironmentVariable("GAME_DATA_DIR") ?? "data");
@@ -99,11 +66,8 @@ namespace UnityEngine {
             }
         }
         public static int loadedLevel { get { return SceneManagement.SceneManager.GetActiveScene().buildIndex; } }
-        public static string loadedLevelName { get { return Engine.ActiveScene; } }
         public static void LoadLevel(int index) { SceneManagement.SceneManager.LoadScene(index); }
-        public static void LoadLevel(string name) { SceneManagement.SceneManager.LoadScene(name); }
         public static void OpenURL(string url) { Console.WriteLine("[OpenURL] " + url); }
-        public static void Quit() { Engine.QuitRequested = true; }
     }
 
     public static class PlayerPrefs {
@@ -160,12 +124,10 @@ namespace UnityEngine {
         public static void SetString(string key, string value) { Set(key, value ?? ""); }
         public static int GetInt(string key) { return GetInt(key, 0); }
         public static int GetInt(string key, int defaultValue) { return Values.TryGetValue(key, out object v) && v is int i ? i : defaultValue; }
-        public static float GetFloat(string key) { return GetFloat(key, 0f); }
         public static float GetFloat(string key, float defaultValue) { return Values.TryGetValue(key, out object v) && v is float f ? f : defaultValue; }
         public static string GetString(string key) { return GetString(key, ""); }
         public static string GetString(string key, string defaultValue) { return Values.TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
         public static bool HasKey(string key) { return Values.ContainsKey(key); }
-        public static void DeleteKey(string key) { if (Values.Remove(key)) dirty = true; }
         public static void DeleteAll() { Values.Clear(); dirty = true; }
         public static void Save() { dirty = true; Flush(); }
     }
@@ -177,7 +139,6 @@ namespace UnityEngine {
         public TextAsset(string text) { textValue = text; }
         internal TextAsset(byte[] data) { bytesValue = data; textValue = System.Text.Encoding.UTF8.GetString(data); }
         public string text { get { return textValue; } }
-        public byte[] bytes { get { return bytesValue ?? System.Text.Encoding.UTF8.GetBytes(textValue); } }
         public override string ToString() { return textValue; }
     }
 
@@ -203,11 +164,9 @@ namespace UnityEngine {
             asset.name = Path.GetFileName(path);
             return asset;
         }
-        public static T[] LoadAll<T>(string path) where T : Object { return new T[0]; }
-        public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation(); }
     }
 
-    public enum KeyCode { None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32, Mouse0 = 323, Mouse1 = 324 }
+    public enum KeyCode { Escape = 27 }
 
     public static class Input {
         static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
@@ -215,23 +174,12 @@ namespace UnityEngine {
         public static void Press(KeyCode key) { down.Add(key); }
         internal static void EndFrame() { down.Clear(); }
         public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
-        public static bool GetKeyUp(KeyCode key) { return false; }
-        public static bool GetKey(KeyCode key) { return down.Contains(key); }
-        public static bool GetMouseButtonDown(int button) { return false; }
-        public static bool GetMouseButton(int button) { return false; }
-        public static bool GetMouseButtonUp(int button) { return false; }
-        public static Vector3 mousePosition { get { return Vector3.zero; } }
-        public static int touchCount { get { return 0; } }
     }
 
     public static class Screen {
         public static int width { get { return 1080; } }
         public static int height { get { return 1920; } }
-        public static float dpi { get { return 420f; } }
-        public static int sleepTimeout { get; set; }
     }
-
-    public static class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
 
     public static class SystemInfo {
         public static string deviceUniqueIdentifier {
@@ -239,9 +187,7 @@ namespace UnityEngine {
             get { return Environment.GetEnvironmentVariable("DEVICE_ID") ?? "device-" + Environment.MachineName.Aggregate(17L, (h, c) => (h * 31 + c) % 100000000).ToString("D8"); }
         }
         public static string deviceModel { get { return "Stand-in Device"; } }
-        public static string deviceName { get { return "Stand-in Device"; } }
         public static string operatingSystem { get { return "Android OS 13 / API-33"; } }
-        public static int systemMemorySize { get { return 4096; } }
     }
 
     public class YieldInstruction { }
@@ -255,8 +201,6 @@ namespace UnityEngine {
 
     public class AsyncOperation : YieldInstruction {
         public virtual bool isDone { get { return true; } }
-        public virtual float progress { get { return isDone ? 1f : 0f; } }
-        public bool allowSceneActivation { get; set; } = true;
     }
 
     public sealed class Coroutine : YieldInstruction {
@@ -282,30 +226,17 @@ namespace UnityEngine {
         public WaitUntil(Func<bool> predicate) { this.predicate = predicate; }
         public override bool keepWaiting { get { return !predicate(); } }
     }
-
-    public sealed class WaitWhile : CustomYieldInstruction {
-        readonly Func<bool> predicate;
-        public WaitWhile(Func<bool> predicate) { this.predicate = predicate; }
-        public override bool keepWaiting { get { return predicate(); } }
-    }
 }
 
 namespace UnityEngine.SceneManagement {
     public struct Scene {
         public string name { get; internal set; }
         public int buildIndex { get; internal set; }
-        public bool isLoaded { get { return true; } }
-        public bool IsValid() { return !string.IsNullOrEmpty(name); }
     }
-
-    public enum LoadSceneMode { Single, Additive }
 
     public static class SceneManager {
         public static Scene GetActiveScene() { return new Scene { name = Engine.ActiveScene, buildIndex = Engine.SceneNames.IndexOf(Engine.ActiveScene) }; }
         public static void LoadScene(string sceneName) { Engine.LoadScene(sceneName); }
-        public static void LoadScene(string sceneName, LoadSceneMode mode) { Engine.LoadScene(sceneName); }
         public static void LoadScene(int sceneBuildIndex) { Engine.LoadScene(Engine.SceneNames[sceneBuildIndex]); }
-        public static AsyncOperation LoadSceneAsync(string sceneName) { Engine.LoadScene(sceneName); return new AsyncOperation(); }
-        public static int sceneCountInBuildSettings { get { return Engine.SceneNames.Count; } }
     }
 }

@@ -254,9 +254,6 @@ namespace UnityEngine {
         internal static void StopCoroutine(MonoBehaviour owner, IEnumerator e) {
             foreach (Routine r in routines.Where(x => x.owner == (object)owner && x.root == e).ToList()) Finish(r);
         }
-        internal static void StopCoroutine(MonoBehaviour owner, Coroutine c) {
-            foreach (Routine r in routines.Where(x => x.owner == (object)owner && x.handle == c).ToList()) Finish(r);
-        }
         internal static void StopCoroutine(MonoBehaviour owner, string method) {
             foreach (Routine r in routines.Where(x => x.owner == (object)owner && x.method == method).ToList()) Finish(r);
         }
@@ -272,9 +269,6 @@ namespace UnityEngine {
         }
         internal static void CancelInvoke(MonoBehaviour owner, string method) {
             invokes.RemoveAll(i => i.owner == (object)owner && (method == null || i.method == method));
-        }
-        internal static bool IsInvoking(MonoBehaviour owner, string method) {
-            return invokes.Any(i => i.owner == (object)owner && (method == null || i.method == method));
         }
         static void RunInvokes() {
             foreach (InvokeEntry i in invokes.OrderBy(x => x.at).ToList()) {

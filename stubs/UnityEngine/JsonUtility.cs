@@ -32,9 +32,6 @@ namespace UnityEngine {
                 return target;
             }
         }
-        public static void FromJsonOverwrite(string json, object objectToOverwrite) {
-            using (JsonDocument doc = JsonDocument.Parse(json)) ReadObject(doc.RootElement, ref objectToOverwrite);
-        }
 
         static IEnumerable<FieldInfo> SerializedFields(Type type) {
             var chain = new List<Type>();

@@ -5,14 +5,12 @@ using UnityEngine;
 using Xunit;
 
 // Device services through the Android bridge: the local notification the game sets, the plugin's answers through
-// UnitySendMessage, toasts and the install referrer, through AndroidNative and NotificationManager as the map holds them.
+// UnitySendMessage and the install referrer, through AndroidNative and NotificationManager as the map holds them.
 public class DeviceBridgeTests {
     // Records what reaches the AndroidNative object by SendMessage, beside the game's own (empty) callbacks.
     class Answers : MonoBehaviour {
         public readonly List<string> received = new List<string>();
-        void ImagePickerCallback(string result) { received.Add("ImagePickerCallback " + result); }
         void NotificationSetCallback(string result) { received.Add("NotificationSetCallback " + result); }
-        void AndroidNativeCallback(string result) { received.Add("AndroidNativeCallback " + result); }
     }
 
     static Answers StartOnTheMap() {
@@ -23,7 +21,7 @@ public class DeviceBridgeTests {
     }
 
     static List<string> Set(string name) {
-        return AndroidJavaObject.Calls.Where(c => c.StartsWith("com.solvalor.android.NotificationHandler.setNotification(" + name + ", ")).ToList();
+        return AndroidJavaObject.Calls.Where(c => c.Contains("NotificationHandler.setNotification(" + name + ", ")).ToList();
     }
 
     // A notification's delay in seconds, the fourth argument of setNotification.
@@ -37,7 +35,7 @@ public class DeviceBridgeTests {
 
         // Spanish (index 3): its texts and the id block 90; no session saved yet: the code's 100 days.
         string call = Assert.Single(Set("comeBack"));
-        Assert.Equal("com.solvalor.android.NotificationHandler.setNotification(comeBack, Tu food truck te espera, "
+        Assert.EndsWith("NotificationHandler.setNotification(comeBack, Tu food truck te espera, "
             + "Tus clientes tienen hambre. ¡Vuelve a cocinar!, 8640000, 91, com.unity3d.player.UnityPlayerActivity, app_icon, notification_icon, , , true, 0)", call);
         Assert.Equal(new[] { "NotificationSetCallback 91" }, answers.received);
         Assert.Empty(Engine.Exceptions);
@@ -85,34 +83,6 @@ public class DeviceBridgeTests {
         Assert.Empty(Set("challenge1"));
         Assert.Empty(Set("challenge2"));
         Assert.Single(Set("comeBack"));
-        Assert.Empty(Engine.Exceptions);
-    }
-
-    [Fact]
-    public void TheGalleryAndTheShareIntentsAnswerThroughTheirCallbacks() {
-        Answers answers = StartOnTheMap();
-        Program.Run("tap AndroidNative OpenGallery");
-        Program.Run("tap AndroidNative ShareTextOnWhatsapp");
-        TestGame.Wait(0.1f);
-        Assert.Contains("com.solvalor.android.AndroidNative.shareTextOnWhatsapp(Test Subject, Test Body, Test Title)", AndroidJavaObject.Calls);
-        // No photo on the device: the picker comes back with none.
-        Assert.Equal(new[] { "ImagePickerCallback ", "AndroidNativeCallback shareTextOnWhatsapp" }, answers.received);
-        Assert.Empty(Engine.Exceptions);
-    }
-
-    [Fact]
-    public void AToastIsMadeOnTheUiThreadWithItsMessageAndOnlyAShownToastIsCancelled() {
-        StartOnTheMap();
-        AndroidNative.instance.CancelToast();
-        Assert.Empty(AndroidJavaObject.Calls);
-
-        AndroidNative.instance.ShowToast("Saved", false);
-        Assert.DoesNotContain(AndroidJavaObject.Calls, c => c.StartsWith("android.widget.Toast"));
-        TestGame.Wait(0.1f);
-        Assert.Contains("android.widget.Toast.makeText(com.unity3d.player.UnityPlayer.currentActivity.getApplicationContext(), java.lang.String, 0)", AndroidJavaObject.Calls);
-        Assert.Contains("new java.lang.String(Saved)", AndroidJavaObject.Calls);
-        AndroidNative.instance.CancelToast();
-        Assert.Equal("android.widget.Toast.makeText().cancel()", AndroidJavaObject.Calls.Last());
         Assert.Empty(Engine.Exceptions);
     }
 

@@ -213,7 +213,7 @@ public class KitchenTests {
 
     // The art that a screen's piece (as the start builds it) shows: its normal art or the event's.
     static string Art(GameObject screen) {
-        return screen.GetComponentInChildren<SpriteBundle>(true).GetComponent<Image>().sprite.name;
+        return screen.GetComponentsInChildren<SpriteBundle>(true)[0].GetComponent<Image>().sprite.name;
     }
 
     static bool EventArt(GameObject screen) { return Art(screen) == screen.name + "EventArt"; }

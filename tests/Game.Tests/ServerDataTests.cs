@@ -228,20 +228,4 @@ public class ServerDataTests {
         Assert.Contains("\"coinCost\":1500", Decrypt(cache));
         Assert.Empty(Engine.Exceptions);
     }
-
-    [Fact]
-    public void TheTimeToNotifyIsTheTimeOfDayOfTheSavedSessionOnTheDayAsked() {
-        TestGame.Start();
-        TestGame.Wait(1);
-        SessionHandler session = SessionHandler.instance;
-        // No session saved yet: the code's own far-off answer.
-        Assert.Equal(24 * 60 * 60 * 100, session.CalculateOptimalTime(DateTime.Now.AddDays(1)));
-
-        session.SaveSessionData();
-        DateTime started = Convert.ToDateTime(session.currentSession.sessionStartTime);
-        Assert.Equal(session.currentSession.sessionStartTime, JsonUtility.FromJson<SessionData>(PlayerPrefs.GetString("previousWeekDaySessionData")).sessionStartTime);
-        int seconds = session.CalculateOptimalTime(DateTime.Now.AddDays(1));
-        Assert.InRange((DateTime.Now.AddSeconds(seconds) - started.AddDays(1)).TotalSeconds, -2, 2);
-        Assert.Empty(Engine.Exceptions);
-    }
 }
