@@ -13,11 +13,6 @@ namespace GooglePlayGames
         {
         }
 
-        public string userName
-        {
-            get { return signedIn ? "Local Player" : string.Empty; }
-        }
-
         public string id
         {
             get { return signedIn ? Local.PlayerId : "0"; }

@@ -1,26 +1,25 @@
 // Stand-in for GooglePlayGames.PlayGamesPlatform (Google Play Games plugin for Unity): a local player signs in; saved games are kept in files.
 using System;
-using System.Collections.Generic;
 using GooglePlayGames.BasicApi.SavedGame;
 using UnityEngine;
 using UnityEngine.SocialPlatforms;
 
 namespace GooglePlayGames
 {
-    public class PlayGamesPlatform : ISocialPlatform
+    public class PlayGamesPlatform : Local
     {
         static PlayGamesPlatform sInstance;
 
         readonly PlayGamesClientConfiguration configuration;
         readonly PlayGamesLocalUser user;
         readonly ISavedGameClient savedGameClient;
-        public readonly List<KeyValuePair<string, double>> reportedProgress = new List<KeyValuePair<string, double>>();
-        public readonly List<KeyValuePair<string, long>> reportedScores = new List<KeyValuePair<string, long>>();
 
-        PlayGamesPlatform(PlayGamesClientConfiguration configuration)
+        PlayGamesPlatform(PlayGamesClientConfiguration configuration) : this(configuration, new PlayGamesLocalUser()) { }
+
+        PlayGamesPlatform(PlayGamesClientConfiguration configuration, PlayGamesLocalUser user) : base(user, "[GooglePlayGames]")
         {
             this.configuration = configuration;
-            user = new PlayGamesLocalUser();
+            this.user = user;
             savedGameClient = new LocalSavedGameClient(user);
         }
 
@@ -55,11 +54,6 @@ namespace GooglePlayGames
             return Instance;
         }
 
-        public ILocalUser localUser
-        {
-            get { return user; }
-        }
-
         // Null unless the configuration enabled saved games, as with the real client.
         public ISavedGameClient SavedGame
         {
@@ -75,40 +69,6 @@ namespace GooglePlayGames
         {
             user.signedIn = false;
             Console.WriteLine("[GooglePlayGames] SignOut");
-        }
-
-        public void ReportProgress(string achievementID, double progress, Action<bool> callback)
-        {
-            bool ok = user.authenticated;
-            if (ok)
-            {
-                reportedProgress.Add(new KeyValuePair<string, double>(achievementID, progress));
-                Console.WriteLine("[GooglePlayGames] ReportProgress " + achievementID + " " + progress);
-            }
-            if (callback != null)
-                Engine.Post(() => callback(ok));
-        }
-
-        public void ReportScore(long score, string board, Action<bool> callback)
-        {
-            bool ok = user.authenticated;
-            if (ok)
-            {
-                reportedScores.Add(new KeyValuePair<string, long>(board, score));
-                Console.WriteLine("[GooglePlayGames] ReportScore " + score + " " + board);
-            }
-            if (callback != null)
-                Engine.Post(() => callback(ok));
-        }
-
-        public void ShowAchievementsUI()
-        {
-            Console.WriteLine("[GooglePlayGames] ShowAchievementsUI");
-        }
-
-        public void ShowLeaderboardUI()
-        {
-            Console.WriteLine("[GooglePlayGames] ShowLeaderboardUI");
         }
     }
 }

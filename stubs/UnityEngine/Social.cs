@@ -82,9 +82,19 @@ namespace UnityEngine.SocialPlatforms
             }
         }
 
-        readonly LocalUser user = new LocalUser();
+        readonly ILocalUser user;
+        readonly string tag;
         public readonly List<KeyValuePair<string, double>> reportedProgress = new List<KeyValuePair<string, double>>();
         public readonly List<KeyValuePair<string, long>> reportedScores = new List<KeyValuePair<string, long>>();
+
+        public Local() : this(new LocalUser(), "[Social]") { }
+
+        // A platform whose user signs in locally; its reports are recorded and printed under tag.
+        protected Local(ILocalUser user, string tag)
+        {
+            this.user = user;
+            this.tag = tag;
+        }
 
         public ILocalUser localUser
         {
@@ -97,7 +107,7 @@ namespace UnityEngine.SocialPlatforms
             if (ok)
             {
                 reportedProgress.Add(new KeyValuePair<string, double>(achievementID, progress));
-                Console.WriteLine("[Social] ReportProgress " + achievementID + " " + progress);
+                Console.WriteLine(tag + " ReportProgress " + achievementID + " " + progress);
             }
             if (callback != null)
                 Engine.Post(() => callback(ok));
@@ -109,7 +119,7 @@ namespace UnityEngine.SocialPlatforms
             if (ok)
             {
                 reportedScores.Add(new KeyValuePair<string, long>(board, score));
-                Console.WriteLine("[Social] ReportScore " + score + " " + board);
+                Console.WriteLine(tag + " ReportScore " + score + " " + board);
             }
             if (callback != null)
                 Engine.Post(() => callback(ok));
@@ -117,22 +127,17 @@ namespace UnityEngine.SocialPlatforms
 
         public void ShowAchievementsUI()
         {
-            Console.WriteLine("[Social] ShowAchievementsUI");
+            Console.WriteLine(tag + " ShowAchievementsUI");
         }
 
         public void ShowLeaderboardUI()
         {
-            Console.WriteLine("[Social] ShowLeaderboardUI");
+            Console.WriteLine(tag + " ShowLeaderboardUI");
         }
 
         class LocalUser : ILocalUser
         {
             bool signedIn;
-
-            public string userName
-            {
-                get { return signedIn ? "Local Player" : "Uninitialized"; }
-            }
 
             public string id
             {
