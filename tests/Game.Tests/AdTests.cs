@@ -155,24 +155,8 @@ public class AdTests {
         Assert.Empty(Engine.Exceptions);
     }
 
-    [Fact]
-    public void CurrencyEarnedOnTheOfferwallIsCreditedAsGems() {
-        try {
-            Start(("TAPJOY_EARNED_CURRENCY", "7"));
-            TestGame.Wait(5);
-            int gems = GameManager.TG;
-            Program.Run("tap AdManager ShowPlacementContent");
-            TestGame.Wait(1);
-            Assert.Equal(gems + 7, GameManager.TG);
-            Assert.Contains("You earned 7 gems", Program.Run("show"));
-            Assert.Empty(Engine.Exceptions);
-        } finally {
-            Unset("TAPJOY_EARNED_CURRENCY");
-        }
-    }
-
-    // The offerwall reports what was earned since the last report: nothing more is paid for the same balance,
-    // and a single gem gets the singular wording.
+    // Currency earned on the offerwall is credited as gems. It reports what was earned since the last report:
+    // nothing more is paid for the same balance, and a single gem gets the singular wording.
     [Fact]
     public void TheOfferwallPaysOnlyWhatWasEarnedSinceTheLastReport() {
         try {
@@ -181,6 +165,8 @@ public class AdTests {
             int gems = GameManager.TG;
             Program.Run("tap AdManager ShowPlacementContent");
             TestGame.Wait(1);
+            Assert.Equal(gems + 7, GameManager.TG);
+            Assert.Contains("You earned 7 gems", Program.Run("show"));
             Program.Run("tap AdManager ShowPlacementContent");
             TestGame.Wait(1);
             Assert.Equal(gems + 7, GameManager.TG);
