@@ -358,7 +358,7 @@ public class AchievementsState : MenuState
 	{
 		if (Global.shouldActivateQuestForPlayer)
 		{
-			DateTime timerStartDate = Convert.ToDateTime(CustomQuestManager.startQuestTimer);
+			DateTime timerStartDate = string.IsNullOrEmpty(CustomQuestManager.startQuestTimer) ? DateTime.MinValue : Convert.ToDateTime(CustomQuestManager.startQuestTimer);
 			TimeSpan questDuration = TimeSpan.FromHours(24.0);
 			this.preTick = AchievementsState.tick;
 			// Requires a connection and both the server time and the quest start time, the same
@@ -449,7 +449,7 @@ public class AchievementsState : MenuState
 							// Amounts below 10 count as gems, and larger ones count as coins.
 							if (AchievementsState.currentQuestRewardAmount[j] < 10)
 							{
-								gemsReward = AchievementsState.currentQuestRewardAmount[j];
+								gemsReward += AchievementsState.currentQuestRewardAmount[j];
 							}
 							else
 							{
@@ -481,9 +481,8 @@ public class AchievementsState : MenuState
 						this.giftBoxProgressParent.SetActive(true);
 						this.giftBoxAnimation.SetActive(false);
 					}
-					// Currency is credited only while this screen is current. Otherwise the
-					// rewards computed above are dropped, although the quests were already marked
-					// claimed.
+					// Reporting and the popup run only while this screen is current. Otherwise the
+					// rewards computed above are credited without them.
 					if (MenuSystem.instance.CurrentStateID == StateID.AchievementState)
 					{
 						GameManager.TC += coinsReward;
@@ -518,6 +517,11 @@ public class AchievementsState : MenuState
 							}));
 						}
 						coinsReward = (gemsReward = 0);
+					}
+					else
+					{
+						GameManager.TC += coinsReward;
+						GameManager.TG += gemsReward;
 					}
 					this.questCompletedToolTip.SetActive(false);
 					if (CitySelectionState.instance.questCallout != null)
@@ -789,6 +793,10 @@ public class AchievementsState : MenuState
 	/// </summary>
 	public void SetMissionsUI(MissionsUIItems[] missionUIItems, int missionUISetIndex)
 	{
+		if (this.missionUI[0].missionUIItems.Length > 0 && this.missionUI[0].missionUIItems[0] == null)
+		{
+			return;
+		}
 		for (int i = 0; i < this.missionUI[0].missionUIItems.Length; i++)
 		{
 			this.missionUI[0].missionUIItems[i].missionUIObject.SetActive(false);
@@ -2369,7 +2377,7 @@ public class AchievementsState : MenuState
 							// booked as coins.
 							if (AchievementsState.currentQuestRewardAmount[j] < 10)
 							{
-								AchievementsState.gems = AchievementsState.currentQuestRewardAmount[j];
+								AchievementsState.gems += AchievementsState.currentQuestRewardAmount[j];
 							}
 							else
 							{
