@@ -1264,8 +1264,8 @@ public class AdManager : MonoBehaviour
 			// A result of -1 skips the adjustment, so no start date is touched.
 			if (remainingCoolDownInSec != -1) {
 				// The multiply and divide happen in int before the float conversion, so odd
-				// seconds round down. For example, 125 s becomes 62.
-				float timeToBeReduced = remainingCoolDownInSec * 50 / 100;
+				// seconds round down. For example, 125 s at 50% becomes 62.
+				float timeToBeReduced = remainingCoolDownInSec * reducePercentForExteriorUpgradeSpeedup / 100;
 				
 				// Moving the upgrade's start date back by the reduced amount shortens its
 				// remaining time by that much. The stored string is then re-saved.
@@ -1283,7 +1283,7 @@ public class AdManager : MonoBehaviour
 
 
 			isAdForFreeSpinClicked = false;
-			if (MenuSystem.CheckInternetConnection ()) {
+			if (MenuSystem.CheckInternetConnection () && !SessionHandler.instance.currentTimeFromServer.Equals (default(System.DateTime))) {
 				// The free spin cooldown starts from the current server time, and tick restarts
 				// from 0 against it.
 				Global.serverTimeForFreeSpin = SessionHandler.instance.currentTimeFromServer.ToString();
@@ -1297,9 +1297,9 @@ public class AdManager : MonoBehaviour
 					freeSpinObjects.freeSpinTimer.text = timeRemaining.ToString ();
 				}
 			}
-			// The persisted flag keeps both the ad offer and the status check in the cooldown
-			// state until RunTimerForFreeSpin clears it.
-			isTimerStartedForCruseRoyalFreeSpin = true;
+			// Set only when a start time is stored, the persisted flag keeps both the ad offer and
+			// the status check in the cooldown state until RunTimerForFreeSpin clears it.
+			isTimerStartedForCruseRoyalFreeSpin = !startTimeForResetFreeSpinAdStr.Equals (new DateTime ().ToString ());
 			if (!isTimerRunningForSpin) {
 				StartCoroutine (SetCurrentServerTime ());
 			}
@@ -1695,7 +1695,7 @@ public class AdManager : MonoBehaviour
 			int remainingCoolDownInSec = UpgradeManager.CalculateUpgradeRemainingTime (Global.cityID, itemSelectedForExterior);
 
 			if (remainingCoolDownInSec != -1) {
-				float timeToBeReduced = remainingCoolDownInSec * 50 / 100;
+				float timeToBeReduced = remainingCoolDownInSec * reducePercentForExteriorUpgradeSpeedup / 100;
 
 				DateTime after = Convert.ToDateTime (UpgradeManager.exteriorUpgradePerCity [Global.cityID].interiorUpgrade [itemSelectedForExterior].startDate).AddSeconds (-timeToBeReduced);
 				UpgradeManager.exteriorUpgradePerCity [Global.cityID].interiorUpgrade [itemSelectedForExterior].startDate = after.ToString ();
@@ -1720,7 +1720,7 @@ public class AdManager : MonoBehaviour
 				}
 			}
 
-			isTimerStartedForCruseRoyalFreeSpin = true;
+			isTimerStartedForCruseRoyalFreeSpin = !startTimeForResetFreeSpinAdStr.Equals (new DateTime ().ToString ());
 			if (!isTimerRunningForSpin) {
 				StartCoroutine (SetCurrentServerTime ());
 			}

@@ -133,6 +133,27 @@ public class AdTests {
         Assert.Empty(Engine.Exceptions);
     }
 
+    // The connection drops while the video plays: with no start time for the cooldown, none is kept.
+    [Fact]
+    public void AFreeSpinRewardedOfflineStartsNoCooldownThatCannotEnd() {
+        Start();
+        TestGame.Wait(5);
+        int shown = Shown("Free_Spin");
+        Program.Run("tap AdManager ShowAdForFreeSpin");
+        for (int frame = 0; frame < 30 && Shown("Free_Spin") == shown; frame++) Engine.Frame();
+        try {
+            Application.internetReachability = NetworkReachability.NotReachable;
+            TestGame.Wait(1);
+        } finally {
+            Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+        }
+        Assert.False(AdManager.isTimerStartedForCruseRoyalFreeSpin);
+        Program.Run("tap AdManager ShowAdForFreeSpin");
+        TestGame.Wait(3);
+        Assert.Equal(shown + 2, Shown("Free_Spin"));
+        Assert.Empty(Engine.Exceptions);
+    }
+
     [Fact]
     public void NoVideoIsOfferedOfflineOrWhenTheServerTurnsAdsOff() {
         Start();
