@@ -61,12 +61,12 @@ public class AndroidNative : MonoBehaviour {
 			string[] data1 = rawData[0].Split (new char[] {
 				'='
 			});
-			string[] data2 = rawData[1].Split (new char[] {
+			string[] data2 = rawData.Length > 1 ? rawData[1].Split (new char[] {
 				'='
-			});
+			}) : new string[0];
 
 			acquisitionSource = data1 [1];
-			medium = data2 [1];
+			medium = data2.Length > 1 ? data2 [1] : "null";
 		} else {
 			acquisitionSource = "null";
 			medium = "null";

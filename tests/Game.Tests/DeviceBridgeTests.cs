@@ -88,6 +88,7 @@ public class DeviceBridgeTests {
 
     [Theory]
     [InlineData("utm_source=google-play&utm_medium=organic", "google-play|organic")]
+    [InlineData("utm_source=google-play", "google-play|null")]
     [InlineData(null, "null|null")]
     public void TheInstallReferrerGivesTheAcquisitionSourceAndMediumThatAnalyticsReads(string referrer, string installSource) {
         try {
