@@ -5,6 +5,7 @@ using GooglePlayGames;
 using GooglePlayGames.BasicApi;
 using GooglePlayGames.BasicApi.SavedGame;
 using UnityEngine.UI;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using Miveria;
 
@@ -78,6 +79,7 @@ public partial class GoogleCloudSave : MonoBehaviour
 
 				MemoryStream encodedBuffer = new MemoryStream ();
 				BinaryFormatter bf = new BinaryFormatter ();
+				bf.Binder = new CloudSaveBinder ();
 
 				encodedBuffer.Write (cloudData, 0, cloudData.Length);
 				encodedBuffer.Position = 0;
@@ -507,5 +509,43 @@ public partial class GoogleCloudSave : MonoBehaviour
 		}
 		PBManager.instance.PostAppData ("cityData", cityIndex.ToString ());
 
+	}
+
+	private sealed class CloudSaveBinder : SerializationBinder
+	{
+		public override Type BindToType (string assemblyName, string typeName)
+		{
+			Type type = Type.GetType (typeName + ", " + assemblyName);
+			if (type == null || !IsAllowed (type)) {
+				throw new SerializationException ("Unexpected type in saved data: " + typeName);
+			}
+			return type;
+		}
+
+		private static bool IsAllowed (Type type)
+		{
+			if (type.IsArray) {
+				return IsAllowed (type.GetElementType ());
+			}
+			if (typeof(Delegate).IsAssignableFrom (type)) {
+				return false;
+			}
+			if (type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(decimal) || type == typeof(DateTime) || type == typeof(TimeSpan)) {
+				return true;
+			}
+			bool allowedDefinition = type.Assembly == typeof(AllGameData).Assembly
+				|| (type.IsGenericType && (type.Namespace == "System.Collections.Generic" || type.GetGenericTypeDefinition () == typeof(Nullable<>)));
+			if (!allowedDefinition) {
+				return false;
+			}
+			if (type.IsGenericType) {
+				foreach (Type arg in type.GetGenericArguments ()) {
+					if (!IsAllowed (arg)) {
+						return false;
+					}
+				}
+			}
+			return true;
+		}
 	}
 }
