@@ -281,28 +281,28 @@ public partial class GoogleCloudSave : MonoBehaviour
                         case 0:
                             for (int i = 0; i < UpgradeManager.productUpgradeLevel.Length; i++)
                             {
-                                if (gameData.allGameData.city != null && gameData.allGameData.city[n] != null && gameData.allGameData.city[n].products != null && gameData.allGameData.city[n].products[i] != null)
+                                if (gameData.allGameData.city != null && gameData.allGameData.city[n] != null && gameData.allGameData.city[n].products != null && i < gameData.allGameData.city[n].products.Length && gameData.allGameData.city[n].products[i] != null)
                                 {
                                     UpgradeManager.productUpgradeLevel[i] = gameData.allGameData.city[n].products[i].level;
                                 }
                             }
                             for (int i = 0; i < UpgradeManager.applianceUpgradeLevel.Length; i++)
                             {
-                                if (gameData.allGameData.city != null && gameData.allGameData.city[n] != null && gameData.allGameData.city[n].appliances != null && gameData.allGameData.city[n].appliances[i] != null)
+                                if (gameData.allGameData.city != null && gameData.allGameData.city[n] != null && gameData.allGameData.city[n].appliances != null && i < gameData.allGameData.city[n].appliances.Length && gameData.allGameData.city[n].appliances[i] != null)
                                 {
                                     UpgradeManager.applianceUpgradeLevel[i] = gameData.allGameData.city[n].appliances[i].level;
                                 }
                             }
                             for (int i = 0; i < UpgradeManager.ingredientUpgradeLevel.Length; i++)
                             {
-                                if (gameData.allGameData.city != null && gameData.allGameData.city[n] != null && gameData.allGameData.city[n].ingredients != null && gameData.allGameData.city[n].ingredients[i] != null)
+                                if (gameData.allGameData.city != null && gameData.allGameData.city[n] != null && gameData.allGameData.city[n].ingredients != null && i < gameData.allGameData.city[n].ingredients.Length && gameData.allGameData.city[n].ingredients[i] != null)
                                 {
                                     UpgradeManager.ingredientUpgradeLevel[i] = gameData.allGameData.city[n].ingredients[i].level;
                                 }
                             }
                             for (int i = 0; i < UpgradeManager.exteriorUpgradePerCity[n].interiorUpgrade.Length; i++)
                             {
-                                if (gameData.allGameData.city != null && gameData.allGameData.city[n] != null && gameData.allGameData.city[n].exteriorUpgrades != null && gameData.allGameData.city[n].exteriorUpgrades[i] != null)
+                                if (gameData.allGameData.city != null && gameData.allGameData.city[n] != null && gameData.allGameData.city[n].exteriorUpgrades != null && i < gameData.allGameData.city[n].exteriorUpgrades.Length && gameData.allGameData.city[n].exteriorUpgrades[i] != null)
                                 {
                                     UpgradeManager.exteriorUpgradePerCity[n].interiorUpgrade[i].upgradeLevel = gameData.allGameData.city[n].exteriorUpgrades[i].level;
                                 }
@@ -472,7 +472,7 @@ public partial class GoogleCloudSave : MonoBehaviour
                         case 0:
                             for (int i = 0; i < MissionSystemManager.missIDs.Length; i++)
                             {
-                                if (gameData.allGameData.city != null && gameData.allGameData.city[n] != null && gameData.allGameData.city[n].cityMissions != null && gameData.allGameData.city[n].cityMissions[i] != null)
+                                if (gameData.allGameData.city != null && gameData.allGameData.city[n] != null && gameData.allGameData.city[n].cityMissions != null && i < gameData.allGameData.city[n].cityMissions.Length && gameData.allGameData.city[n].cityMissions[i] != null)
                                 {
                                     MissionSystemManager.missionSet1[i].isUnlocked = gameData.allGameData.city[n].cityMissions[i].isUnlocked;
                                     MissionSystemManager.missionSet1[i].isClaimed = gameData.allGameData.city[n].cityMissions[i].isClaimed;
