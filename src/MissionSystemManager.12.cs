@@ -724,7 +724,7 @@ public partial class MissionSystemManager : MonoBehaviour {
 			missionSet13 [10].currentProgress = missionSet13 [10].targetProgress;
 			ReportMissionCleared (11, missionSet13 [10].title);
 		}else{
-			missionSet12 [10].currentProgress = 0;
+			missionSet13 [10].currentProgress = 0;
 		}
 		SaveMissions (10);
 	}
