@@ -19,10 +19,11 @@ public partial class MissionSystemManager : UnityEngine.MonoBehaviour
                 {
                     missionSet7[1].isUnlocked = true;
                     missionSet7[1].currentProgress = missionSet7[1].targetProgress;
+                    ReportMissionCleared((int)missionIds + 1, missionSet7[(int)missionIds].title);
                 }
 
                 // This branch only restores the default of zero progress while the flag has not
-                // been seen. The mission never reports a clearance, unlike the other cases.
+                // been seen. The clearance is reported in the block above, as in the other cases.
                 if (missionSet7[1].currentProgress < missionSet7[1].targetProgress && missionSet7[1].isUnlocked == false)
                 {
                     missionSet7[1].isUnlocked = false;

@@ -595,8 +595,6 @@ public partial class MissionSystemManager : MonoBehaviour
                     missionSet14[(int)Mission14Ids.UpgradePineappleFrecsaDispenserTwice].currentProgress = level;
                 }
                 break;
-            // This clear sets the flag and pins progress but reports nothing. The player gets no
-            // cleared message from this case.
             case Mission14Ids.GetTipsFromEveryCustomerInALevel:
                 // The tips flag is a yes-or-no result for a single level. Progress shows 0 until
                 // it is set, then jumps straight to the target.
@@ -604,6 +602,7 @@ public partial class MissionSystemManager : MonoBehaviour
                 {
                     missionSet14[(int)Mission14Ids.GetTipsFromEveryCustomerInALevel].isUnlocked = true;
                     missionSet14[(int)Mission14Ids.GetTipsFromEveryCustomerInALevel].currentProgress = missionSet14[(int)Mission14Ids.GetTipsFromEveryCustomerInALevel].targetProgress;
+                    ReportMissionCleared((int)missionIds + 1, missionSet14[(int)missionIds].title);
                 }
                 if (missionSet14[(int)Mission14Ids.GetTipsFromEveryCustomerInALevel].currentProgress < missionSet14[(int)Mission14Ids.GetTipsFromEveryCustomerInALevel].targetProgress && !missionSet14[(int)Mission14Ids.GetTipsFromEveryCustomerInALevel].isUnlocked)
                 {
