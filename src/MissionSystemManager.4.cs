@@ -118,9 +118,9 @@ public partial class MissionSystemManager : MonoBehaviour {
 			bool tipUpgradeBought = false;
 			for (int l = 0; l < UpgradeManager.exteriorUpgradePerCity[Global.cityID].interiorUpgrade.Length; l++) {
 				if (UpgradeManager.exteriorUpgradePerCity[Global.cityID].interiorUpgrade[l].name.Equals("basketballHoop") || UpgradeManager.exteriorUpgradePerCity[Global.cityID].interiorUpgrade[l].name.Equals("flowerPot") || UpgradeManager.exteriorUpgradePerCity[Global.cityID].interiorUpgrade[l].name.Equals("newspaperRack") || UpgradeManager.exteriorUpgradePerCity[Global.cityID].interiorUpgrade[l].name.Equals("pogoStick")) {
-					// An item qualifies only at level 2 or above; level 1 is not enough. The loop
+					// An item qualifies once it is bought, at level 1 or above. The loop
 					// does not break, but any single match sets the flag.
-					if (UpgradeManager.exteriorUpgradePerCity[Global.cityID].interiorUpgrade[l].upgradeLevel > 1) {
+					if (UpgradeManager.exteriorUpgradePerCity[Global.cityID].interiorUpgrade[l].upgradeLevel >= 1) {
 						tipUpgradeBought = true;
 					}
 				}
