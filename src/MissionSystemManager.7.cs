@@ -378,7 +378,7 @@ public partial class MissionSystemManager : MonoBehaviour
                 }
                 break;
             // Item names must equal the enum names exactly for a match. The level test here is
-            // strictly greater than the target, unlike the at-or-above tests in the other cases.
+            // at or above the target, like the tests in the other cases.
             case Mission12Ids.UpgradeAllItemsThatIncreaseCustomerWaitingtimeOnce:
                 bool waitingTimeItemFound = false;
                 for (int k = 0; k < UpgradeManager.exteriorUpgradePerCity[Global.cityID].interiorUpgrade.Length; k++)
@@ -388,7 +388,7 @@ public partial class MissionSystemManager : MonoBehaviour
                     || UpgradeManager.exteriorUpgradePerCity[Global.cityID].interiorUpgrade[k].name.Equals(InteriorUpgradesIds.boat.ToString())
                     || UpgradeManager.exteriorUpgradePerCity[Global.cityID].interiorUpgrade[k].name.Equals(InteriorUpgradesIds.beachHouse.ToString()))
                     {
-                        if (UpgradeManager.exteriorUpgradePerCity[Global.cityID].interiorUpgrade[k].upgradeLevel > missionSet12[(int)Mission12Ids.UpgradeAllItemsThatIncreaseCustomerWaitingtimeOnce].targetProgress)
+                        if (UpgradeManager.exteriorUpgradePerCity[Global.cityID].interiorUpgrade[k].upgradeLevel >= missionSet12[(int)Mission12Ids.UpgradeAllItemsThatIncreaseCustomerWaitingtimeOnce].targetProgress)
                         {
                             waitingTimeItemFound = true;
                         }
