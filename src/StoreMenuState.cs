@@ -1192,12 +1192,6 @@ public class StoreMenuState : MenuState
 
     public void OnClickStoreState()
     {
-        // Gameplay is paused even if one of the early returns below leaves the store closed.
-        if (MenuSystem.instance.CurrentStateID == StateID.InGameState)
-        {
-            Time.timeScale = 0;
-        }
-
         if (CitySelectionState.instance.isbubbleTeaOnboardingEnabled)
         {
             return;
@@ -1211,6 +1205,11 @@ public class StoreMenuState : MenuState
         // During onboarding the store opens only from the pause menu.
         if (!OnBoarding.instance.onBoardingPlaying || MenuSystem.instance.CurrentStateID == StateID.PauseMenuState)
         {
+            // Gameplay is paused only when the store opens.
+            if (MenuSystem.instance.CurrentStateID == StateID.InGameState)
+            {
+                Time.timeScale = 0;
+            }
 
 
 
@@ -1492,11 +1491,15 @@ public class StoreMenuState : MenuState
 			}
 			break;
 		case 4:
+			if (isTwitterFollowed)
+			{
+				break;
+			}
 			if (MenuSystem.CheckInternetConnection())
             {
 
-                // The Twitter reward is not guarded by isTwitterFollowed, so each tap while online
-                // grants it again. The thank-you popup in CheckTwitterFollowed shows only once.
+                // The Twitter reward is guarded by isTwitterFollowed, so it is granted only once.
+                // The thank-you popup in CheckTwitterFollowed shows only once.
                 Global.totalCoinsEarnedThroughoutTheGame += freePackCoinValues[4];
                 Global.totalGemsEarnedThroughoutTheGame += freePackGemValues[4];
                 GameManager.TC += freePackCoinValues[4];

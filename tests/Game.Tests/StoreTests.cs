@@ -396,7 +396,7 @@ public class StoreTests : IDisposable {
     }
 
     [Fact]
-    public void TwitterFollowPaysOnEveryTap() {
+    public void TwitterFollowPaysOnce() {
         StartReturningPlayer();
         OpenStore(2);
         int tc = GameManager.TC, tg = GameManager.TG;
@@ -406,8 +406,8 @@ public class StoreTests : IDisposable {
         Assert.Null(Program.Run("tap MenuSystem FreeRewardSelector 4"));
         TestGame.Wait(1);
 
-        Assert.Equal(tc + 600, GameManager.TC);
-        Assert.Equal(tg + 6, GameManager.TG);
+        Assert.Equal(tc + 300, GameManager.TC);
+        Assert.Equal(tg + 3, GameManager.TG);
         Assert.True(StoreMenuState.isTwitterFollowed);
         Assert.Empty(Engine.Exceptions);
     }
