@@ -549,6 +549,8 @@ public partial class UpgradeMenuState : MenuState
 		Global.isAutoOvenPurchasedForBBQ = true;
 		Global.isAutoOvenEnabledForBBQ = true;
 
+		GoogleCloudSave.instance.OnClickSaveDataButton ();
+
 		// Counts down the available kitchen items after this purchase. After a toggle has reset it
 		// to zero, this makes it -1.
 		availableKitchenItems--;
@@ -896,6 +898,8 @@ public partial class UpgradeMenuState : MenuState
 
 			Global.isAutoCookerPurchasedForAlpine = true;
 			Global.isAutoCookerEnabledForAlpine = true;
+
+			GoogleCloudSave.instance.OnClickSaveDataButton ();
 
 			autoCookerAlpine.timerObjectAlpine.SetActive (false);
 			autoCookerAlpine.autoCookerGemCostAlpine.SetActive (false);
