@@ -231,8 +231,6 @@ public partial class UpgradeMenuState : MenuState
 		ingredientsGridPos = ingredientsGrid.localPosition;
 
 
-        if (UpgradeManager.applianceUpgradePerCity[0].applianceUpgrade[2].upgradeLevel > 0 && GameManager.TC >= UpgradeManager.applianceUpgradePerCity[0].applianceUpgrade[2].upgradeCostCoins[0])
-            GameManager.TC -= UpgradeManager.applianceUpgradePerCity[0].applianceUpgrade[2].upgradeCostCoins[0];
         // The LevelSelection component is expected on the MenuSystem object itself.
         levelSelectionScript = MenuSystem.instance.GetComponent<LevelSelection>();
     }
