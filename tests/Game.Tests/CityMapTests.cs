@@ -5,7 +5,7 @@ using System.Text.Json.Nodes;
 using UnityEngine;
 using Xunit;
 
-// Jobs 21 and 22: the weekly city challenge, and the city map (stat screen, unlocking a city, starting it).
+// The weekly city challenge, and the city map (stat screen, unlocking a city, starting it).
 public class CityMapTests : IDisposable {
     string session;
 

@@ -9,7 +9,7 @@ using Miveria;
 using UnityEngine;
 using Xunit;
 
-// Jobs 3 to 6: the Miveria login and the restore at start, the cloud save loop, the Google Play saved games and their
+// The Miveria login and the restore at start, the cloud save loop, the Google Play saved games and their
 // conflict popup, and the Google Play Games sign-in, achievements and leaderboards. Each test has a backend of its own
 // (SERVER_DATA_DIR); a device is a data folder, "the same player on a new device" a new folder with the same DEVICE_ID.
 public class CloudSaveTests : IDisposable {

@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// The cooking helpers of a city's kitchen (job 31) and the seasonal-event artwork (job 32), in the scenes the start
+// The cooking helpers of a city's kitchen and the seasonal-event artwork, in the scenes the start
 // builds: a city is played from the map as a player does.
 public class KitchenTests {
     // From the map: the city's stat screen, its play button, then its first level. The city counts as bought, and the
@@ -194,7 +194,7 @@ public class KitchenTests {
         Assert.Empty(Engine.Exceptions);
     }
 
-    // ---------------------------------------------------------------- seasonal artwork (job 32)
+    // ---------------------------------------------------------------- seasonal artwork
 
     static string Date(DateTime d) { return d.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture); }
 

@@ -7,7 +7,7 @@ using ConfigCSharp;
 using UnityEngine;
 using Xunit;
 
-// Job 1 (the server clock and switches) and job 2 (the game-balance config and the live-ops sheets).
+// The server clock and switches, the game-balance config and the live-ops sheets.
 public class ServerDataTests {
     const string ConfigDoc = "storage/GAMEBALANCESHEETS/ConfigData/57e90e97e4b051425ea7ddd7.json";
 

@@ -11,7 +11,7 @@ using GooglePlayGames.BasicApi.SavedGame;
 using UnityEngine;
 using Xunit;
 
-// Jobs 25 to 28: the settings screen of the city map (SettingScript on MenuSystem, opened by
+// The settings screen of the city map (SettingScript on MenuSystem, opened by
 // CitySelectionState.OnClickSettingButton): sound switches, language, reset, profile deletion and support mail.
 public class SettingsTests {
     // The game of a fresh data folder (as TestGame.Start gives), for a player past the welcome onboarding (while it
@@ -64,7 +64,7 @@ public class SettingsTests {
         return output.ToString();
     }
 
-    // ---------------------------------------------------------------- job 25: sound, close, back, legal links
+    // ---------------------------------------------------------------- sound, close, back, legal links
 
     [Fact]
     public void MusicAndEffectsSwitchOffAndOnAreKeptAndSoundManagerFollows() {
@@ -155,7 +155,7 @@ public class SettingsTests {
         Assert.Empty(Engine.Exceptions);
     }
 
-    // ---------------------------------------------------------------- job 26: language
+    // ---------------------------------------------------------------- language
 
     [Fact]
     public void ChoosingALanguageChangesTheShownTextsAndIsKept() {
@@ -226,7 +226,7 @@ public class SettingsTests {
         Assert.Empty(Engine.Exceptions);
     }
 
-    // ---------------------------------------------------------------- job 27: reset
+    // ---------------------------------------------------------------- reset
 
     static string BackendState(string mode, string id) {
         return Path.Combine(GameServer.LocalGameServer.Root, "..", "miveria", mode, id, "state.json");
@@ -369,7 +369,7 @@ public class SettingsTests {
         Assert.Empty(Engine.Exceptions);
     }
 
-    // ---------------------------------------------------------------- job 28: profile deletion, support mail, sign-in
+    // ---------------------------------------------------------------- profile deletion, support mail, sign-in
 
     [Fact]
     public void TheDeleteProfileMailAndTheSupportMailCarryWhatTheCodeBuilds() {
@@ -397,7 +397,7 @@ public class SettingsTests {
             Assert.Contains("Device ID: 12345678912345678942" + "0\n", delete);
             Assert.Contains("Account: guest dev-1234567890-0123456789-42\n", delete);
             Assert.Contains("Advertising ID: dev-1234567890-0123456789-42\n", delete);
-            // Then the same reset as job 27, into the agreement scene.
+            // Then the same reset as above, into the agreement scene.
             TestGame.Wait(0.5f);
             Assert.Equal("AgreementScene", Engine.ActiveScene);
             Assert.Equal(0, GameManager.TC);

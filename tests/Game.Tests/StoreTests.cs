@@ -7,7 +7,7 @@ using UnityEngine;
 using UnityEngine.Purchasing;
 using Xunit;
 
-// The store, in-app purchases, offers and free rewards (jobs 7 to 11, 23 and 24). The billing stand-in answers every
+// The store, in-app purchases, offers and free rewards. The billing stand-in answers every
 // purchase unpaid; a test that needs a paid one sets FakeStore.PayForTests for that purchase only.
 public class StoreTests : IDisposable {
     // What these tests switch on in the game's statics and the SDK stand-ins goes back to a new run's state.
@@ -80,7 +80,7 @@ public class StoreTests : IDisposable {
         TestGame.Wait(1);
     }
 
-    // ------------------------------------------------------------------ job 7: coin and gem packs
+    // ------------------------------------------------------------------ coin and gem packs
 
     [Theory]
     [InlineData(0, "PurchaseCoinItem 1", 2500, 0, "1.99")]
@@ -134,7 +134,7 @@ public class StoreTests : IDisposable {
         Assert.Empty(Engine.Exceptions);
     }
 
-    // ------------------------------------------------------------------ job 8: special offers
+    // ------------------------------------------------------------------ special offers
 
     [Fact]
     public void StarterOfferFromTheOfferTabCreditsItsBonusOnce() {
@@ -175,7 +175,7 @@ public class StoreTests : IDisposable {
         Assert.Empty(Engine.Exceptions);
     }
 
-    // ------------------------------------------------------------------ job 9: mini store
+    // ------------------------------------------------------------------ mini store
 
     [Theory]
     [InlineData(0, 7500, 30)]
@@ -196,7 +196,7 @@ public class StoreTests : IDisposable {
         Assert.Empty(Engine.Exceptions);
     }
 
-    // ------------------------------------------------------------------ job 10: Chinese New Year offer
+    // ------------------------------------------------------------------ Chinese New Year offer
 
     [Fact]
     public void ChineseNewYearOfferPopsUpOnTheCityMapDuringTheEvent() {
@@ -278,7 +278,7 @@ public class StoreTests : IDisposable {
         Assert.Empty(Engine.Exceptions);
     }
 
-    // ------------------------------------------------------------------ job 11: Facebook Canvas payments
+    // ------------------------------------------------------------------ Facebook Canvas payments
 
     [Fact]
     public void FacebookCanvasPackIsCreditedOnlyWhenPaid() {
@@ -299,7 +299,7 @@ public class StoreTests : IDisposable {
         Assert.Empty(Engine.Exceptions);
     }
 
-    // ------------------------------------------------------------------ job 23: the store and its tabs
+    // ------------------------------------------------------------------ the store and its tabs
 
     [Fact]
     public void StoreOpensOnItsTabsAndClosesBackToTheCityMap() {
@@ -368,7 +368,7 @@ public class StoreTests : IDisposable {
         Assert.Empty(Engine.Exceptions);
     }
 
-    // ------------------------------------------------------------------ job 24: the Free tab
+    // ------------------------------------------------------------------ the Free tab
 
     [Fact]
     public void LikingTheFacebookPagePaysOnceAfterTheLogin() {

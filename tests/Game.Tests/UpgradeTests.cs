@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 14 to 16: the upgrade menu's buys, the auto-cookers, the special dishes.
+// The upgrade menu's buys, the auto-cookers, the special dishes.
 public class UpgradeTests : IDisposable {
     // What these tests switch on in the game's plain statics (a level played, a pause, a level-up, a city).
     public void Dispose() {
@@ -55,7 +55,7 @@ public class UpgradeTests : IDisposable {
         Assert.DoesNotContain(Engine.Exceptions, e => types.Any(t => e.ToString().Contains(t + ".")));
     }
 
-    // ------------------------------------------------------------------ job 14
+    // ------------------------------------------------------------------ the upgrade menu's buys
 
     [Fact]
     public void UpgradeMenuBuysAnApplianceWithCoinsAndRaisesItsLevel() {
@@ -191,7 +191,7 @@ public class UpgradeTests : IDisposable {
         Assert.Empty(Engine.Exceptions);
     }
 
-    // ------------------------------------------------------------------ job 15
+    // ------------------------------------------------------------------ the auto-cookers
 
     [Fact]
     public void AnUnlockedAutoCookerIsBoughtWithGemsAndSwitchedOn() {
@@ -291,7 +291,7 @@ public class UpgradeTests : IDisposable {
         Assert.Empty(Engine.Exceptions);
     }
 
-    // ------------------------------------------------------------------ job 16
+    // ------------------------------------------------------------------ the special dishes
 
     [Fact]
     public void ASpecialDishIsUnlockedInTheMenuAndRefilledInTheKitchen() {
