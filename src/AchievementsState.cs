@@ -490,8 +490,8 @@ public class AchievementsState : MenuState
 						Global.sourceType = "quest_giftbox";
 						Global.gcSourced = coinsReward.ToString();
 						Global.pcSourced = gemsReward.ToString();
-						Global.gcSourcedDouble = (double)coinsReward;
-						Global.pcSourcedDouble = (double)gemsReward;
+						Global.gcSourcedDouble = coinsReward;
+						Global.pcSourcedDouble = gemsReward;
 						Global.monetizedGCCollection += coinsReward;
 						Global.monetizedPCCollection += gemsReward;
 						Global.sourceName = "quest_giftbox";
@@ -2421,8 +2421,8 @@ public class AchievementsState : MenuState
 						Global.sourceType = "quest_giftbox";
 						Global.gcSourced = AchievementsState.coins.ToString();
 						Global.pcSourced = AchievementsState.gems.ToString();
-						Global.gcSourcedDouble = (double)AchievementsState.coins;
-						Global.pcSourcedDouble = (double)AchievementsState.gems;
+						Global.gcSourcedDouble = AchievementsState.coins;
+						Global.pcSourcedDouble = AchievementsState.gems;
 						Global.monetizedGCCollection += AchievementsState.coins;
 						Global.monetizedPCCollection += AchievementsState.gems;
 						Global.sourceName = "quest_giftbox";

@@ -366,7 +366,7 @@ public class CoinToGemConverter : MonoBehaviour
 			Global.IsPartyBusOnBoardingDone = true;
 			slotMachineState.backButton.SetActive (true);
 			// End time is server time plus the cooldown; e.g. 10:00 with 4 hours ends at 14:00.
-			ConverterTimerEndTime = SessionHandler.instance.currentTimeFromServer.AddHours ((double)cooldownDurationInHrs);
+			ConverterTimerEndTime = SessionHandler.instance.currentTimeFromServer.AddHours (cooldownDurationInHrs);
 			ConverterTimerStaredTime = SessionHandler.instance.currentTimeFromServer;
 
 			// Must be set before the callout check below, which requires it.
@@ -417,7 +417,7 @@ public class CoinToGemConverter : MonoBehaviour
 			OpenConvertingPage ();
 		} else if (coinsRequired <= GameManager.TC) {
 			SoundManager.instance.PlaySFX (SoundState.SFX_BUTTON_TAP);
-			ConverterTimerEndTime = SessionHandler.instance.currentTimeFromServer.AddHours ((double)cooldownDurationInHrs);
+			ConverterTimerEndTime = SessionHandler.instance.currentTimeFromServer.AddHours (cooldownDurationInHrs);
 			ConverterTimerStaredTime = SessionHandler.instance.currentTimeFromServer;
 			IsCoolDownPeriodOn = true;
 

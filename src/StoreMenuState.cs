@@ -1457,8 +1457,8 @@ public class StoreMenuState : MenuState
                         Global.sourceType = "fb_like_reward";
                         Global.gcSourced = freePackCoinValues[3].ToString();
                         Global.pcSourced = freePackGemValues[3].ToString();
-                        Global.gcSourcedDouble = (double)freePackCoinValues[3];
-                        Global.pcSourcedDouble = (double)freePackGemValues[3];
+                        Global.gcSourcedDouble = freePackCoinValues[3];
+                        Global.pcSourcedDouble = freePackGemValues[3];
                         Global.monetizedGCCollection += freePackCoinValues[3];
                         Global.monetizedPCCollection += freePackGemValues[3];
                         Global.sourceName = "fb_like_reward";
@@ -1507,8 +1507,8 @@ public class StoreMenuState : MenuState
                 Global.sourceType = "twitter_follow_reward";
                 Global.gcSourced = freePackCoinValues[4].ToString();
                 Global.pcSourced = freePackGemValues[4].ToString();
-                Global.gcSourcedDouble = (double)freePackCoinValues[4];
-                Global.pcSourcedDouble = (double)freePackGemValues[4];
+                Global.gcSourcedDouble = freePackCoinValues[4];
+                Global.pcSourcedDouble = freePackGemValues[4];
                 Global.monetizedGCCollection += freePackCoinValues[4];
                 Global.monetizedPCCollection += freePackGemValues[4];
                 Global.sourceName = "twitter_follow_reward";

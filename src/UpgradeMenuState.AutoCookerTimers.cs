@@ -32,7 +32,7 @@ public partial class UpgradeMenuState : MenuState
 		Global.pcSunk = gemCost.ToString();
 		Global.gcSunk = "0";
 		Global.gcSunkDouble = 0.0;
-		Global.pcSunkDouble = (double)gemCost;
+		Global.pcSunkDouble = gemCost;
 		Global.upgradeName = "L14_EquipmentUpgrade_AutoCooker";
 		Global.itemCurrentUpgradeLevel = 0;
 		AnalyticsManager.instance.SendAnalyticsEvent(AnalyticsManager.AnalyticsEventName.currency_sunk);

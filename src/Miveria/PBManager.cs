@@ -1228,7 +1228,7 @@ namespace Miveria
                         CoinToGemConverter.CanClaimConvertedReward = CoinToGemConverter.partybusData.isRewardClaimed;
 
                         if (!CoinToGemConverter.ConverterTimerStaredTime.Equals(new DateTime()))
-                            CoinToGemConverter.ConverterTimerEndTime = CoinToGemConverter.ConverterTimerStaredTime.AddHours((double)SessionHandler.instance.serverDataConfigHandler.partyBusConfig[Global.partyBusLevel].coolDownTimeInHours);
+                            CoinToGemConverter.ConverterTimerEndTime = CoinToGemConverter.ConverterTimerStaredTime.AddHours(SessionHandler.instance.serverDataConfigHandler.partyBusConfig[Global.partyBusLevel].coolDownTimeInHours);
 
                         if (Global.noOfPartyBusFunded > 0)
                         {
