@@ -281,14 +281,10 @@ public partial class UpgradeMenuState : MenuState
 
 			// A running total: with 40 gems already spent, this unlock makes it 55. The
 			// achievement check comes after the total is updated so it can see the new value.
-			int gemsSpent = Global.totalGemsSpent;
-			gemsSpent += gems;
-			Global.totalGemsSpent = gemsSpent ;
+			Global.totalGemsSpent += gems;
 			CheckAchievement ();
 
-			int xpEarned = Global.totalXPEarned;
-			xpEarned += totalXP;
-			Global.totalXPEarned = xpEarned;
+			Global.totalXPEarned += totalXP;
 
 			// PX is raised before CalculatePlayerExperience, so the level calculation includes
 			// this award. Global.isPlayerLevelUp is read at the end, after that calculation.
@@ -378,14 +374,10 @@ public partial class UpgradeMenuState : MenuState
 				autoCookerTexMex.autoCookerPanelTexMex.transform.SetAsFirstSibling ();
 			}
 
-			int gemsSpent = Global.totalGemsSpent;
-			gemsSpent += gems;
-			Global.totalGemsSpent = gemsSpent ;
+			Global.totalGemsSpent += gems;
 			CheckAchievement ();
 
-			int xpEarned = Global.totalXPEarned;
-			xpEarned += totalXP;
-			Global.totalXPEarned = xpEarned;
+			Global.totalXPEarned += totalXP;
 
 			PlayerExperience.PX += totalXP;
 			PlayerExperience.CalculatePlayerExperience ();
@@ -465,14 +457,10 @@ public partial class UpgradeMenuState : MenuState
 				autoCookerAsian.autoCookerPanelAsian.transform.SetAsFirstSibling ();
 			}
 
-			int gemsSpent = Global.totalGemsSpent;
-			gemsSpent += gems;
-			Global.totalGemsSpent = gemsSpent ;
+			Global.totalGemsSpent += gems;
 			CheckAchievement ();
 
-			int xpEarned = Global.totalXPEarned;
-			xpEarned += totalXP;
-			Global.totalXPEarned = xpEarned;
+			Global.totalXPEarned += totalXP;
 
 			PlayerExperience.PX += totalXP;
 			PlayerExperience.CalculatePlayerExperience ();
@@ -564,14 +552,10 @@ public partial class UpgradeMenuState : MenuState
 			autoOvenBBQ.autoOvenPanel.transform.SetAsFirstSibling ();
 		}
 
-		int gemsSpent = Global.totalGemsSpent;
-		gemsSpent += gems;
-		Global.totalGemsSpent = gemsSpent ;
+		Global.totalGemsSpent += gems;
 		CheckAchievement ();
 
-		int xpEarned = Global.totalXPEarned;
-		xpEarned += totalXP;
-		Global.totalXPEarned = xpEarned;
+		Global.totalXPEarned += totalXP;
 
 		PlayerExperience.PX += totalXP;
 		PlayerExperience.CalculatePlayerExperience ();
@@ -652,14 +636,10 @@ public partial class UpgradeMenuState : MenuState
 			autoCookerBreakFast.autoCookerPanelBreakFast.transform.SetAsFirstSibling ();
 		}
 
-		int gemsSpent = Global.totalGemsSpent;
-		gemsSpent += gems;
-		Global.totalGemsSpent = gemsSpent ;
+		Global.totalGemsSpent += gems;
 		CheckAchievement ();
 
-		int xpEarned = Global.totalXPEarned;
-		xpEarned += totalXP;
-		Global.totalXPEarned = xpEarned;
+		Global.totalXPEarned += totalXP;
 
 		PlayerExperience.PX += totalXP;
 		PlayerExperience.CalculatePlayerExperience ();
@@ -738,14 +718,10 @@ public partial class UpgradeMenuState : MenuState
 			autoCookerIceCream.autoCookerPanelIceCream.transform.SetAsFirstSibling ();
 		}
 
-		int gemsSpent = Global.totalGemsSpent;
-		gemsSpent += gems;
-		Global.totalGemsSpent = gemsSpent ;
+		Global.totalGemsSpent += gems;
 		CheckAchievement ();
 
-		int xpEarned = Global.totalXPEarned;
-		xpEarned += totalXP;
-		Global.totalXPEarned = xpEarned;
+		Global.totalXPEarned += totalXP;
 
 		PlayerExperience.PX += totalXP;
 		PlayerExperience.CalculatePlayerExperience ();
@@ -824,14 +800,10 @@ public partial class UpgradeMenuState : MenuState
 			autoCookerBubbleTea.autoCookerPanelBubbleTea.transform.SetAsFirstSibling ();
 		}
 
-		int gemsSpent = Global.totalGemsSpent;
-		gemsSpent += gems;
-		Global.totalGemsSpent = gemsSpent ;
+		Global.totalGemsSpent += gems;
 		CheckAchievement ();
 
-		int xpEarned = Global.totalXPEarned;
-		xpEarned += totalXP;
-		Global.totalXPEarned = xpEarned;
+		Global.totalXPEarned += totalXP;
 
 		PlayerExperience.PX += totalXP;
 		PlayerExperience.CalculatePlayerExperience ();
@@ -910,14 +882,10 @@ public partial class UpgradeMenuState : MenuState
 				autoCookerAlpine.autoCookerPanelAlpine.transform.SetAsFirstSibling ();
 			}
 
-			int gemsSpent = Global.totalGemsSpent;
-			gemsSpent += gems;
-			Global.totalGemsSpent = gemsSpent ;
+			Global.totalGemsSpent += gems;
 			CheckAchievement ();
 
-			int xpEarned = Global.totalXPEarned;
-			xpEarned += totalXP;
-			Global.totalXPEarned = xpEarned;
+			Global.totalXPEarned += totalXP;
 
 			PlayerExperience.PX += totalXP;
 			PlayerExperience.CalculatePlayerExperience ();
