@@ -358,13 +358,13 @@ public class AchievementsState : MenuState
 	{
 		if (Global.shouldActivateQuestForPlayer)
 		{
-			DateTime timerStartDate = string.IsNullOrEmpty(CustomQuestManager.startQuestTimer) ? DateTime.MinValue : Convert.ToDateTime(CustomQuestManager.startQuestTimer);
 			TimeSpan questDuration = TimeSpan.FromHours(24.0);
 			this.preTick = AchievementsState.tick;
 			// Requires a connection and both the server time and the quest start time, the same
 			// gate as StartQuestTimer.
 			if (MenuSystem.CheckInternetConnection() && !string.IsNullOrEmpty(Global.serverTimeForQuest) && !string.IsNullOrEmpty(CustomQuestManager.startQuestTimer))
 			{
+				DateTime timerStartDate = Convert.ToDateTime(CustomQuestManager.startQuestTimer);
 				TimeSpan elapsedTime;
 				if (!CustomQuestManager.isCheatEnabledForQuest)
 				{
