@@ -511,7 +511,8 @@ public partial class GoogleCloudSave : MonoBehaviour
 
 	}
 
-	private sealed class CloudSaveBinder : SerializationBinder
+	// Also reads the backend's player record (PBManager.DeserializeData).
+	internal sealed class CloudSaveBinder : SerializationBinder
 	{
 		public override Type BindToType (string assemblyName, string typeName)
 		{

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using UnityEngine.SceneManagement;
@@ -1576,36 +1575,6 @@ namespace Miveria
                 }
             }
         }
-        private sealed class PBGameDataBinder : SerializationBinder
-        {
-            public override Type BindToType(string assemblyName, string typeName)
-            {
-                Type t = Type.GetType(typeName + ", " + assemblyName);
-                if (t == null || !IsAllowed(t))
-                    throw new SerializationException("Type not allowed: " + typeName);
-                return t;
-            }
-
-            private static bool IsAllowed(Type t)
-            {
-                if (t.IsArray)
-                    return IsAllowed(t.GetElementType());
-                if (t.IsGenericType)
-                {
-                    foreach (Type arg in t.GetGenericArguments())
-                        if (!IsAllowed(arg))
-                            return false;
-                }
-                if (t.Assembly == typeof(PBGameData).Assembly)
-                    return true;
-                if (t.Assembly != typeof(string).Assembly)
-                    return false;
-                return t.IsPrimitive || t.IsEnum || t == typeof(string)
-                    || (t.IsValueType && t.Namespace == "System")
-                    || t.Namespace == "System.Collections.Generic";
-            }
-        }
-
         [HideInInspector]
         public PBGameData pBGameData;
         public void DeserializeData(string result)
@@ -1622,7 +1591,7 @@ namespace Miveria
 
                 MemoryStream ms = new MemoryStream();
                 BinaryFormatter bf = new BinaryFormatter();
-                bf.Binder = new PBGameDataBinder();
+                bf.Binder = new GoogleCloudSave.CloudSaveBinder();
                 ms.Write(data, 0, data.Length);
                 ms.Position = 0;
                 try
