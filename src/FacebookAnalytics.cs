@@ -154,9 +154,9 @@ public class FacebookAnalytics : MonoBehaviour {
                 PlayerPrefs.SetString("saveFBData" + i, json_save_FB_data);
             }
 
-            if (string.IsNullOrEmpty(json_save_FB_data)) {
+            if (string.IsNullOrEmpty(json_save_Amazon_data)) {
                json_save_Amazon_data= JsonUtility.ToJson(saveAmazonAnalyticsData[i]);
-                PlayerPrefs.SetString("saveAmazonData" + i, json_save_FB_data);
+                PlayerPrefs.SetString("saveAmazonData" + i, json_save_Amazon_data);
             }
 
             saveFBAnalyticsData.Add(JsonUtility.FromJson<LoggedFBData>(json_save_FB_data));

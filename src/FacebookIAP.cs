@@ -634,7 +634,7 @@ public class FacebookIAP : MonoBehaviour
 
     private void OnGUI()
    {
-        if (GUI.Button(new Rect(100, 200, 100, 50), "Send Request"))
+        if (Debug.isDebugBuild && GUI.Button(new Rect(100, 200, 100, 50), "Send Request"))
         {
             SendRequest();
         }

@@ -135,8 +135,8 @@ public partial class GoogleCloudSave : MonoBehaviour {
 	public void SaveGameStateToCloud(string loGameKey){
 
 		if(!isSaveCalled) {
-			isSaveCalled = true;
 			if (Social.Active.localUser.authenticated && !GooglePlayServices.isiCloudLoadingFail ) {
+				isSaveCalled = true;
 				GooglePlayServices.cloudStatus = "Saving progress to the cloud = ";
 				// Save a game to the cloud
 				((PlayGamesPlatform) Social.Active).SavedGame.OpenWithAutomaticConflictResolution(loGameKey, 
@@ -183,11 +183,17 @@ public partial class GoogleCloudSave : MonoBehaviour {
 				saveCounter++;
 				isSaveCalled = true;
 				GooglePlayServices.cloudStatus = "Error Saving Game: " + status;
-				((PlayGamesPlatform)Social.Active).SavedGame.OpenWithAutomaticConflictResolution("SavedGame" + saveCounter.ToString(), 
+				((PlayGamesPlatform)Social.Active).SavedGame.OpenWithAutomaticConflictResolution(gameKey, 
 					DataSource.ReadCacheOrNetwork, 
 					ConflictResolutionStrategy.UseLongestPlaytime, 
 					SaveGameStateToCloudCallback);
+			} else {
+				saveCounter = 0;
+				isSaveCalled = false;
 			}
+		} else {
+			saveCounter = 0;
+			isSaveCalled = false;
 		}
 
 	}
@@ -195,6 +201,7 @@ public partial class GoogleCloudSave : MonoBehaviour {
 
 	private void GameSaveCallback(SavedGameRequestStatus status, ISavedGameMetadata game)
 	{
+		saveCounter = 0;
 		if (status == SavedGameRequestStatus.Success)
 		{
 			isSaveCalled=false;

@@ -412,7 +412,7 @@ public class MoveCollectable : MonoBehaviour
                                 // level-up from either source shows here. It is held back while
                                 // onboarding is playing.
                                 if(Global.isPlayerLevelUp && !OnBoarding.instance.onBoardingPlaying)
-                                    StartCoroutine(MainMenuState.instance.ShowPlayerLevelUp());
+                                    MainMenuState.instance.StartCoroutine(MainMenuState.instance.ShowPlayerLevelUp());
                             }
                             else if(InAppPurchaseScript.instance.isInApp)
                             {
@@ -1059,7 +1059,7 @@ public class MoveCollectable : MonoBehaviour
                             // Checked after both achievement and mission XP are added, and held
                             // back while onboarding is playing.
                             if(Global.isPlayerLevelUp && !OnBoarding.instance.onBoardingPlaying)
-                                    StartCoroutine(MainMenuState.instance.ShowPlayerLevelUp());
+                                    MainMenuState.instance.StartCoroutine(MainMenuState.instance.ShowPlayerLevelUp());
                         }
                         else
                         {

@@ -185,6 +185,9 @@ public class SessionHandler : MonoBehaviour {
                     serverResponse = client.DownloadString(serverTimeURL);
 
                     Dictionary<string, object> serverDict = MiniJSON.Json.Deserialize(serverResponse) as Dictionary<string, object>;
+                    if (serverDict == null) {
+                        throw new WebException("The session server answered no session: " + serverResponse);
+                    }
 
                     if (serverDict.ContainsKey("date") && serverDict["date"] != null) {
                         DateTime currentDate = Convert.ToDateTime(serverDict["date"].ToString());

@@ -392,7 +392,7 @@ public partial class UpgradeMenuState :MenuState {
 				if(productID == 3)
 				{
 					Vector2 posVec = Vector2.zero;
-					if(Global.CupCakeCount == 0)
+					if(Global.CakePopCount == 0)
 					{
 						productUpgradeDetails[0].upgradeDetailsForProduct[productID].gemForRefill.transform.parent.gameObject.SetActive(true);
 						productUpgradeDetails[0].upgradeDetailsForProduct[productID].gemForRefill.text = UpgradeManager.refillCostCakePop[UpgradeManager.productUpgradePerCity[Global.cityID].productUpgrade[productID].upgradeLevel].ToString();

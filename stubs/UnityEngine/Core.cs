@@ -43,6 +43,8 @@ namespace UnityEngine {
         public static void Log(object message) { defaultLogger.Log(message); }
         public static void LogWarning(object message) { Log(message); }
         public static void LogError(object message) { Log(message); }
+        // The host plays a release build.
+        public static bool isDebugBuild { get { return false; } }
     }
 
     public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }

@@ -207,6 +207,18 @@ public class CloudSaveTests : IDisposable {
         Program.Run("tap GoogleCloudSave DeleteSavedGame " + GoogleCloudSave.instance.gameKey);
         TestGame.Wait(1);
         Assert.False(File.Exists(snapshot));
+
+        // A backup asked for while signed out is not made, and does not stop the next one once signed in again.
+        Program.Run("tap MenuSystem SocialButtonClick 0");
+        TestGame.Wait(0.5f);
+        Program.Run("tap GoogleCloudSave OnClickSaveDataButton");
+        TestGame.Wait(1);
+        Assert.False(File.Exists(snapshot));
+        Program.Run("tap MenuSystem SocialButtonClick 0");
+        TestGame.Wait(1);
+        Program.Run("tap GoogleCloudSave OnClickSaveDataButton");
+        TestGame.Wait(1);
+        Assert.True(File.Exists(snapshot));
         Assert.Empty(Engine.Exceptions);
     }
 

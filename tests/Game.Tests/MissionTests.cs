@@ -154,9 +154,14 @@ public class MissionTests {
         PlayCity(0);
         OpenMissionsTab();
 
+        // The level-up screen waits while the daily reward shows, after the icons are gone.
+        Global.isShowingDailyReward = true;
         Claim("missionGrid", 0);
         TestGame.Wait(2);
         Assert.Equal(2, PlayerExperience.PL);
+        Assert.False(MainMenuState.instance.playerLevelUpScreen.activeSelf);
+        Global.isShowingDailyReward = false;
+        TestGame.Wait(0.5f);
         Assert.Contains("playerLevelUpText: 2", Program.Run("show"));
 
         Program.Run("back");

@@ -163,6 +163,22 @@ public class ServerDataTests {
             Environment.SetEnvironmentVariable("SESSION_SERVER_URL", null);
         }
 
+        // The session server answers an error page: the clock is not set either, and the start goes on to the sign-in.
+        NewDataFolder();
+        File.WriteAllText(Path.Combine(GameServer.LocalGameServer.Root, "unavailable.json"), "<html>503 Service Unavailable</html>");
+        Environment.SetEnvironmentVariable("SESSION_SERVER_URL", GameServer.LocalGameServer.Url + "unavailable");
+        try {
+            Global.ServerTime = "12/01/2026 10:00:00";
+            StartHere();
+            TestGame.Wait(2);
+            Assert.Equal(string.Empty, Global.ServerTime);
+            Assert.True(Social.localUser.authenticated);
+            Assert.Empty(Engine.Exceptions);
+        }
+        finally {
+            Environment.SetEnvironmentVariable("SESSION_SERVER_URL", null);
+        }
+
         // No connection at all: the sheets shipped in Resources are read, not the sheet host's.
         Application.internetReachability = NetworkReachability.NotReachable;
         try {
